@@ -1,0 +1,14 @@
+namespace Braredex.Vikings.Server.API.Dictionary
+{
+    /// <summary>
+    /// Undefined (0) is the default. NotSell, Shop and Alliance take 1 to 3.
+    /// </summary>
+    public enum ItemAccessTypes
+    {
+        Undefined = 0,
+        NotSell = 1,
+        Shop = 2,
+        Alliance = 3,
+
+    }
+}
