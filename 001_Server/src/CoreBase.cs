@@ -1,3 +1,5 @@
+using System;
+using SimpleJson;
 using UnityEngine;
 
 /// <summary>
@@ -6,26 +8,62 @@ using UnityEngine;
 /// </summary>
 public class CoreBase : MonoBehaviour
 {
+    private const string SettingsPath = "settings";
+
     public static CoreBase Instance { get; private set; }
 
-    public static void Log(object message)
+    public static Parameters Params { get; private set; }
+
+    /// <summary>
+    /// The folder for the player's own files; the machine's local application data by default.
+    /// </summary>
+    public static string PersistentDataPath { get; set; } = System.IO.Path.Combine(
+        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Client");
+
+    public bool IsPreloading { get; set; }
+
+    public static void Log(string format, params object[] args)
     {
-        Debug.Log(message);
+        Debug.Log(Format(format, args));
     }
 
-    public static void LogWarning(object message)
+    public static void LogVerbose(string format, params object[] args)
     {
-        Debug.LogWarning(message);
+        if (Params != null && Params.IsDebug)
+        {
+            Debug.Log(Format(format, args));
+        }
     }
 
-    public static void LogError(object message)
+    public static void LogWarning(string format, params object[] args)
     {
-        Debug.LogError(message);
+        Debug.LogWarning(Format(format, args));
+    }
+
+    public static void LogError(string format, params object[] args)
+    {
+        Debug.LogError(Format(format, args));
+    }
+
+    public static void GCCollect()
+    {
+        GC.Collect();
+    }
+
+    public static void UnloadUnusedAssets()
+    {
+        Resources.UnloadUnusedAssets();
     }
 
     protected virtual void Awake()
     {
         Instance = this;
+        Params = new Parameters(JSON.Parse(Resources.Load<TextAsset>(SettingsPath).text));
         Log("Core awake");
+    }
+
+    private static string Format(string format, object[] args)
+    {
+        return args == null || args.Length == 0 ? format : string.Format(format, args);
     }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Translation;
 using SimpleJson;
 
 /// <summary>

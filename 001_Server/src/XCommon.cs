@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Translation;
 using SimpleJson;
 
 /// <summary>

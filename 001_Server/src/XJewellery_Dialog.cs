@@ -1,9 +1,6 @@
-        using data;
-        using data.libraries;
 
             using Braredex.Vikings.Server.API;
 
-                    using AssemblyCSharp;
 
 /// <summary>
 /// Holds the captions for the gem inlay, combine and cache tabs. Every property re-reads the
