@@ -1,4 +1,6 @@
 using System;
+using ConnectServer;
+using Server;
 using SimpleJson;
 using UnityEngine;
 
@@ -13,6 +15,10 @@ public class CoreBase : MonoBehaviour
     public static CoreBase Instance { get; private set; }
 
     public static Parameters Params { get; private set; }
+
+    public static SocketManager Socket { get; private set; }
+
+    public static ServerController Server { get; private set; }
 
     /// <summary>
     /// The folder for the player's own files; the machine's local application data by default.
@@ -59,7 +65,15 @@ public class CoreBase : MonoBehaviour
     {
         Instance = this;
         Params = new Parameters(JSON.Parse(Resources.Load<TextAsset>(SettingsPath).text));
+        Socket = new SocketManager();
+        Server = new ServerController(Socket);
         Log("Core awake");
+    }
+
+    protected virtual void Update()
+    {
+        Socket.Update();
+        Server.Update();
     }
 
     private static string Format(string format, object[] args)

@@ -6,6 +6,7 @@ namespace Braredex.Vikings.Server.API.Dictionary
     public enum ArmorCategory
     {
         Usual = 0,
-        Monster = 1
+        Monster = 1,
+        Standart = Usual
     }
 }

@@ -10,6 +10,8 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Boost = 1,
         Vip = 2,
         Dignity = 3,
-        CitySkin = 4
+        CitySkin = 4,
+        Military = 5,
+        Skin = CitySkin
     }
 }

@@ -81,5 +81,103 @@ namespace Braredex.Vikings.Server.API.Dictionary
         /// AttackIncreaseMonster (64) in between.
         /// </summary>
         CitySkin = 65,
+        AttackCity = 66,
+        AttackDefenceResourses = 67,
+        AttackPlayer = 68,
+        AutoBuildQueue = 69,
+        BodyArmour = 70,
+        BonusConstructionText = 71,
+        BoostFasterTrainingAndResearchesAndConstruction = 72,
+        BuildingCapacity = 73,
+        CraftBoostersMetal = 74,
+        CraftBoostersStone = 75,
+        CraftBoostersWood = 76,
+        DecreaseBuildingRuinChance = 77,
+        DecreaseResourcesPillaged = 78,
+        Druids = 79,
+        FarSeeingEye = 80,
+        FoodBonus = 81,
+        GuardQuality = 82,
+        HealthBoost = 83,
+        HelmetQuality = 84,
+        HeroLoadBoost = 85,
+        HeroMarchSpeedBoost = 86,
+        HoverVipMessageSendAll = 87,
+        HoverVipMessageSendSpeedUp = 88,
+        ItemsBonusInfo = 89,
+        JewelArmour = 90,
+        OffensiveBattlesEffectivenessReducing = 91,
+        ReduceConstructionText = 92,
+        SiegeAxe = 93,
+        Speedup5Percent = 94,
+        SwordAdvanced = 95,
+        UseVipMessageSend = 96,
+        UseVipMessageSendAll = 97,
+        UseVipSlider = 98,
+        UseVipSliderOne = 99,
+        VipLevel11 = 100,
+        VipLevel6 = 101,
+        VipResourceSpyChance = 102,
+        VipResourceSpyChanceTwo = 103,
+        NONE = Undefined,
+        None = Undefined,
+        FoodProduction = ProductionFood,
+        WoodProduction = ProductionWood,
+        StoneProduction = ProductionStone,
+        MetalProduction = ProductionMetal,
+        SilverProduction = ProductionSilver,
+        FoodProductionIncreaseBoost = ProductionFood,
+        WoodProductionIncreaseBoost = ProductionWood,
+        ResourceBonus = ProductionResources,
+        PeaceTreaty = NonAggression,
+        AttackBoost = AttackIncrease,
+        DefenceBoost = DefenceIncrease,
+        UnitsInMarch = MarchUnitsQuantity,
+        TroopsMarchSpeedAll = MarchSpeed,
+        UnitsTrainingTimeReducing = TrainSpeed,
+        AdvancedBuilders = ConstructSpeed,
+        BuildingHelperConstructionTime = ConstructSpeed,
+        /// <summary>
+        /// Lets a second research start while one is queued.
+        /// </summary>
+        OneResearch = ExploreQuantityIncrease,
+        SpeedUpFree = VipFreeComplete,
+        VipHealthBoost = VipHealthIncrease,
+        ProductionFoodPercent = VipProductionFood,
+        ProductionWoodPercent = VipProductionWood,
+        ProductionMetalPercent = VipProductionMetal,
+        ProductionStonePercent = VipProductionStone,
+        ProductionSilverPercent = VipProductionSilver,
+        VipDefenceBoost = VipDefenceIncrease,
+        /// <summary>
+        /// The VIP march speed boost, beside the item boost TroopsMarchSpeedAll.
+        /// </summary>
+        TroopsMarchSpeed = VipMarchSpeed,
+        MarchCapacityBonus = VipMarchUnitsQuantity,
+        VipAttackBoost = VipAttackIncrease,
+        UpkeepArmyReducingPercent = VipUsageReduceFood,
+        /// <summary>
+        /// The five title boosts on the resource statistics screen: AllResourcesBonus and
+        /// SilverIncomeBonusFrendelag add production, while HerosBonusCrits (all resources),
+        /// FoodHeroSigns and SilverHeroSigns lower it.
+        /// </summary>
+        AllResourcesBonus = DignityProductionResources,
+        SilverIncomeBonusFrendelag = DignityProductionSilver,
+        HerosBonusCrits = DignityProductionResourcesDecrease,
+        FoodHeroSigns = DignityProductionFoodDecrease,
+        SilverHeroSigns = DignityProductionSilverDecrease,
+        TroopsMarchSpeedDignity = DignityMarchSpeed,
+        /// <summary>
+        /// The client subtracts this title bonus from the march speed.
+        /// </summary>
+        TroopsMarchSpeedDignityQuest = DignityMarchSpeedDecrease,
+        Fantom = HeroFantom,
+        CitySkinConstructionSpeed = CitySkinConstructSpeed,
+        CityUnitsTrainingTimeReducing = CitySkinTrainSpeed,
+        TroopsMarchSpeedSkin = CitySkinMarchSpeed,
+        /// <summary>
+        /// The client shows boost 61 as a count rather than a percent under this name.
+        /// </summary>
+        HeroMarchCapacityBonus = CitySkinMaximumSpellPower,
     }
 }

@@ -41,6 +41,49 @@ namespace Braredex.Vikings.Server.API.Dictionary
         HealthSiege = 32,
         HealthCavalry = 33,
 		DefenceSpy = 34,
-	    HealthSpy = 35
+	    HealthSpy = 35,
+        BlockGoldLootPercent = 36,
+        FireStorageLevel = 37,
+        HospitalCapacity = 38,
+        RecoverySpeed = 39,
+        ResourceDefence = 40,
+        Siege = 41,
+        Troop = 42,
+        UnitsUpkeep = 43,
+        None = Undefined,
+        AttackMelee = DamageMelee,
+        AttackRange = DamageRange,
+        AttackCavalry = DamageCavalry,
+        AttackKiller = DamageKiller,
+        AttackSiege = DamageSiege,
+        /// <summary>
+        /// The client converts AttackCity to the spy attack skill.
+        /// </summary>
+        AttackCity = DamageScout,
+        DefenceAll = DefenceAllUnits,
+        DefenceRaged = DefenceRange,
+        HealthAll = HealthAllUnits,
+        /// <summary>
+        /// The client converts ArmourQuatermaster to the march load skill.
+        /// </summary>
+        ArmourQuatermaster = MarchLoad,
+        BuildingSpeed = Construction,
+        ConstructionTime = Construction,
+        ResearchSpeed = Explore,
+        TrainingSpeed = Train,
+        UnitsTrainingSpeedUp = Train,
+        FoodProduction = ProductionFood,
+        WoodProduction = ProductionWood,
+        StoneProduction = ProductionStone,
+        MetalProduction = ProductionMetal,
+        SilverProduction = ProductionSilver,
+        FoodProductionBonus = ProductionFood,
+        WoodProductionBonus = ProductionWood,
+        StoneProductionBonus = ProductionStone,
+        MetalProductionBonus = ProductionMetal,
+        /// <summary>
+        /// The client names the silver production bonus Gold.
+        /// </summary>
+        GoldProductionBonus = ProductionSilver
     }
 }

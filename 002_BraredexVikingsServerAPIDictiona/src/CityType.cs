@@ -7,5 +7,6 @@ namespace Braredex.Vikings.Server.API.Dictionary
     {
         Undefined = 0,
         Castle = 1,
+        City = Castle,
     }
 }

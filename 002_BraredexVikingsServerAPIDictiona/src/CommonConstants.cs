@@ -126,5 +126,6 @@ namespace Braredex.Vikings.Server.API.Dictionary
         UnitRecoveryPriceRatio = 47,
         [Description("коэффициент заполненности марша")]
         AsaultStartInstantlyMinPercent = 48,
+        FreeSpeedUp = FreeSpeedupSeconds,
     }
 }

@@ -10,6 +10,8 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Preview = 2,
         Started = 3,
         Closing = 4,
-        Deleted = 5
+        Deleted = 5,
+        Active = Started,
+        Finishing = Closing
     }
 }

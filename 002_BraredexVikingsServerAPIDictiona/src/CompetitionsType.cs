@@ -13,5 +13,8 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Monstr = 5,
         KingdomsBattle = 6,
         SpecialKingdomsBattle = 7,
+        Kingdom = 8,
+        Settlement = 9,
+        Village = 10,
     }
 }

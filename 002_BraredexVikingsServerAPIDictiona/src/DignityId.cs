@@ -21,6 +21,7 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Dignity13 = 13,
         Dignity14 = 14,
         Dignity15 = 15,
-        Dignity16 = 16
+        Dignity16 = 16,
+        None = Undefined
     }
 }

@@ -8,6 +8,7 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Undefined = 0,
         Construct = 1,
         Explore = 2,
-        LazaretRecover = 3
+        LazaretRecover = 3,
+        Research = Explore
     }
 }

@@ -8,6 +8,7 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Economy = 0,
         Boost = 1,
         Military = 2,
-        Monstr = 3
+        Monstr = 3,
+        Monster = Monstr
     }
 }

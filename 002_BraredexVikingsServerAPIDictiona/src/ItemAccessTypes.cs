@@ -9,6 +9,13 @@ namespace Braredex.Vikings.Server.API.Dictionary
         NotSell = 1,
         Shop = 2,
         Alliance = 3,
-
+        Trade = 4,
+        SpecialEvent = 5,
+        /// <summary>
+        /// OnlyBild and Collection items are not sold: the client lists them only
+        /// when the user already owns one.
+        /// </summary>
+        OnlyBild = NotSell,
+        Collection = NotSell,
     }
 }

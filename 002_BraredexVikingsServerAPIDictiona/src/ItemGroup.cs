@@ -11,5 +11,15 @@ namespace Braredex.Vikings.Server.API.Dictionary
         SpeedUp = 3,
         Battle = 4,
         Treasure = 5,
+        NONE = Undefined,
+        None = Undefined,
+        igMilitary = Battle,
+        igBonus = Bonus,
+        /// <summary>
+        /// The store's Boost tab lists the SpeedUp group.
+        /// </summary>
+        igBoost = SpeedUp,
+        igResource = Resource,
+        iLootable = Treasure,
     }
 }

@@ -24,6 +24,35 @@ namespace Braredex.Vikings.Server.API.Dictionary
         SilverLair = 16,
         GoldLair = 17,
         CityPhantom = 18,
-        GoldKb = 19
+        GoldKb = 19,
+        Kingdom = 20,
+        LOCATION_FREE_ORE = 21,
+        MonsterRestore = 22,
+        MonsterGoblinCamp = 23,
+        MonsterCyclops = 24,
+        MonsterMagicCitadel = 25,
+        MonsterTroll = 26,
+        MonsterUndead = 27,
+        MonsterGolem = 28,
+        PlayerMerging = 29,
+        GoodFarmField = Food,
+        GoodLumberCamp = Wood,
+        GoodMine = Metal,
+        GoodStoneDepot = Stone,
+        /// <summary>
+        /// The client counts GoodCarry among the gold locations.
+        /// </summary>
+        GoodCarry = Gold,
+        /// <summary>
+        /// The sixth resource field; Food, Wood, Metal, Stone and Gold have their
+        /// own Good names.
+        /// </summary>
+        GoodFortification = Silver,
+        Monster = Monstr,
+        User = City,
+        /// <summary>
+        /// The gold mine of the kingdoms battle.
+        /// </summary>
+        WorldGoldMine = GoldKb
     }
 }

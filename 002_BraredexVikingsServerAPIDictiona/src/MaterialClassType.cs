@@ -12,5 +12,11 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Quality4 = 4,
         Quality5 = 5,
 		Quality6 = 6,
+        Simple = Quality1,
+        Usual = Quality2,
+        Unusual = Quality3,
+        Magic = Quality4,
+        Epic = Quality5,
+        Legendary = Quality6,
     }
 }

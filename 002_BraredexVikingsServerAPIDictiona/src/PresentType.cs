@@ -17,6 +17,10 @@ namespace Braredex.Vikings.Server.API.Dictionary
         ValorPoints = 9,
         Jewelry = 10,
         SelfContainer = 11,
-        AllyContainer = 12
+        AllyContainer = 12,
+        Experience = Xp,
+        Gold = Money,
+        VikingsPoints = VipPoints,
+        Jewel = Jewelry
     }
 }

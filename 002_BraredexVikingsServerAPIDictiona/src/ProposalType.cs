@@ -10,6 +10,11 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Package = 2,
         Special = 3,
         Trigger = 4,
-        EventOffer = 5
+        EventOffer = 5,
+        SimpleOffer = Regular,
+        PackageOffer = Package,
+        SpecialOffer = Special,
+        TriggerOffer = Trigger,
+        EventTriggerOffer = EventOffer
     }
 }

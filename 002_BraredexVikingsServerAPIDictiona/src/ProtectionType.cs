@@ -10,6 +10,14 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Armor = 2,
         Boots = 3,
         Weapon = 4,
-        Accessories = 5
+        Accessories = 5,
+        Helmet = Head,
+        Armour = Armor,
+        Amulet = Accessories,
+        /// <summary>
+        /// The jewellery screen shows Bracers as its fifth slot, beside Head, Armor,
+        /// Weapon and Boots.
+        /// </summary>
+        Bracers = Accessories
     }
 }

@@ -11,5 +11,12 @@ namespace Braredex.Vikings.Server.API.Dictionary
         Study = 3,
         Spy = 4,
         Monstr = 5,
+        None = Undefined,
+        Economic = Economy,
+        Learning = Study,
+        /// <summary>
+        /// The research screen's fifth tree, beside Economic, Forces, Spy and Learning.
+        /// </summary>
+        Hero = Monstr,
     }
 }

@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using ConnectServer;
+using SimpleJson;
+
+namespace Server
+{
+    /// <summary>
+    /// Turns the socket's messages into SocketEventData and hands each one to the handlers
+    /// registered for its action key ("e"), in the order received. A message is a JSON array of
+    /// objects (a single object is accepted too); each object is one event.
+    /// It also ends the waits of BasePlugin: an object whose key is a pending request's key is
+    /// that request's reply and ends its wait with End, after that key's handlers have run; an
+    /// act.err ends the oldest pending wait as an error before the error handlers run (so a
+    /// warning dialog they open is not closed by a waiting handler going back). A lost game
+    /// connection drops any pending wait.
+    /// The plugins are created in CreatePlugins and exposed as properties.
+    /// </summary>
+    public class ServerController
+    {
+        private readonly SocketManager _socket;
+        private readonly Dictionary<string, List<ParameterHandler<SocketEventData>>> _listeners =
+            new Dictionary<string, List<ParameterHandler<SocketEventData>>>(StringComparer.Ordinal);
+        private long _lastMessageTicks;
+
+        public ServerController(SocketManager socket)
+        {
+            if (socket == null)
+            {
+                throw new ArgumentNullException("socket");
+            }
+
+            _socket = socket;
+            _lastMessageTicks = DateTime.Now.Ticks;
+            _socket.MessageReceived += MessageReceivedHandler;
+            _socket.GameDisconnected += GameDisconnectedHandler;
+            CreatePlugins();
+        }
+
+        public BalancerPlugin Balancer { get; private set; }
+
+        public ErrorPlugin Error { get; private set; }
+
+        /// <summary>
+        /// The local time of the last message received or sent on either connection. The ping
+        /// keeps the game connection alive when it is 30 s old. Safe to read from any thread.
+        /// </summary>
+        public DateTime LastMessageTime
+        {
+            get
+            {
+                return new DateTime(Interlocked.Read(ref _lastMessageTicks));
+            }
+        }
+
+        /// <summary>
+        /// Creates every plugin. Each plugin registers its handlers in its constructor.
+        /// </summary>
+        private void CreatePlugins()
+        {
+            Balancer = new BalancerPlugin(this);
+            Error = new ErrorPlugin(this);
+        }
+
+        /// <summary>
+        /// Registers a handler for the events whose "e" is the key. A key may have several
+        /// handlers; they run in the order they were added.
+        /// </summary>
+        public void AddServerEventListener(string key, ParameterHandler<SocketEventData> handler)
+        {
+            if (key == null || handler == null)
+            {
+                return;
+            }
+
+            List<ParameterHandler<SocketEventData>> handlers;
+            if (!_listeners.TryGetValue(key, out handlers))
+            {
+                handlers = new List<ParameterHandler<SocketEventData>>();
+                _listeners.Add(key, handlers);
+            }
+
+            handlers.Add(handler);
+        }
+
+        public void RemoveServerEventListener(string key, ParameterHandler<SocketEventData> handler)
+        {
+            List<ParameterHandler<SocketEventData>> handlers;
+            if (key != null && _listeners.TryGetValue(key, out handlers))
+            {
+                handlers.Remove(handler);
+            }
+        }
+
+        /// <summary>
+        /// Sends a message on the game connection (channel 0). Safe to call from any thread.
+        /// </summary>
+        public void SendGameMessage(string message)
+        {
+            Touch();
+            _socket.Send(SocketManager.GameChannel, message);
+        }
+
+        /// <summary>
+        /// Sends a message on the balancer connection (channel 1).
+        /// </summary>
+        public void SendBalancerMessage(string message)
+        {
+            Touch();
+            _socket.Send(SocketManager.BalancerChannel, message);
+        }
+
+        /// <summary>
+        /// Runs every frame: raises the notice of a slow wait.
+        /// </summary>
+        public void Update()
+        {
+            BasePlugin.NoticeSlowWait();
+        }
+
+        /// <summary>
+        /// Parses one message and dispatches its events. Text that is not JSON is logged and
+        /// dropped.
+        /// </summary>
+        public void ProcessMessage(string message)
+        {
+            Touch();
+
+            JSONNode root;
+            try
+            {
+                root = JSON.Parse(message);
+            }
+            catch (FormatException exception)
+            {
+                UnityEngine.Debug.LogWarning("Server: message dropped, " + exception.Message + " " + message);
+                return;
+            }
+
+            if (root == null)
+            {
+                return;
+            }
+
+            JSONArray items = root.AsArray;
+            if (items == null)
+            {
+                Dispatch(root);
+                return;
+            }
+
+            foreach (JSONNode item in items)
+            {
+                Dispatch(item);
+            }
+        }
+
+        private void Dispatch(JSONNode item)
+        {
+            SocketEventData data = new SocketEventData();
+            data.Type = SocketEventType.Event;
+            data.Data = item;
+            string key = data.ActionField;
+            if (string.IsNullOrEmpty(key))
+            {
+                return;
+            }
+
+            if (key == ErrorPlugin.ErrorKey)
+            {
+                BasePlugin.FailWait(data.GetInt("eid"));
+                RaiseListeners(key, data);
+                return;
+            }
+
+            RaiseListeners(key, data);
+            BasePlugin.EndWait(key);
+        }
+
+        private void RaiseListeners(string key, SocketEventData data)
+        {
+            List<ParameterHandler<SocketEventData>> handlers;
+            if (!_listeners.TryGetValue(key, out handlers) || handlers.Count == 0)
+            {
+                return;
+            }
+
+            // A copy, so a handler may add or remove listeners. A failing handler is logged and
+            // does not keep the others, or the end of a wait, from running.
+            foreach (ParameterHandler<SocketEventData> handler in handlers.ToArray())
+            {
+                try
+                {
+                    handler(data);
+                }
+                catch (Exception exception)
+                {
+                    UnityEngine.Debug.LogException(exception);
+                }
+            }
+        }
+
+        private void MessageReceivedHandler(string message)
+        {
+            ProcessMessage(message);
+        }
+
+        private void GameDisconnectedHandler()
+        {
+            BasePlugin.DropWaits();
+        }
+
+        private void Touch()
+        {
+            Interlocked.Exchange(ref _lastMessageTicks, DateTime.Now.Ticks);
+        }
+    }
+}
