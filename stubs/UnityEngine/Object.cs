@@ -200,6 +200,26 @@ namespace UnityEngine
             return found.ToArray();
         }
 
+        public T GetComponentInChildren<T>()
+        {
+            T[] found = GetComponentsInChildren<T>(false);
+            return found.Length > 0 ? found[0] : default(T);
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            List<T> found = new List<T>();
+            if (includeInactive || activeInHierarchy)
+            {
+                found.AddRange(GetComponents<T>());
+            }
+            foreach (Transform child in transform)
+            {
+                found.AddRange(child.gameObject.GetComponentsInChildren<T>(includeInactive));
+            }
+            return found.ToArray();
+        }
+
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (GameObject go in Engine.GameObjects)
@@ -278,6 +298,16 @@ namespace UnityEngine
             return gameObject.GetComponents<T>();
         }
 
+        public T GetComponentInChildren<T>()
+        {
+            return gameObject.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            return gameObject.GetComponentsInChildren<T>(includeInactive);
+        }
+
         public bool CompareTag(string otherTag)
         {
             return gameObject.tag == otherTag;
@@ -301,6 +331,56 @@ namespace UnityEngine
         {
             get { return eulerAngles; }
             set { eulerAngles = value; }
+        }
+
+        public Vector3 lossyScale
+        {
+            get
+            {
+                Vector3 scale = _parent == null ? Vector3.one : _parent.lossyScale;
+                return new Vector3(scale.x * localScale.x, scale.y * localScale.y, scale.z * localScale.z);
+            }
+        }
+
+        /// <summary>
+        /// From world to this transform's space; the stand-in keeps position and scale, not
+        /// rotation.
+        /// </summary>
+        public Matrix4x4 worldToLocalMatrix
+        {
+            get
+            {
+                Vector3 scale = lossyScale;
+                Vector3 inverse = new Vector3(1f / scale.x, 1f / scale.y, 1f / scale.z);
+                return Matrix4x4.TranslateScale(new Vector3(-position.x * inverse.x, -position.y * inverse.y,
+                    -position.z * inverse.z), inverse);
+            }
+        }
+
+        /// <summary>
+        /// The blue axis, from the rotation's pitch (x) and yaw (y).
+        /// </summary>
+        public Vector3 forward
+        {
+            get
+            {
+                double pitch = eulerAngles.x * Math.PI / 180.0;
+                double yaw = eulerAngles.y * Math.PI / 180.0;
+                return new Vector3((float)(Math.Sin(yaw) * Math.Cos(pitch)), (float)-Math.Sin(pitch),
+                    (float)(Math.Cos(yaw) * Math.Cos(pitch)));
+            }
+        }
+
+        public void LookAt(Transform target)
+        {
+            if (target == null)
+            {
+                return;
+            }
+            Vector3 direction = target.position - position;
+            double flat = Math.Sqrt(direction.x * direction.x + direction.z * direction.z);
+            eulerAngles = new Vector3((float)(-Math.Atan2(direction.y, flat) * 180.0 / Math.PI),
+                (float)(Math.Atan2(direction.x, direction.z) * 180.0 / Math.PI), 0f);
         }
 
         public Transform parent

@@ -152,6 +152,11 @@ namespace UnityEngine
         /// Gives one shader object per name, so comparing found shaders by reference or by name
         /// works.
         /// </summary>
+        public static int PropertyToID(string name)
+        {
+            return name.GetHashCode();
+        }
+
         public static Shader Find(string name)
         {
             Shader shader;

@@ -41,7 +41,7 @@ namespace UnityEngine
         {
             if (!typeof(TextAsset).IsAssignableFrom(systemTypeInstance) && systemTypeInstance != typeof(Object))
             {
-                return null;
+                return Placeholder.Create(path, systemTypeInstance);
             }
             string file = FindFile(path);
             return file == null ? null : new TextAsset(File.ReadAllBytes(file)) { name = Path.GetFileName(path) };
