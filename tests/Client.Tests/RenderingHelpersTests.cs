@@ -52,5 +52,36 @@ namespace Client.Tests
             Assert.Equal(UnityEngine.Rendering.ShadowCastingMode.Off, effect.GetComponent<Renderer>().shadowCastingMode);
             ParticleSystemHelper.Toggle(true);
         }
+
+        [Fact]
+        public void LightDirectionReachesTheWaterMaterial()
+        {
+            Engine.Reset();
+            Material water = new Material(Shader.Find("Water"));
+            water.AddProperty("_LightDirection");
+            GameObject light = new GameObject("Light");
+            light.AddComponent<Light>();
+            light.transform.eulerAngles = new Vector3(90f, 0f, 0f);
+            LightDirectionDebugger debugger = light.AddComponent<LightDirectionDebugger>();
+            debugger.waterRenderer = new GameObject("Water").AddComponent<Renderer>();
+            debugger.waterRenderer.sharedMaterial = water;
+
+            EngineFixture.RunFrames(1);
+
+            Assert.Equal(1f, water.GetVector(Shader.PropertyToID("_LightDirection")).y, 3);
+        }
+
+        [Fact]
+        public void ColliderBindingSwitchesTheBoxCollider()
+        {
+            Engine.Reset();
+            GameObject unit = new GameObject("Unit");
+            BoxCollider collider = unit.AddComponent<BoxCollider>();
+            ReportMailUserUnitsItemColliderBinding binding = unit.AddComponent<ReportMailUserUnitsItemColliderBinding>();
+
+            binding.SetValue(false);
+
+            Assert.False(collider.enabled);
+        }
     }
 }
