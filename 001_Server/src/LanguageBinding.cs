@@ -40,7 +40,7 @@ public class LanguageBinding: MonoBehaviour
         var obj = field.GetValue(null);
         if(obj == null)
             return;
-        var method = obj.GetType().GetMethod(Word);
+        var method = obj.GetType().GetMethod(Word) ?? obj.GetType().GetProperty(Word)?.GetGetMethod();
         if(method == null || method.ReturnType != typeof(string))
             return;
         var text = (string)method.Invoke(obj, null);

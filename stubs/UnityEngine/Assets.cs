@@ -74,10 +74,13 @@ namespace UnityEngine
     /// <summary>
     /// The blank assets that stand in for art that isn't shipped (not a Unity API). Resources.Load
     /// makes them for prefabs, textures and sprites; each is exactly the type asked for, so callers
-    /// that check the type or convert to it get what they expect.
+    /// that check the type or convert to it get what they expect. Code can look into a placeholder
+    /// prefab and its copies: Transform.Find makes the child it asks for, and GetComponent or
+    /// GetComponentInChildren adds the component it asks for.
     /// </summary>
     public static class Placeholder
     {
+        private static readonly object _prefabMark = new object();
         private static readonly ConditionalWeakTable<Object, object> _placeholders =
             new ConditionalWeakTable<Object, object>();
 
@@ -90,22 +93,19 @@ namespace UnityEngine
         public static Object Create(string path, Type type)
         {
             string assetName = Path.GetFileName(path ?? string.Empty);
-            Object asset;
             if (type == typeof(GameObject))
             {
                 GameObject prefab = new GameObject(assetName);
                 prefab.SetActive(false);
-                asset = prefab;
+                _placeholders.Add(prefab, _prefabMark);
+                return prefab;
             }
-            else if (type == typeof(Texture) || type == typeof(Texture2D) || type == typeof(Sprite))
-            {
-                asset = (Object)Activator.CreateInstance(type, true);
-                asset.name = assetName;
-            }
-            else
+            if (type != typeof(Texture) && type != typeof(Texture2D) && type != typeof(Sprite))
             {
                 return null;
             }
+            Object asset = (Object)Activator.CreateInstance(type, true);
+            asset.name = assetName;
             Mark(asset);
             return asset;
         }
@@ -125,6 +125,16 @@ namespace UnityEngine
         {
             object unused;
             return !ReferenceEquals(obj, null) && _placeholders.TryGetValue(obj, out unused);
+        }
+
+        /// <summary>
+        /// True for a placeholder prefab itself, which Object.Instantiate copies as an active
+        /// object, as the real prefab would be.
+        /// </summary>
+        internal static bool IsPrefab(Object obj)
+        {
+            object mark;
+            return !ReferenceEquals(obj, null) && _placeholders.TryGetValue(obj, out mark) && mark == _prefabMark;
         }
     }
 }

@@ -215,6 +215,11 @@ namespace UnityEngine
         {
             return _random.Next(min, max);
         }
+
+        public static float Range(float min, float max)
+        {
+            return min + (float)_random.NextDouble() * (max - min);
+        }
     }
 
     public static class Screen

@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's object model: objects, game objects, components and transforms
-// with tags, activity and destruction that work for real. Nothing is drawn.
+// with tags, activity, copying and destruction that work for real. Nothing is drawn.
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -44,17 +46,63 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>
+        /// Only objects in the scene count: not inactive ones, nor prefabs.
+        /// </summary>
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (GameObject go in Engine.GameObjects)
             {
-                T component = go.GetComponent<T>();
+                T component = go.activeInHierarchy ? go.FindComponent<T>() : null;
                 if (component != null)
                 {
                     return component;
                 }
             }
             return null;
+        }
+
+        public static T Instantiate<T>(T original) where T : Object
+        {
+            return (T)Instantiate((Object)original);
+        }
+
+        /// <summary>
+        /// A game object (or a component's game object) is copied with its children and
+        /// components, and wakes once the copy is whole. A component's copy gets the original's
+        /// values, lists and references, with references into the copied tree pointing at their
+        /// copies; other objects it holds (events, helpers) are its own, as its constructor made
+        /// them. Any other object is copied member by member.
+        /// </summary>
+        public static Object Instantiate(Object original)
+        {
+            if (original == null)
+            {
+                throw new ArgumentException("The Object you want to instantiate is null.");
+            }
+            Component component = original as Component;
+            GameObject source = component != null ? component.gameObject : original as GameObject;
+            if (source == null)
+            {
+                Object asset = (Object)original.MemberwiseClone();
+                asset.name = original.name + "(Clone)";
+                if (Placeholder.IsPlaceholder(original))
+                {
+                    Placeholder.Mark(asset);
+                }
+                return asset;
+            }
+            Dictionary<object, object> copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            GameObject root = GameObject.CopyTree(source, null, copies);
+            foreach (KeyValuePair<object, object> pair in copies)
+            {
+                if (pair.Key is Component && !(pair.Key is Transform))
+                {
+                    CopyFields(pair.Key, pair.Value, copies);
+                }
+            }
+            root.SetActive(source.activeSelf || Placeholder.IsPrefab(source));
+            return component != null ? (Object)copies[component] : root;
         }
 
         public static implicit operator bool(Object exists)
@@ -91,6 +139,62 @@ namespace UnityEngine
         public override string ToString()
         {
             return name ?? GetType().Name;
+        }
+
+        private static void CopyFields(object from, object to, Dictionary<object, object> copies)
+        {
+            for (Type type = from.GetType(); type != typeof(Component); type = type.BaseType)
+            {
+                foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public |
+                    BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    object value = field.GetValue(from);
+                    if (IsCopied(field.FieldType))
+                    {
+                        field.SetValue(to, Remap(value, copies));
+                    }
+                    else if (value != null && IsCopiedList(field.FieldType))
+                    {
+                        IList list = (IList)value;
+                        IList copy = field.FieldType.IsArray
+                            ? Array.CreateInstance(field.FieldType.GetElementType(), list.Count)
+                            : (IList)Activator.CreateInstance(field.FieldType);
+                        for (int i = 0; i < list.Count; i++)
+                        {
+                            if (copy.IsFixedSize)
+                            {
+                                copy[i] = Remap(list[i], copies);
+                            }
+                            else
+                            {
+                                copy.Add(Remap(list[i], copies));
+                            }
+                        }
+                        field.SetValue(to, copy);
+                    }
+                }
+            }
+        }
+
+        private static bool IsCopied(Type type)
+        {
+            return type.IsValueType || type == typeof(string) || typeof(Object).IsAssignableFrom(type);
+        }
+
+        private static bool IsCopiedList(Type type)
+        {
+            if (type.IsArray)
+            {
+                return IsCopied(type.GetElementType());
+            }
+            return type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) &&
+                IsCopied(type.GetGenericArguments()[0]);
+        }
+
+        private static object Remap(object value, Dictionary<object, object> copies)
+        {
+            object copy;
+            return value is Object && copies.TryGetValue(value, out copy) ? copy : value;
         }
     }
 
@@ -175,16 +279,24 @@ namespace UnityEngine
             return component;
         }
 
+        /// <summary>
+        /// On a placeholder, a missing component of a type that can be made is added.
+        /// </summary>
         public T GetComponent<T>()
+        {
+            return (T)(object)GetComponent(typeof(T));
+        }
+
+        public Component GetComponent(Type type)
         {
             foreach (Component component in _components)
             {
-                if (!component.IsDestroyed && component is T)
+                if (!component.IsDestroyed && type.IsInstanceOfType(component))
                 {
-                    return (T)(object)component;
+                    return component;
                 }
             }
-            return default(T);
+            return CanAddTo(type) ? AddComponent(type) : null;
         }
 
         public T[] GetComponents<T>()
@@ -200,10 +312,18 @@ namespace UnityEngine
             return found.ToArray();
         }
 
+        /// <summary>
+        /// On a placeholder, inactive children count too, and a missing component of a type that
+        /// can be made is added to the placeholder itself.
+        /// </summary>
         public T GetComponentInChildren<T>()
         {
-            T[] found = GetComponentsInChildren<T>(false);
-            return found.Length > 0 ? found[0] : default(T);
+            T[] found = GetComponentsInChildren<T>(Placeholder.IsPlaceholder(this));
+            if (found.Length > 0)
+            {
+                return found[0];
+            }
+            return CanAddTo(typeof(T)) ? (T)(object)AddComponent(typeof(T)) : default(T);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive)
@@ -265,6 +385,56 @@ namespace UnityEngine
                 component.MarkDestroyed();
             }
         }
+
+        internal T FindComponent<T>() where T : Object
+        {
+            T[] found = GetComponents<T>();
+            return found.Length > 0 ? found[0] : null;
+        }
+
+        /// <summary>
+        /// Copies this object with its children and components, without waking any: the copy of
+        /// the root, named "(Clone)", stays inactive until the caller activates it. Component
+        /// values are left to the caller; copies maps each original to its copy.
+        /// </summary>
+        internal static GameObject CopyTree(GameObject source, Transform parent, Dictionary<object, object> copies)
+        {
+            GameObject copy = new GameObject(parent == null ? source.name + "(Clone)" : source.name);
+            copy.tag = source.tag;
+            copy._activeSelf = parent != null && source._activeSelf;
+            copy.transform.SetParent(parent);
+            copy.transform.position = source.transform.position;
+            copy.transform.localPosition = source.transform.localPosition;
+            copy.transform.localScale = source.transform.localScale;
+            copy.transform.eulerAngles = source.transform.eulerAngles;
+            if (Placeholder.IsPlaceholder(source))
+            {
+                Placeholder.Mark(copy);
+            }
+            copies[source] = copy;
+            copies[source.transform] = copy.transform;
+            foreach (Component component in source._components)
+            {
+                if (!(component is Transform) && !component.IsDestroyed)
+                {
+                    Component added = (Component)Activator.CreateInstance(component.GetType(), true);
+                    added.Attach(copy);
+                    copy._components.Add(added);
+                    copies[component] = added;
+                }
+            }
+            foreach (Transform child in source.transform)
+            {
+                CopyTree(child.gameObject, copy.transform, copies);
+            }
+            return copy;
+        }
+
+        private bool CanAddTo(Type type)
+        {
+            return Placeholder.IsPlaceholder(this) && typeof(Component).IsAssignableFrom(type) &&
+                !type.IsAbstract && type != typeof(Transform);
+        }
     }
 
     public class Component : Object
@@ -291,6 +461,11 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return gameObject.GetComponent<T>();
+        }
+
+        public Component GetComponent(Type type)
+        {
+            return gameObject.GetComponent(type);
         }
 
         public T[] GetComponents<T>()
@@ -412,16 +587,50 @@ namespace UnityEngine
             return _children[index];
         }
 
+        /// <summary>
+        /// The name may be a path ("a/b"). Under a placeholder, a missing child is made as a
+        /// placeholder.
+        /// </summary>
         public Transform Find(string childName)
         {
-            foreach (Transform child in _children)
+            Transform found = this;
+            foreach (string part in childName.Split('/'))
             {
-                if (child.gameObject.name == childName)
+                Transform next = null;
+                foreach (Transform child in found._children)
                 {
-                    return child;
+                    if (child.gameObject.name == part)
+                    {
+                        next = child;
+                        break;
+                    }
+                }
+                if (next == null && Placeholder.IsPlaceholder(found.gameObject))
+                {
+                    GameObject made = new GameObject(part);
+                    Placeholder.Mark(made);
+                    made.transform.SetParent(found);
+                    next = made.transform;
+                }
+                if (next == null)
+                {
+                    return null;
+                }
+                found = next;
+            }
+            return found;
+        }
+
+        public bool IsChildOf(Transform parent)
+        {
+            for (Transform t = this; t != null; t = t._parent)
+            {
+                if (t == parent)
+                {
+                    return true;
                 }
             }
-            return null;
+            return false;
         }
 
         public void Rotate(Vector3 eulers)
