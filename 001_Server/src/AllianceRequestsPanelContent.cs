@@ -7,7 +7,6 @@ using Braredex.Vikings.Server.API;
 
 using UnityEngine;
 
-using Common = Language.Common;
 
 /// <summary>
 /// Lists pending alliance requests of one message type, newest first, keyed by request key; falls

@@ -6,7 +6,6 @@ using EZData;
 
 using Braredex.Vikings.Server.API;
 
-using Common = Language.Common;
 
 public class AllianceStatisticsPanel : CaptionPanel
 {

@@ -2,8 +2,7 @@ using Data;
 
 using EZData;
 
-using Common = Language.Common;
-using Message = Language.Message;
+using static Language;
 
 /// <summary>
 /// Wall action bar: write, select all, cancel selection and delete checked messages. BlockState 1

@@ -4,7 +4,7 @@ using EZData;
 
 using UnityEngine;
 
-using Common = Language.Common;
+using static Language;
 
 /// <summary>
 /// One wall message row. Moderators get a checkbox for bulk deletion; the author gets a remove

@@ -1,6 +1,5 @@
 using Data;
 
-using WallPanel = Language.AnotherAlliance_Information_Dialog;
 
 /// <summary>
 /// Wall panel that hosts the wall content for the alliance passed under the "alliance" key of the
@@ -14,7 +13,7 @@ public class AllianceWallPanel : CaptionPanel
   {
     base.CreateControls();
 
-    Caption = WallPanel.Tab_ClanWall;
+    Caption = Language.AnotherAlliance_Information_Dialog.Tab_ClanWall;
 
     TopBorder();
 

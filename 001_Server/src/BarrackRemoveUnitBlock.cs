@@ -2,7 +2,6 @@ using System;
 
 using Braredex.Vikings.Server.API;
 using Braredex.Vikings.Server.API.Dictionary;
-using DictionaryInfo = Braredex.Vikings.Server.API.Dictionary;
 
 public class BarrackRemoveUnitBlock : ImproveBlock
 {

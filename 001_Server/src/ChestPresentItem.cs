@@ -281,7 +281,7 @@ public class ChestPresentItem : DynamicControl
         }
       case PresentType.Unit:
         // Uses the localized unit name when present, otherwise the name from the game dictionary.
-        return Language.Units.Name.ContainsKey(present.UnitId.ToString()) ? Language.Units.Name[present.UnitId] : CoreBase.Game.Dictionary.Units[present.UnitId].Name;
+        return (int)present.UnitId < Language.Units.Name.Count ? Language.Units.Name[(int)present.UnitId] : CoreBase.Game.Dictionary.Units[present.UnitId].Name;
       case PresentType.Material:
         return Language.Materials.Name[present.MaterialId] + "[-] " + GetMaterialColor(present.MaterialClassType) +
                 "(" + Language.Forge_Dialog.Material_Types[(int)present.MaterialClassType] + ")";

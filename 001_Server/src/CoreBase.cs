@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using ConnectServer;
 using Server;
 using SimpleJson;
@@ -20,11 +21,15 @@ public class CoreBase : MonoBehaviour
 
     public static ServerController Server { get; private set; }
 
+    public static Game Game { get; private set; }
+
     /// <summary>
-    /// The folder for the player's own files; the machine's local application data by default.
+    /// The folder for the player's own files: the engine's persistent data folder.
     /// </summary>
-    public static string PersistentDataPath { get; set; } = System.IO.Path.Combine(
-        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Client");
+    public static string PersistentDataPath
+    {
+        get { return Application.persistentDataPath; }
+    }
 
     public bool IsPreloading { get; set; }
 
@@ -65,9 +70,30 @@ public class CoreBase : MonoBehaviour
     {
         Instance = this;
         Params = new Parameters(JSON.Parse(Resources.Load<TextAsset>(SettingsPath).text));
+        LanguageInitializer.InitDefaults();
+        Bundles.IsLocalLoading = true;
+        Bundles.Files = new Dictionary<string, FileDefinition>();
+        Bundles.AllowLoad = true;
         Socket = new SocketManager();
         Server = new ServerController(Socket);
+        Game = gameObject.AddComponent<Game>();
+        Game.InitStage1();
+        StartCoroutine(Game.InitStage2());
         Log("Core awake");
+    }
+
+    protected virtual void Start()
+    {
+        BeginGame();
+    }
+
+    /// <summary>
+    /// Loads the chosen language's texts, then (re)starts the game from the dictionary onwards.
+    /// </summary>
+    public void BeginGame()
+    {
+        IsPreloading = true;
+        LanguageInitializer.Init(Game.RestartGame);
     }
 
     protected virtual void Update()

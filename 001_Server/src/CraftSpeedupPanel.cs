@@ -1,5 +1,4 @@
 using Data;
-using Braredex.Vikings.Server.API.Craft;
 using Braredex.Vikings.Server.API.Dictionary;
 
 // Панель для ускорения процесса крафта айтемов.

@@ -129,6 +129,13 @@ public static class DataHelper
         Defender = 1 << 9,
         AnySide = Attacker | Defender,
 
+        /// <summary>
+        /// The report's names of the sides: the attacking party's own bonuses (Attacker) and the
+        /// defending party's (Defender).
+        /// </summary>
+        BonusToSelf = Attacker,
+        BonusToEnemy = Defender,
+
         BattleAttacker = Battle | Attacker,
         BattleDefender = Battle | Defender,
         AssaultAttacker = Assault | Attacker,

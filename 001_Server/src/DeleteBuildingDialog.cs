@@ -1,5 +1,5 @@
 using Data;
-using Language;
+using static Language;
 
 /// <summary>
 /// Fixed-size 560 by 575 dialog holding a caption and a container resolved through IoCSetup.

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Data;
-using Game.Dlg;
-using Language;
+using static Language;
 using Braredex.Vikings.Server.API.Dictionary;
 using UnityEngine;
 using Object = UnityEngine.Object;

@@ -13,9 +13,9 @@ public class DialogCaptionControl : DialogControl
     /// <summary>
     /// A null or empty prefab falls back to "DialogCaption2"; empty text leaves Text unset.
     /// </summary>
-    public DialogCaptionControl(string text = null, string prefab = null, int preferableWidth = 570) : base(!string.IsNullOrEmpty(prefab) ? prefab : "DialogCaption2")
+    public DialogCaptionControl(string text = null, string prefab = null, int preferableWidth = 570, int maxWidth = 0, int width = 0, int captionWidth = 0) : base(!string.IsNullOrEmpty(prefab) ? prefab : "DialogCaption2")
     {
-        _preferableWidth = preferableWidth;
+        _preferableWidth = maxWidth > 0 ? maxWidth : width > 0 ? width : captionWidth > 0 ? captionWidth : preferableWidth;
         if (!string.IsNullOrEmpty(text))
         {
             Text = text;

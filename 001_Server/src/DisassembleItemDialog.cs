@@ -1,7 +1,7 @@
 using Data;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data.DataController;
-using Language;
+using static Language;
 using GameManagement;
 
 /// <summary>

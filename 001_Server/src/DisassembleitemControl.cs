@@ -2,7 +2,7 @@ using Data;
 using GameManagement;
 using UnityEngine;
 using EZData;
-using Language;
+using static Language;
 
 /// <summary>
 /// Content of the disassemble dialog; the equipped flag chooses which server call destroys the

@@ -324,6 +324,40 @@ public static class Helper
     }
 
     /// <summary>
+    /// While the on-screen keyboard is shown, keeps the item of list that holds input in view
+    /// (every frame, as the keyboard's height settles); ends when the keyboard hides.
+    /// </summary>
+    public static IEnumerator KeyboardShowCoroutine(ListBox list, UIInputEx input)
+    {
+        while (list != null && list.IsCreated && input && KeyboardWrapper.Instance.IsVisible)
+        {
+            for (int i = 0; i < list.ChildCount; i++)
+            {
+                DynamicControl item = list.GetChild(i);
+                if (item.Instance != null && input.transform.IsChildOf(item.Instance.transform))
+                {
+                    list.ScrollToItem(i);
+                    break;
+                }
+            }
+            yield return null;
+        }
+    }
+
+    /// <summary>
+    /// Shows the picture at a web address in target, for owner. Nothing is downloaded here (the
+    /// client reaches no address outside this machine), so target is cleared and done gets null.
+    /// </summary>
+    public static void LoadWebTexture(string url, EZData.Property<Texture2D> target, Action<Texture2D> done, object owner)
+    {
+        target.SetValue(null);
+        if (done != null)
+        {
+            done(null);
+        }
+    }
+
+    /// <summary>
     /// Cancels the pending wait started under key. Nothing happens when none is pending.
     /// </summary>
     public static void StopWait(string key)
@@ -485,6 +519,19 @@ public static class Helper
     /// </summary>
     private sealed class HelperCoroutineRunner : MonoBehaviour
     {
+    }
+
+    /// <summary>
+    /// Shows the player's avatar at url in target, or the default avatar when the player has none.
+    /// </summary>
+    public static void LoadUserAvatar(string url, EZData.Property<Texture2D> target)
+    {
+        if (target == null)
+        {
+            return;
+        }
+        Bundles.Textures.Load(new LoadWaiter<Texture2D> { Callback = target.SetValue },
+            string.IsNullOrEmpty(url) ? ControlWithAvatar.DefaultAvatar : url);
     }
 
     /// <summary>

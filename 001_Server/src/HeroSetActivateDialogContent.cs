@@ -1,6 +1,5 @@
 using UnityEngine;
 using Braredex.Vikings.Server.API.Dictionary;
-using Braredex.Vikings.Server.API.Logic;
 
 /// <summary>
 /// Lets the player activate the set in "setId" either with an owned potion or by paying gold. Only

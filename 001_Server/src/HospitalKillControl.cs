@@ -3,7 +3,7 @@ using EZData;
 using GameManagement;
 using Braredex.Vikings.Server.API.Dictionary;
 using UnityEngine;
-using Language;
+using static Language;
 using System.Collections.Generic;
 
 /// <summary>

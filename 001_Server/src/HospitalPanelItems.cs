@@ -33,7 +33,7 @@ internal class HospitalOverProgressBlock : ProgressBlock
             PanelManager.Back();
             // Registered after the cancel is sent. It unregisters itself on the first waiting
             // event and plays the sound only for End.
-            this.Server.BasePlugin.Waiting += WaitCancelCommandHandler;
+            Server.BasePlugin.Waiting += WaitCancelCommandHandler;
             if (this.VisibilityHandler != null)
                 this.VisibilityHandler();
         }, yesText, () =>
@@ -53,7 +53,7 @@ internal class HospitalOverProgressBlock : ProgressBlock
 
     private void WaitCancelCommandHandler(string message, CommandWaitingType command, int error)
     {
-        this.Server.BasePlugin.Waiting -= this.WaitCancelCommandHandler;
+        Server.BasePlugin.Waiting -= this.WaitCancelCommandHandler;
         if (command != CommandWaitingType.End)
             return;
         SoundManager.Instance.PlaySoundByName("action_canceled", string.Empty);

@@ -12,10 +12,7 @@ using Braredex.Vikings.SocialContacts;
 using Braredex.Vikings;
 using Braredex.Vikings.SocialNetwork;
 using Braredex.Vikings.Server.API;
-using Braredex.Vikings.Server.API.Requests;
 using Braredex.Vikings.Server.Common;
-using Messages=Braredex.Vikings.Server.API.Messages;
-using Requests=Braredex.Vikings.Server.API.Requests;
 
 /// <summary>
 /// One slot in the combination layout; it is kept out of automatic layout and placed at the

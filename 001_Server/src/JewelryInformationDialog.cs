@@ -1,6 +1,5 @@
 using DictionaryInfo;
 using Braredex.Vikings.Server.API.Dictionary;
-using CommonTable = Braredex.Vikings.Server.API.Common.Table;
 
 /// <summary>
 /// Jewel detail dialog; the panel data picks the state its content shows.

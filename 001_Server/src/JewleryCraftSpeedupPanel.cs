@@ -1,6 +1,5 @@
 using Data;
 using Braredex.Vikings.Server.API.Dictionary;
-using Braredex.Vikings.Server.API.Jewelcraft;
 
 // Панель для ускорения процесса крафта айтемов.
 public class JewleryCraftSpeedupPanel : SpeedupPanel

@@ -1,5 +1,4 @@
 using System;
-using ARTLib;
 using Data;
 using EZData;
 using Braredex.Vikings.Server.API;

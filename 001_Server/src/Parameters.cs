@@ -33,9 +33,9 @@ public class Parameters
         }
     }
 
-    public string Ip { get; private set; }
+    public string Ip { get; set; }
 
-    public int Port { get; private set; }
+    public int Port { get; set; }
 
     public bool IsDebug { get; private set; }
 

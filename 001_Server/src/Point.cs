@@ -18,7 +18,7 @@ public class Point
         _recalcHash = true;
     }
 
-    public Point(int x, int y, int z = 0)
+    public Point(int x, int y = 0, int z = 0)
     {
         this._x = x;
         this._y = y;

@@ -120,7 +120,7 @@ public class PromocodeRewardContent : DynamicControl
             Data.PresentData present = CoreBase.Game.User.PromoAwardPresents[i];
             if (present.Type != PresentType.Money)
             {
-                var item = box.AddChild(new BankBonusItem(present, false));
+                var item = (BankBonusItem)box.AddChild(new BankBonusItem(present, false));
                 item.UpdateImage();
                 _hint.RegisterTarget(item.Instance, item.Instance, Parent, this.ItemClickHandler);
                 // The id of the hint target that was just registered maps to its item, so the

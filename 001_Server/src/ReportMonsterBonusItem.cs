@@ -1,4 +1,4 @@
-using DataHelper;
+using static DataHelper;
 using UnityEngine;
 
 /// <summary>

@@ -4,9 +4,7 @@ using Data;
 using DictionaryInfo;
 using EZData;
 using Braredex.Vikings.Server.API;
-using Braredex.Vikings.Server.API.Chat;
 using Braredex.Vikings.Server.API.Dictionary;
-using Braredex.Vikings.Server.API.World.Mail;
 using UnityEngine;
 
 /// <summary>

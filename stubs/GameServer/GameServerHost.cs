@@ -1,6 +1,7 @@
 // Plain stand-in for the balancer and game server: the server logic, usable in-process by tests.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -20,6 +21,8 @@ namespace GameServer
     /// usr.vsc, every push of the data file's "state" array, then gam.stt. "usr.png" gets the
     /// reply {"e":"usr.png"}. Any other request gets the pushes listed for its key in the data
     /// file's "actions" object, then the reply {"e":key}, which ends the client's wait.
+    /// In those pushes a string value "+N" or "-N" stands for a time N seconds from now and is
+    /// sent as that Unix time (seconds), so timers in the data file are current at every login.
     /// Each push or reply is sent as its own message. Every message is logged to Log.
     /// </summary>
     public class GameServerHost : IDisposable
@@ -390,7 +393,8 @@ namespace GameServer
         }
 
         /// <summary>
-        /// Sends each object of the list as its own message; a single object is sent alone.
+        /// Sends each object of the list as its own message, with its times resolved; a single
+        /// object is sent alone.
         /// </summary>
         private void SendPushes(ClientSession session, JSONNode pushes)
         {
@@ -404,7 +408,7 @@ namespace GameServer
             {
                 if (pushes.ContainsKey("e"))
                 {
-                    Send(session, pushes);
+                    Send(session, WithTimes(pushes));
                 }
 
                 return;
@@ -412,8 +416,52 @@ namespace GameServer
 
             foreach (JSONNode push in list)
             {
-                Send(session, push);
+                Send(session, WithTimes(push));
             }
+        }
+
+        /// <summary>
+        /// A copy of the push in which every string value "+N" or "-N" is the Unix time now + N.
+        /// </summary>
+        private static JSONNode WithTimes(JSONNode push)
+        {
+            JSONNode copy = JSON.Parse(push.ToString());
+            ResolveTimes(copy, DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+            return copy;
+        }
+
+        private static void ResolveTimes(JSONNode node, long now)
+        {
+            JSONArray array = node.AsArray;
+            if (array != null)
+            {
+                for (int i = 0; i < array.Count; i++)
+                {
+                    array[i] = ResolveTime(array[i], now);
+                }
+
+                return;
+            }
+
+            foreach (string key in node.Keys)
+            {
+                node[key] = ResolveTime(node[key], now);
+            }
+        }
+
+        private static JSONNode ResolveTime(JSONNode value, long now)
+        {
+            string text = value.Value;
+            long seconds;
+            // Only quoted values count: a JSON number such as -5 stays as it is.
+            if (value is JSONData && text.Length > 1 && (text[0] == '+' || text[0] == '-') && value.ToString()[0] == '"'
+                && long.TryParse(text, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out seconds))
+            {
+                return now + seconds;
+            }
+
+            ResolveTimes(value, now);
+            return value;
         }
 
         private static JSONClass Reply(string key)

@@ -24,13 +24,21 @@ public class UIButton : MonoBehaviour
 }
 
 /// <summary>
-/// A text input field. selection is the input that has focus, or null.
+/// Base of the text input fields (the client's NGUI splits it from UIInput). selection is the
+/// input that has focus, or null; value is the text typed.
 /// </summary>
-public class UIInput : MonoBehaviour
+public class UIInputBase : MonoBehaviour
 {
-    public static UIInput selection { get; set; }
+    public static UIInputBase selection { get; set; }
 
     public string value { get; set; } = string.Empty;
+}
+
+/// <summary>
+/// A text input field.
+/// </summary>
+public class UIInput : UIInputBase
+{
 }
 
 /// <summary>

@@ -42,7 +42,7 @@ namespace Player
             Stopwatch clock = Stopwatch.StartNew();
             double last = 0;
             bool focused = false;
-            while (!quit && clock.Elapsed.TotalSeconds < runFor)
+            while (!quit && !Application.QuitRequested && clock.Elapsed.TotalSeconds < runFor)
             {
                 double now = clock.Elapsed.TotalSeconds;
                 Engine.RunFrame((float)(now - last));

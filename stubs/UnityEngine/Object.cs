@@ -483,6 +483,11 @@ namespace UnityEngine
             return gameObject.GetComponentsInChildren<T>(includeInactive);
         }
 
+        public T[] GetComponentsInChildren<T>()
+        {
+            return gameObject.GetComponentsInChildren<T>(false);
+        }
+
         public bool CompareTag(string otherTag)
         {
             return gameObject.tag == otherTag;

@@ -1,5 +1,5 @@
 using SimpleJson;
-using Server.Data;
+using Data;
 
 namespace Server
 {

@@ -1,5 +1,5 @@
 using System;
-using Server.Data;
+using Data;
 
 
 namespace Server

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using SimpleJson;
 using UnityEngine;
 using Braredex.Vikings.Server.API;
-using CoreBase;
-using CoreBase.Game;
-using CoreBase.Game.ServerData.Core;
-using Server.Data;
-using CoreBase.Data;
+using Data;
 
 
 namespace Server
@@ -118,7 +114,7 @@ namespace Server
 		/// </summary>
 		public void GetPromoAward(SocketEventData data)
 		{
-			Game.User.PromoAwardPresents.Clear();
+			CoreBase.Game.User.PromoAwardPresents.Clear();
 
 			JSONArray presentsArray = data.Data["prs"].AsArray;
 			
@@ -126,7 +122,7 @@ namespace Server
 			{
 				foreach(JSONNode pNode in presentsArray)
 				{
-					Game.User.PromoAwardPresents.Add(new PresentData(pNode));
+					CoreBase.Game.User.PromoAwardPresents.Add(new PresentData(pNode));
 				}
 			}
 
@@ -255,9 +251,9 @@ namespace Server
         {
             var d = new JSONClass();
             d["e"] = "usr.atn";
-            d["uid"] = Game.BalancerData.UserId;
-            d["tn"] = Game.BalancerData.Token;
-            d["d"] = Game.Dictionary.Version;
+            d["uid"] = CoreBase.Game.BalancerData.UserId;
+            d["tn"] = CoreBase.Game.BalancerData.Token;
+            d["d"] = CoreBase.Game.Dictionary.Version;
             d["nid"] = "AN";
 			d["loc"] = DataHelper.GetLanguage();
 			d["dli"] = SystemInfo.deviceUniqueIdentifier;
@@ -271,7 +267,7 @@ namespace Server
 			appId = "com.braredex.vikings";
 			d["cn"] = appId;
 			
-			d["cv"] = Params.VersionValue;
+			d["cv"] = CoreBase.Params.VersionValue;
 
             // Only accounts of the "com.google" type are collected.
             string domain = "com.google";

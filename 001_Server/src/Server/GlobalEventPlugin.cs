@@ -1,9 +1,5 @@
-using CoreBase.Game.GlobalEvents;
 using SimpleJson;
-using Server.Data;
-using CoreBase.Game;
-using CoreBase;
-using CoreBase.Game.GlobalEvents.Actions;
+using Data;
 
 namespace Server
 {

@@ -1,21 +1,8 @@
 using System.Collections.Generic;
-using CoreBase.Game.Heroes;
 using SimpleJson;
-using Server.Data;
+using Data;
 using Braredex.Vikings.Server.API;
-using CoreBase.Game;
-using CoreBase.Game.Heroes.Skins;
 using UnityEngine;
-using Braredex.Vikings.Server.Balancer.Server.API;
-using CoreBase;
-using CoreBase.Data;
-using CoreBase.Game.ServerData.Core;
-using CoreBase.ServerData;
-using CoreBase.Game.Fantoms;
-using Braredex.Vikings.Server.API.Dictionary.Data;
-using CoreBase.Game.Heroes.Sets;
-using CoreBase.Game.Heroes.Sets.Bonuses.Actions;
-using CoreBase.Game.Advisors.Data;
 
 namespace Server
 {
@@ -156,7 +143,7 @@ namespace Server
 				);
 		}
 		
-		public void ResetSkills(int cityId, bool forMoney)
+		public void ResetSkills(int cityId, bool forMoney = false)
 		{
 			SendAndWait(RequestBuilder.Build(HERO_RESET_SKILLS)
 				.AddParam("cid", cityId)

@@ -1,15 +1,8 @@
 using System.Collections.Generic;
 using SimpleJson;
-using Server.Data;
-using CoreBase.Game;
+using Data;
 using Braredex.Vikings.Server.API;
 using Braredex.Vikings.Server.API.Dictionary;
-using CoreBase;
-using CoreBase.Game.Items;
-using CoreBase.Currency;
-using CoreBase.Data;
-using CoreBase.Game.ServerData.Core;
-using IslandCore;
 
 namespace Server
 {

@@ -568,7 +568,7 @@ namespace Server
                     // Looks up the armor definition by "ai". An id missing from the dictionary
                     // throws before any text is built. An unlisted protection type leaves subType
                     // empty.
-                    switch (Server.CoreBase.Game.Dictionary.Armors[data.GetInt("ai")].ProtectionType)
+                    switch (CoreBase.Game.Dictionary.Armors[data.GetInt("ai")].ProtectionType)
                     {
                         case ProtectionType.Armor:
                             subType = Language.ArmorsMoreDetailed_Dialog.Armor;

@@ -42,6 +42,52 @@ namespace Server
 
         public ErrorPlugin Error { get; private set; }
 
+        public GamePlugin Game { get; private set; }
+
+        public UserPlugin User { get; private set; }
+
+        public CityPlugin City { get; private set; }
+
+        public BuildingPlugin Building { get; private set; }
+
+        public UnitPlugin Unit { get; private set; }
+
+        public RecoveryPlugin Recovery { get; private set; }
+
+        public ResurrectionPlugin Resurrection { get; private set; }
+
+        public ResearchPlugin Research { get; private set; }
+
+        public CraftPlugin Craft { get; private set; }
+
+        public HeroPlugin Hero { get; private set; }
+
+        public ItemPlugin Item { get; private set; }
+
+        public MarchPlugin March { get; private set; }
+
+        public TaskPlugin Task { get; private set; }
+
+        public QuestPlugin Quest { get; private set; }
+
+        public AlliancePlugin Alliance { get; private set; }
+
+        public KingdomPlugin Kingdom { get; private set; }
+
+        public CompetitionsPlugin Competitions { get; private set; }
+
+        public BankPlugin Bank { get; private set; }
+
+        public MailPlugin Mail { get; private set; }
+
+        public EnemyPlugin Enemy { get; private set; }
+
+        public FacebookPlugin Facebook { get; private set; }
+
+        public AchievementPlugin Achievement { get; private set; }
+
+        public GlobalEventPlugin GlobalEvent { get; private set; }
+
         /// <summary>
         /// The local time of the last message received or sent on either connection. The ping
         /// keeps the game connection alive when it is 30 s old. Safe to read from any thread.
@@ -52,6 +98,10 @@ namespace Server
             {
                 return new DateTime(Interlocked.Read(ref _lastMessageTicks));
             }
+            set
+            {
+                Interlocked.Exchange(ref _lastMessageTicks, value.Ticks);
+            }
         }
 
         /// <summary>
@@ -61,6 +111,29 @@ namespace Server
         {
             Balancer = new BalancerPlugin(this);
             Error = new ErrorPlugin(this);
+            Game = new GamePlugin(this);
+            User = new UserPlugin(this);
+            City = new CityPlugin(this);
+            Building = new BuildingPlugin(this);
+            Unit = new UnitPlugin(this);
+            Recovery = new RecoveryPlugin(this);
+            Resurrection = new ResurrectionPlugin(this);
+            Research = new ResearchPlugin(this);
+            Craft = new CraftPlugin(this);
+            Hero = new HeroPlugin(this);
+            Item = new ItemPlugin(this);
+            March = new MarchPlugin(this);
+            Task = new TaskPlugin(this);
+            Quest = new QuestPlugin(this);
+            Alliance = new AlliancePlugin(this);
+            Kingdom = new KingdomPlugin(this);
+            Competitions = new CompetitionsPlugin(this);
+            Bank = new BankPlugin(this);
+            Mail = new MailPlugin(this);
+            Enemy = new EnemyPlugin(this);
+            Facebook = new FacebookPlugin(this);
+            Achievement = new AchievementPlugin(this);
+            GlobalEvent = new GlobalEventPlugin(this);
         }
 
         /// <summary>

@@ -1,0 +1,18 @@
+/// <summary>
+/// The openers of the game's screens that the start and the HUD reach.
+/// </summary>
+public partial class PanelManager
+{
+    /// <summary>
+    /// The building's screen at the given tab; subTab is kept in the data for the tab's content.
+    /// </summary>
+    public static void OpenBuildingPanel(Data.BuildingData building, int tab = 0, int subTab = 0, float position = -1f)
+    {
+        PanelData data = new PanelData();
+        data.CityId = building.CityId;
+        data.Set("building", building);
+        data.Set("tab", tab);
+        data.Set("subTab", subTab);
+        Instance.OpenPanel(typeof(BuildingPanel), data, position);
+    }
+}

@@ -1,0 +1,28 @@
+namespace Server
+{
+    /// <summary>
+    /// Kingdoms of the world map.
+    /// Requests: "act.kng" RequestKingdoms (no wait; the answer is "kng.add").
+    /// Pushes: "kng.add" / "kng.upd" {lst [{id, n name, w wonder type}]} raise KingdomsChanged.
+    /// </summary>
+    public class KingdomPlugin : BasePlugin
+    {
+        public const string REQUEST_KINGDOMS = "act.kng";
+
+        public const string KINGDOMS_ADD = "kng.add";
+        public const string KINGDOMS_UPDATE = "kng.upd";
+
+        public KingdomPlugin(ServerController server)
+        {
+            server.AddServerEventListener(KINGDOMS_ADD, d => KingdomsChanged?.Invoke(UpdateTypes.Add, d));
+            server.AddServerEventListener(KINGDOMS_UPDATE, d => KingdomsChanged?.Invoke(UpdateTypes.Update, d));
+        }
+
+        public event UpdateHandler<SocketEventData> KingdomsChanged;
+
+        public void RequestKingdoms()
+        {
+            Send(RequestBuilder.Build(REQUEST_KINGDOMS));
+        }
+    }
+}
