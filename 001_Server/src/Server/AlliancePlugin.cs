@@ -146,7 +146,7 @@ namespace Server
             {
                 list.Add(key);
             }
-            SendAndWait(RequestBuilder.Build(WALL_REMOVE).AddParam("aid", allianceId).AddParam("lst", list));
+            SendAndWait(RequestBuilder.Build(WALL_REMOVE).AddParam("aid", allianceId).AddParam("lst", (SimpleJson.JSONNode)list));
         }
     }
 }
