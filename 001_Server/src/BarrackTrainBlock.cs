@@ -817,11 +817,11 @@ public class BarrackTrainBlock : ImproveBlock
 		// Cost bonus divides the count: 10 units with a bonus of 25 cost as 10 / 1.25 = 8 units.
 		// Prices are then cast to int, dropping fractions.
 		var count = SelectedUnitsNumber / (1 + trainCostBonus * COUNTER_DELTA);
-		food *= count;
-		ore *= count;
-		stone *= count;
-		wood *= count;
-		gold *= count;
+		food = (long)(food * count);
+		ore = (long)(ore * count);
+		stone = (long)(stone * count);
+		wood = (long)(wood * count);
+		gold = (long)(gold * count);
 
 		_priceHolder.SetPrices((int) food, (int) ore, (int) stone, (int) wood, (int) gold);
 

@@ -10,8 +10,16 @@ public class BuildingManager : BaseManager
 {
     public BuildingManager()
     {
-        CoreBase.Server.Building.BuildingChanged += (type, data) => Apply(City(data.CityId).Buildings, type, data.List, b => b.Key);
-        CoreBase.Server.Building.QueueChanged += (type, data) => Apply(City(data.CityId).BuildingsQueue, type, data.List, b => b.Key);
+        CoreBase.Server.Building.BuildingChanged += (type, data) =>
+        {
+            Apply(City(data.CityId).Buildings, type, data.List, b => b.Key);
+            BaseBlock.OnBuildingsUpdated();
+        };
+        CoreBase.Server.Building.QueueChanged += (type, data) =>
+        {
+            Apply(City(data.CityId).BuildingsQueue, type, data.List, b => b.Key);
+            BaseBlock.OnBuildingsUpdated();
+        };
         CoreBase.Server.Building.DestroyQueueChanged += (type, data) => Apply(City(data.CityId).DestroyQueue, type, data.List, b => b.Key);
     }
 

@@ -38,6 +38,15 @@ public class BuildingPanel : CaptionPanel
     {
         base.CreateControls();
         Caption = Language.Buildings.Name[Building.Id].Value;
+        // The tabs' blocks read the building as "buildingData" and the town as City.
+        if (!Data.Contain("buildingData"))
+        {
+            Data.Set("buildingData", Building);
+        }
+        if (Data.City == null)
+        {
+            Data.City = CoreBase.Game.User.GetCity(Data.CityId);
+        }
         _tabControl = new TabControl();
         List<KeyValuePair<string, Func<BuildingData, DynamicControl>>> tabs;
         if (Building.Building != null && Tabs.TryGetValue(Building.Building.Type, out tabs))

@@ -670,15 +670,14 @@ public static class DataHelper
     }
 
     /// <summary>
-    /// Unlike GetBuildingBonusSum, this only ever reads the current city. Any cityId that differs
-    /// from the current city's id returns 0, including the default 0, because a real city id is
-    /// never compared as 0 here.
+    /// Unlike GetBuildingBonusSum, this only ever reads the current city. A cityId of another city
+    /// returns 0; the default 0 means the current city.
     /// </summary>
     public static float GetBuildingBonus(DictionaryInfo.BuildingType type, DictionaryInfo.BuildingBonusType bonus, int cityId = 0)
     {
         CityData city = CoreBase.Game.User.CurrentCity;
 
-        if (city.Id != cityId)
+        if (cityId != 0 && city.Id != cityId)
             return 0f;
 
         float bonusValue = 0f;

@@ -238,6 +238,29 @@ public class DynamicControl
     }
 
     /// <summary>
+    /// Adds the control at the end and returns it as its own type.
+    /// </summary>
+    public T AddChild<T>(T control) where T : DynamicControl
+    {
+        return (T)AddChild(control, -1);
+    }
+
+    /// <summary>
+    /// Adds the control just before anchor (at the end when anchor is not a child) and returns it
+    /// as its own type.
+    /// </summary>
+    public T AddChild<T>(T control, DynamicControl anchor) where T : DynamicControl
+    {
+        int index = anchor != null ? _childs.IndexOf(anchor) : -1;
+        int current = _childs.IndexOf(control);
+        if (current >= 0 && current < index)
+        {
+            index--;
+        }
+        return (T)AddChild(control, index);
+    }
+
+    /// <summary>
     /// Adds the control before the given position (at the end for -1). When this control is
     /// created, the child is created (or, coming from the pool, moved) at once and the layout runs.
     /// </summary>

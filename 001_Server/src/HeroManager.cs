@@ -73,6 +73,7 @@ public class HeroManager : BaseManager
     private void HeroChangedHandler(UpdateTypes type, HeroEventData data)
     {
         ApplyHero(data);
+        BaseBlock.OnHeroSkillUpdated();
         if (HeroChanged != null)
         {
             HeroChanged(City(data.CityId).Id);

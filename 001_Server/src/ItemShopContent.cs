@@ -249,7 +249,7 @@ public class ItemShopContent : VerticalDynamicContent
                 var target = shopItem.Instance.transform
                     .Find("Background/Image/IconContainer/CompetitionBonus").gameObject;
                 // The hint id is the item's index in the sorted list. ShopHintClick looks it up in
-                // _shopItems, which is the child list captured before new controls were added.
+                // the list's ShopItem children, which follow the same order.
                 _hint.RegisterTarget(target, parent, _list, ShopHintClick, null, 5, i);
             }    
 
@@ -267,7 +267,7 @@ public class ItemShopContent : VerticalDynamicContent
     void ShopHintClick()
     {
         var data = new PanelData();
-        data.Set("text", string.Format("[FFE49C]"+Language.Common.SpeedUpOn, "[-][FEDF03]"+_shopItems[_hint.ActiveTarget.Id].CompetitionBonusValue+"[-]"));
+        data.Set("text", string.Format("[FFE49C]"+Language.Common.SpeedUpOn, "[-][FEDF03]"+_list.GetChilds<ShopItem>()[_hint.ActiveTarget.Id].CompetitionBonusValue+"[-]"));
         _hint.SetData(data);
     }
 
@@ -543,17 +543,19 @@ public class ItemShopContent : VerticalDynamicContent
 
         // The dialog is built from the dictionary value before the server call, so the shown total
         // is the current quantity plus the value.
-        CoreBase.Server.Item.UseItem(1, data.Item.Id);
+        CoreBase.Server.Item.UseItem(Data.CityId, data.Item.Id);
     }
 
     private void UseItemCityInventoryIncrease(BaseItem.UseItemData data)
     {
         var value = CoreBase.Game.Dictionary.Items[data.Item.Id].Value;
 
-        CoreBase.Server.Item.UseItem(1, data.Item.Id);
-        // A new InventoryUpdate handler is added on every use and is never removed.
-        CoreBase.Server.User.InventoryUpdate += delegate(int inventorySize)
+        CoreBase.Server.Item.UseItem(Data.CityId, data.Item.Id);
+        // The handler removes itself after the first inventory update.
+        ParameterHandler<int> handler = null;
+        CoreBase.Server.User.InventoryUpdate += handler = delegate(int inventorySize)
         {
+            CoreBase.Server.User.InventoryUpdate -= handler;
             PanelManager.OpenAlertDialog(Language.Message.Attention,
                 string.Format(
                     Language.Message.NumberOfAvailableSlotsInInventorySuccessfullyExtendedForAnotherNowYouCanUseSlots,

@@ -9,7 +9,7 @@ public class MaxJewelClassErrorBlock : DynamicControl
 	public MaxJewelClassErrorBlock() : base("BuildingsPanel/Jewelry/Combination/InfoControl/States/ClassError")
 	{
 		InfoText = string.Format("[DCA563]" + Language.Jewellery_Dialog.CannotUpgradeStoneMaxLevel,
-			"[efba00]" + Language.Materials.Name[6] + "[DCA563]");
+			"[efba00]" + Language.Forge_Dialog.Material_Types[(int)MaterialClassType.Legendary] + "[DCA563]");
 	}
 
 	public EZData.Property<string> InfoTextProperty

@@ -11,7 +11,11 @@ public class ResearchManager : BaseManager
     public ResearchManager()
     {
         CoreBase.Server.Research.ResearchChanged += ResearchChangedHandler;
-        CoreBase.Server.Research.QueueChanged += (type, data) => Apply(User.ResearchQueue, type, data.List, r => r.QueueKey);
+        CoreBase.Server.Research.QueueChanged += (type, data) =>
+        {
+            Apply(User.ResearchQueue, type, data.List, r => r.QueueKey);
+            BaseBlock.OnResearchUpdated();
+        };
     }
 
     /// <summary>
@@ -47,5 +51,6 @@ public class ResearchManager : BaseManager
                 User.Research[research.Type] = research.Level;
             }
         }
+        BaseBlock.OnResearchUpdated();
     }
 }

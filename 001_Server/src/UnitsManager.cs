@@ -11,8 +11,16 @@ public class UnitsManager : BaseManager
 {
     public UnitsManager()
     {
-        CoreBase.Server.Unit.UnitsChanged += (type, data) => Apply(City(data.CityId).Units, type, data.List, u => u.Id);
-        CoreBase.Server.Unit.QueueChanged += (type, data) => Apply(City(data.CityId).UnitsQueue, type, data.List, u => u.Key);
+        CoreBase.Server.Unit.UnitsChanged += (type, data) =>
+        {
+            Apply(City(data.CityId).Units, type, data.List, u => u.Id);
+            BaseBlock.OnUnitsUpdated();
+        };
+        CoreBase.Server.Unit.QueueChanged += (type, data) =>
+        {
+            Apply(City(data.CityId).UnitsQueue, type, data.List, u => u.Key);
+            BaseBlock.OnUnitsUpdated();
+        };
         CoreBase.Server.Recovery.RecoveryChanged += (type, data) => CountsChanged(User.RecoveryUnits, type, data);
         CoreBase.Server.Resurrection.UnitsChanged += (type, data) => CountsChanged(User.ResurrectionUnits, type, data);
         CoreBase.Server.Recovery.QueueChanged += (type, data) => QueueChanged(User.RecoveryQueue, type, data);

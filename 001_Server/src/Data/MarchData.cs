@@ -190,6 +190,10 @@ namespace Data
         public int MonsterTimeId;
         public DignityId DignityId;
         public double DignityEndSeconds;
+        /// <summary>
+        /// When a temporary location (a world gold mine) disappears, server seconds ("et"); 0 for none.
+        /// </summary>
+        public double EndSeconds;
 
         public LocationData(JSONNode node)
         {
@@ -202,6 +206,7 @@ namespace Data
             MonsterTimeId = node["mtid"].AsInt;
             DignityId = Json.ToEnum<DignityId>(node["dg"]);
             DignityEndSeconds = node["det"].AsDouble;
+            EndSeconds = node["et"].AsDouble;
         }
 
         public int KingdomId
@@ -217,6 +222,14 @@ namespace Data
             get
             {
                 return Type >= LocationType.WoodLair && Type <= LocationType.GoldLair;
+            }
+        }
+
+        public float LeftTime
+        {
+            get
+            {
+                return (float)System.Math.Max(0d, EndSeconds - BaseData.Now);
             }
         }
 

@@ -116,10 +116,16 @@ namespace DictionaryInfo
         {
             Id = node["id"].AsInt;
             Category = JsonRead.Enum<QuestCategory>(node["category"]);
+            Presents = JsonRead.List(node["presents"], p => new Data.PresentData(p));
         }
 
         public int Id { get; private set; }
 
         public QuestCategory Category { get; private set; }
+
+        /// <summary>
+        /// The award of the quest ("presents": [{tp, v, id, cl}]); empty when the row has none.
+        /// </summary>
+        public List<Data.PresentData> Presents { get; private set; }
     }
 }

@@ -74,6 +74,8 @@ namespace Server
 
         public KingdomPlugin Kingdom { get; private set; }
 
+        public NotificationPlugin Notification { get; private set; }
+
         public CompetitionsPlugin Competitions { get; private set; }
 
         public BankPlugin Bank { get; private set; }
@@ -127,6 +129,7 @@ namespace Server
             Quest = new QuestPlugin(this);
             Alliance = new AlliancePlugin(this);
             Kingdom = new KingdomPlugin(this);
+            Notification = new NotificationPlugin(this);
             Competitions = new CompetitionsPlugin(this);
             Bank = new BankPlugin(this);
             Mail = new MailPlugin(this);
