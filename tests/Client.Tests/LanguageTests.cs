@@ -1,3 +1,5 @@
+using System;
+using Braredex.Vikings.Server.API.Dictionary;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +34,61 @@ namespace Client.Tests
 
             Language.initialize(LoadTable());
             Assert.NotSame(items, Language.Items);
+        }
+
+        private static void StartAndLoadTexts()
+        {
+            EngineFixture.StartPlayer();
+            EngineFixture.RunFrames(2);
+            CoreBase.Params.Port = 1;
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (CoreBase.Game.Dictionary == null && DateTime.Now < end)
+            {
+                EngineFixture.RunFrames(1);
+            }
+        }
+
+        [Fact]
+        public void DeviceLanguageIsMappedAndAChangeIsSavedAndRestartsTheGame()
+        {
+            StartAndLoadTexts();
+            Application.systemLanguage = SystemLanguage.Russian;
+            Assert.Equal("ru", LanguageInitializer.systemLanguage());
+            Application.systemLanguage = SystemLanguage.Unknown;
+            Assert.Equal("en", LanguageInitializer.systemLanguage());
+            CoreBase.Instance.IsPreloading = false;
+
+            LanguageInitializer.ChangeLanguage("en");
+
+            Assert.Equal("en", PlayerPrefs.GetString("Lang"));
+            Assert.True(CoreBase.Instance.IsPreloading);
+            Assert.False(CoreBase.Game.IsStarted);
+        }
+
+        [Fact]
+        public void LanguageHelperNamesBonusesAndSkills()
+        {
+            Language.initialize(LoadTable());
+
+            Assert.Equal(Language.Hero_Skills.Name[42].Value, LanguageHelper.GetCommonBonusTranlation(DataHelper.CommonBonus.HeroRestoreSpellPower));
+            Assert.Equal("", LanguageHelper.GetCommonBonusTranlation(DataHelper.CommonBonus.None));
+            Assert.Equal(((string)Language.ReportsMoreDetailed_Dialogs.HeroMilitaryBonusList[3]), LanguageHelper.GetHeroBonusTranslation(HeroSkillsType.HeroAttack));
+            Assert.Equal("", LanguageHelper.GetHeroBonusTranslation(HeroSkillsType.Undefined));
+        }
+
+        [Fact]
+        public void BindingFillsItsLabelFromTheNamedText()
+        {
+            StartAndLoadTexts();
+            GameObject go = new GameObject("Label");
+            UILabel label = go.AddComponent<UILabel>();
+            LanguageBinding binding = go.AddComponent<LanguageBinding>();
+            binding.Category = "PromoCode";
+            binding.Word = "ActivationPromoCodeCaption";
+
+            EngineFixture.RunFrames(1);
+
+            Assert.Equal(Language.PromoCode.ActivationPromoCodeCaption, label.text);
         }
     }
 }
