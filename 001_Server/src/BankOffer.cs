@@ -9,7 +9,7 @@ using UnityEngine;
 /// server then pushes the purchase ("bnk.pur"). The images load on the first SetContentVisible(true)
 /// (the bank list shows only visible cards), or at once where a subclass calls LoadImages.
 /// </summary>
-public class BankOffer : DynamicControl
+public partial class BankOffer : DynamicControl
 {
     protected readonly ProposalData _proposalData;
 
@@ -257,9 +257,12 @@ public class BankOffer : DynamicControl
     public virtual void Buy()
     {
         _buyIsPressed = true;
+        OfferSelected();
         SoundManager.Instance.PlaySoundByName("bank_click", string.Empty);
         InAppBilling.instance.Purchase(_proposalData.ProductId, paid => BillingStatistics.PurchaseEvent(_proposalData.ProposalId, _proposalData.ProductId, paid));
     }
+
+    partial void OfferSelected();
 
     public override void Clean()
     {

@@ -477,8 +477,9 @@ public class DynamicControl
         _childs.Clear();
         foreach (DynamicControl child in childs)
         {
-            child.Parent = null;
+            // The child cleans while still linked, so its Clean can read the panel's data.
             child.Clean();
+            child.Parent = null;
         }
         CleanTextures();
         if (Parent != null && !Parent.IsCleaning)

@@ -1,6 +1,7 @@
-// Stand-in for the Unity engine's Android Java bridge: there is no Java VM here, so calls do
-// nothing, and a static field that holds a Java object answers a blank bridge object.
+// Stand-in for the Unity engine's Android Java bridge: there is no Java VM here, so calls only
+// are listed in Calls, and a static field that holds a Java object answers a blank bridge object.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -10,8 +11,14 @@ namespace UnityEngine
         {
         }
 
+        /// <summary>
+        /// The Java methods called so far, with their arguments, oldest first.
+        /// </summary>
+        public static readonly List<KeyValuePair<string, object[]>> Calls = new List<KeyValuePair<string, object[]>>();
+
         public void Call(string methodName, params object[] args)
         {
+            Calls.Add(new KeyValuePair<string, object[]>(methodName, args));
         }
 
         public T GetStatic<T>(string fieldName)

@@ -250,6 +250,23 @@ namespace UnityEngine
             get { return _components; }
         }
 
+        /// <summary>
+        /// Calls the method of that name, public or not, on each component that has it; native code
+        /// delivers its events this way.
+        /// </summary>
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (Component component in _components.ToArray())
+            {
+                System.Reflection.MethodInfo method = component.GetType().GetMethod(methodName,
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic);
+                if (method != null)
+                {
+                    method.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
+                }
+            }
+        }
+
         public void SetActive(bool value)
         {
             if (_activeSelf == value)

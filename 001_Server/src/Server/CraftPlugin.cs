@@ -25,6 +25,7 @@ namespace Server
         public const string REMOVE_JEWEL = "act.cjr";
         public const string SPEEDUP = "act.csp";
         public const string SPEEDUP_JEWEL = "act.cjs";
+        public const string CRAFT_JEWEL = "act.cjc";
 
         public const string ARMOR_ADD = "arm.add";
         public const string ARMOR_UPDATE = "arm.upd";
@@ -119,7 +120,5 @@ namespace Server
         {
             SendAndWait(RequestBuilder.Build(CRAFT_JEWEL).AddParam("cid", cityId).AddParam("jt", jewelType).AddParam("ct", (int)classType));
         }
-
-        public const string CRAFT_JEWEL = "act.cjc";
     }
 }
