@@ -9,7 +9,7 @@ using UnityEngine;
 /// server then pushes the purchase ("bnk.pur"). The images load on the first SetContentVisible(true)
 /// (the bank list shows only visible cards), or at once where a subclass calls LoadImages.
 /// </summary>
-public partial class BankOffer : DynamicControl
+public class BankOffer : DynamicControl
 {
     protected readonly ProposalData _proposalData;
 
@@ -257,12 +257,30 @@ public partial class BankOffer : DynamicControl
     public virtual void Buy()
     {
         _buyIsPressed = true;
-        OfferSelected();
+        BankPanelContent.IsAnyOfferSelected = true;
         SoundManager.Instance.PlaySoundByName("bank_click", string.Empty);
         InAppBilling.instance.Purchase(_proposalData.ProductId, paid => BillingStatistics.PurchaseEvent(_proposalData.ProposalId, _proposalData.ProductId, paid));
     }
 
-    partial void OfferSelected();
+    /// <summary>
+    /// Opens every present of the offer in the full list dialog, handing it the bank's statistics
+    /// lists so the dialog reports the close in place of the bank.
+    /// </summary>
+    public void ShowAllItems()
+    {
+        BankPanelContent.IsAnyOfferSelected = true;
+        PanelData data = new PanelData();
+        data.Set("caption", Language.Bank_Dialog.Connected_Win_Name_Items);
+        data.Set("proposal", _proposalData);
+        if (Data != null)
+        {
+            Data.Set("fullListBtnClick", true);
+            data.Set("sortedOffers", Data.Get<List<ProposalData>>("sortedOffers"));
+            data.Set("visibleOffers", Data.Get<List<int>>("visibleOffers"));
+            data.Set("refreshClicksCount", Data.Get<int>("refreshClicksCount"));
+        }
+        PanelManager.Instance.OpenPanel(IoCSetup.ResolveType<BankFullPresentsListDialog>(), data);
+    }
 
     public override void Clean()
     {

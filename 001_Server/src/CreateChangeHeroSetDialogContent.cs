@@ -127,7 +127,7 @@ public class CreateChangeHeroSetDialogContent : DynamicControl
 
         // The first UIInputEx found in the scene is used, which assumes this dialog's input is the
         // only one.
-        _input = Object.FindObjectOfType<UIInputEx>();
+        _input = Instance.GetComponentInChildren<UIInputEx>();
         _input.InputSelected += InputSelectedHandler;
         _input.InputDeselected += InputDeselectedHandler;
     }

@@ -340,7 +340,7 @@ public class HeroEquipmentBlock : DynamicControl
             // The title is empty. The message names the slot type, "Yes" leads to the forge, and
             // "No" goes back.
             PanelManager.OpenAlertDialog(string.Empty,
-                string.Format(Language.Message.YouHaventItemsSuitableForSlotNWouldYouLikeToGoToItemCreationInForge, Helper.GetLocalizedProtectionType(slotType)),
+                string.Format(Language.Message.YouHaventItemsSuitableForSlotNWouldYouLikeToGoToItemCreationInForge, Helper.GetLocalizedProtectionType((int)protectionType)),
                 () =>
                 {
                     // Alerts are closed before the forge opens, so the dialog does not stay above

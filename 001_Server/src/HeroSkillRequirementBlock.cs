@@ -62,7 +62,7 @@ public class HeroSkillRequirementBlock : BaseBlock
         foreach (var requirement in problems.Requirements)
         {
             AddChild(new VBorderSpacingControl(6));
-            AddChild(new RequirementBlockItem((DictionaryInfo.HeroSkillRequirement)requirement));
+            AddChild(new RequirementBlockItem(requirement));
         }
 
         Visible = true;

@@ -111,8 +111,9 @@ public partial class PanelManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Creates the panel (or shows again a kept one of that type) with data and makes it active.
-    /// The position argument is accepted for the callers' sake; panels always open in place.
+    /// Creates the panel (or shows again a kept one of that type, when opened with the same data)
+    /// with data and makes it active. The position argument is accepted for the callers' sake;
+    /// panels always open in place.
     /// </summary>
     public void OpenPanel(Type panelType, PanelData data = null, float position = -1f)
     {
@@ -121,7 +122,12 @@ public partial class PanelManager : MonoBehaviour
         {
             _kept.Remove(panel);
         }
-        else
+        if (panel != null && data != null && data != panel.Data)
+        {
+            panel.Clean();
+            panel = null;
+        }
+        if (panel == null)
         {
             panel = (DynamicPanel)Activator.CreateInstance(panelType);
         }

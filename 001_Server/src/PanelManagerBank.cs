@@ -10,4 +10,38 @@ public partial class PanelManager
     {
         Instance.OpenPanel(IoCSetup.ResolveType<PromocodeRewardPanel>(), new PanelData());
     }
+
+    /// <summary>
+    /// The bank, recording what sent the player there (BillingStatistics). A positive
+    /// requiredMoney closes it once the player has that much gold, a negative one after any
+    /// purchase; withoutRegular leaves the simple offers out.
+    /// </summary>
+    public static void OpenBank(int requiredMoney = 0, bool withoutRegular = false)
+    {
+        BillingStatistics.DepositTriggerEvent(BillingStatistics.TriggerType);
+        OpenBankWithoutTrigger(requiredMoney, withoutRegular);
+    }
+
+    public static void OpenBankWithoutTrigger(int requiredMoney, bool withoutRegular)
+    {
+        PanelData data = new PanelData();
+        data.Set("requiredMoney", requiredMoney);
+        data.Set("withoutRegular", withoutRegular);
+        Instance.OpenPanel(IoCSetup.ResolveType<BankPanel>(), data);
+    }
+
+    /// <summary>
+    /// "Not enough gold": Yes opens the bank until the player has money gold.
+    /// </summary>
+    public static void OpenNotEnoughtMoneyDialog(string caption = null, string text = null, int money = 0)
+    {
+        OpenAlertDialog(caption ?? Language.Message.Attention,
+            text ?? Language.Message.ImpossibleToPerformActionNotEnoughGoldGoToBankToBuyGold,
+            () =>
+            {
+                Back();
+                OpenBank(money);
+            },
+            Language.Common.Yes, Back, Language.Common.Noo);
+    }
 }
