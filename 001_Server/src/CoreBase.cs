@@ -78,6 +78,7 @@ public class CoreBase : MonoBehaviour
         Server = new ServerController(Socket);
         Game = gameObject.AddComponent<Game>();
         Game.InitStage1();
+        Ngui.gui.Common.Init();
         StartCoroutine(Game.InitStage2());
         Log("Core awake");
     }

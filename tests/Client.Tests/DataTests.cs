@@ -37,9 +37,17 @@ namespace Client.Tests
             Assert.True(done());
         }
 
-        private void StartGame()
+        private void StartGame(string statePush = null)
         {
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
+            string dataPath = Path.Combine(AppContext.BaseDirectory, "data.json");
+            if (statePush != null)
+            {
+                JSONNode data = JSON.Parse(File.ReadAllText(dataPath));
+                data["state"].Add(JSON.Parse(statePush));
+                dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+                File.WriteAllText(dataPath, data.ToString());
+            }
+            _host.Start(0, 0, dataPath);
             EngineFixture.StartPlayer();
             EngineFixture.RunFrames(2);
             CoreBase.Params.Port = _host.BalancerPort;
@@ -247,6 +255,20 @@ namespace Client.Tests
             Assert.Equal("", DataHelper.GetLocationIconPath(LocationType.GoodFarmField, 99));
             Assert.Equal("World/empty", DataHelper.GetLocationIconPath(LocationType.Empty, 0));
             Assert.Equal("CitySkins/preview_2", DataHelper.GetLocationIconPath(LocationType.User, 2, 2));
+        }
+
+        [Fact]
+        public void BankButtonPicksTheOfferToShowByKindBeforeWorth()
+        {
+            StartGame("{\"e\":\"prp.add\",\"lst\":[{\"id\":1,\"pid\":\"p.special\",\"tp\":3,\"m\":500,\"et\":\"+600\"},"
+                + "{\"id\":2,\"pid\":\"p.trigger\",\"tp\":4,\"m\":100,\"et\":\"+600\"},{\"id\":3,\"pid\":\"p.simple\",\"tp\":1,\"m\":9000}]}");
+
+            Ngui.gui.Common.BankButton.UpdateVisibleState();
+
+            Assert.Equal(3, Ngui.gui.Common.BankButton.ProposalState);
+            Assert.True(Ngui.gui.Common.TriggerOffer.activeSelf);
+            Assert.False(Ngui.gui.Common.SpecialOffer.activeSelf);
+            Assert.True(Ngui.gui.Common.BankButton.ButtonVisible);
         }
     }
 }

@@ -30,6 +30,20 @@ namespace Ngui
         }
 
         /// <summary>
+        /// The bank offer button of the HUD; made by Init.
+        /// </summary>
+        public BankPanelHelper BankButton { get; private set; }
+
+        /// <summary>
+        /// Takes in the HUD's own controls once the game exists.
+        /// </summary>
+        public void Init()
+        {
+            BankButton = new BankPanelHelper();
+            BankButton.Init();
+        }
+
+        /// <summary>
         /// Lines up the active icons from the right edge, leaving no gaps for hidden ones.
         /// </summary>
         public void UpdateRightTopButtons()
