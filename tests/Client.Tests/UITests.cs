@@ -127,6 +127,12 @@ namespace Client.Tests
             Assert.Equal("Warned", content.Text);
             content.FirstButtonClick();
             Assert.Equal(0, PanelManager.Instance.PanelCount);
+
+            PanelManager.OpenNotEnoughtMoneyDialog(null, null, 50);
+            content = Find<AlertDialogContent>(PanelManager.Instance.ActivePanel);
+            Assert.Equal(Language.Message.ImpossibleToPerformActionNotEnoughGoldGoToBankToBuyGold, content.Text);
+            content.FirstButtonClick();
+            Assert.IsType<BankPanel>(PanelManager.Instance.ActivePanel);
         }
 
         [Fact]
