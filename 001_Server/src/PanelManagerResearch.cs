@@ -100,12 +100,13 @@ public partial class PanelManager
 
 /// <summary>
 /// The research and hospital tabs of the building screen, and the hospital dialog's content.
-/// Register is called once at start (a second call does nothing).
+/// Register runs when the client's assembly loads (a second call does nothing).
 /// </summary>
 public static class ResearchBuildingTabs
 {
     private static bool _registered;
 
+    [System.Runtime.CompilerServices.ModuleInitializer]
     public static void Register()
     {
         if (_registered)
