@@ -19,6 +19,7 @@ public class ImproveBlock : BaseBlock
     private readonly Property<string> _privateWoodPriceProperty = new Property<string>();
     private readonly Property<string> _privateMetalPriceProperty = new Property<string>();
     private readonly Property<string> _privateStonePriceProperty = new Property<string>();
+    private readonly Property<string> _privateHoneyPriceProperty = new Property<string>();
     private readonly Property<bool> _privateCanImproveProperty = new Property<bool>();
     private readonly Property<bool> _privateCompetitionBonusTimeProperty = new Property<bool>();
     private readonly Property<string> _privateCompetitionBonusTimeValueProperty = new Property<string>();
@@ -147,6 +148,17 @@ public class ImproveBlock : BaseBlock
     {
         get { return StonePriceProperty.GetValue(); }
         set { StonePriceProperty.SetValue(value); }
+    }
+
+    public Property<string> HoneyPriceProperty
+    {
+        get { return _privateHoneyPriceProperty; }
+    }
+
+    public string HoneyPrice
+    {
+        get { return HoneyPriceProperty.GetValue(); }
+        set { HoneyPriceProperty.SetValue(value); }
     }
 
     /// <summary>

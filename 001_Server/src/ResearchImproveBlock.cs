@@ -284,7 +284,7 @@ public class ResearchImproveBlock : ImproveBlock
 
         long honeyUpgradePrice = DataHelper.GetUpgradePrice(researchType, researchLevel + 1, ResourceType.Honey);
         ApplyResearchCostReduce(ref honeyUpgradePrice);
-        StonePrice =  GetPriceValue(ResourceType.Honey, honeyUpgradePrice);
+        HoneyPrice =  GetPriceValue(ResourceType.Honey, honeyUpgradePrice);
 
         _priceHolder.SetPrices(foodUpgradePrice, woodUpgradePrice, ironUpgradePrice, stoneUpgradePrice, honeyUpgradePrice);
 
