@@ -71,9 +71,10 @@ public class JewleryCombineButtons : DynamicControl
 		MaterialClassType classType = GetData<MaterialClassType>("class");
 		Jewel jewel = GetData<Jewel>("jewel");
 
-		// Fusing needs at least 4 owned jewels of this class. If the user has none of this jewel
-		// or class, the check is skipped and the button stays enabled.
-		if (CoreBase.Game.User.Jewels.ContainsKey(jewel.Id) && CoreBase.Game.User.Jewels[jewel.Id].Classes.ContainsKey(classType) && CoreBase.Game.User.Jewels[jewel.Id].Classes[classType] < 4) isEnabled = false;
+		// Fusing needs at least 4 owned jewels of this class; having none of this jewel or class
+		// counts as having 0.
+		int owned;
+		if (!CoreBase.Game.User.Jewels.ContainsKey(jewel.Id) || !CoreBase.Game.User.Jewels[jewel.Id].Classes.TryGetValue(classType, out owned) || owned < 4) isEnabled = false;
 
 		// The jewelry building level must exist and allow this class. Example: class value 2 needs
 		// JewelryMaxQuality of at least 3.

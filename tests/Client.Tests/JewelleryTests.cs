@@ -1,0 +1,415 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Braredex.Vikings.Server.API.Dictionary;
+using Data;
+using GameServer;
+using SimpleJson;
+using UnityEngine;
+using Xunit;
+using InfoState = JewelryCombinationInfoBlock.InfoState;
+using JewelState = JewelryInformationDialog.JewelryInformationState;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The jewellery's tabs and gem screens, on the running program with the stand-in server's
+    /// player and a jewellery of level 2 (best gem class 4) added to the town. The hero wears the
+    /// helmet k1 (class 3: slots 1 and 2 open, slot 1 holding a class 2 gem 1) and the weapon k2;
+    /// the boots k3 (class 1) are stored; gems: 5 of gem 1 Simple, 2 of gem 1 Usual, 3 of gem 2 Simple.
+    /// </summary>
+    public class JewelleryTests : IDisposable
+    {
+        private readonly GameServerHost _host = new GameServerHost();
+        private readonly StringWriter _serverLog = new StringWriter();
+
+        public JewelleryTests()
+        {
+            JSONNode data = JSON.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")));
+            foreach (JSONNode push in data["state"].AsArray)
+            {
+                if (push["e"].Value == "bld.add")
+                {
+                    push["lst"].AsArray.Add(JSON.Parse("{\"k\":\"b10\",\"id\":19,\"l\":2,\"p\":10}"));
+                }
+            }
+            string dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+            File.WriteAllText(dataPath, data.ToString());
+            _host.Log = TextWriter.Synchronized(_serverLog);
+            _host.Start(0, 0, dataPath);
+            EngineFixture.StartPlayer();
+            EngineFixture.RunFrames(2);
+            CoreBase.Params.Port = _host.BalancerPort;
+            RunUntil(() => CoreBase.Game.IsStarted);
+        }
+
+        public void Dispose()
+        {
+            PanelManager.CloseAll();
+            _host.Stop();
+        }
+
+        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
+
+        private static void RunUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!done() && DateTime.Now < end)
+            {
+                Engine.RunFrame(0.02f);
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        private static void Push(string json)
+        {
+            CoreBase.Server.ProcessMessage("[" + json + "]");
+            EngineFixture.RunFrames(2);
+        }
+
+        // Waits for the request with this key and its reply; returns what the server received.
+        private string Request(string key)
+        {
+            Func<string> line = () =>
+            {
+                lock (_serverLog)
+                {
+                    return _serverLog.ToString().Split('\n').LastOrDefault(l => l.Contains("<- [{\"e\":\"" + key + "\""));
+                }
+            };
+            RunUntil(() => line() != null);
+            RunUntil(() => !Server.BasePlugin.IsWaitCommand);
+            EngineFixture.RunFrames(2);
+            return line();
+        }
+
+        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
+        {
+            var found = new List<T>();
+            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
+            {
+                if (child is T typed)
+                {
+                    found.Add(typed);
+                }
+                found.AddRange(All<T>(child));
+            }
+            return found;
+        }
+
+        private static bool RedButtonEnabled(DynamicControl buttons)
+        {
+            return buttons.Instance.transform.Find("TwoButtons/RedButton/Enabled").GetComponent<UIButton>().isEnabled;
+        }
+
+        private static BuildingPanel OpenJewellery(int tab)
+        {
+            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["b10"], tab);
+            EngineFixture.RunFrames(2);
+            return Assert.IsType<BuildingPanel>(Active);
+        }
+
+        // The inlay tab's helmet row, its standard items, and the helmet's four gem slots.
+        private static List<ArmorJewelTile> OpenHelmetSlots()
+        {
+            JewelryInlayContent inlay = (JewelryInlayContent)OpenJewellery(0).GetTabByIndex(0);
+            All<JewelryInlayCategory>(inlay)[0].Click();
+            All<JewelryInlaySubCategory>(inlay).Single().OpenStandartItems();
+            EngineFixture.RunFrames(2);
+            return All<ArmorJewelTile>(Assert.IsType<JewelryItemsPanel>(Active));
+        }
+
+        private static void ClickGem(DynamicControl grid, int type, MaterialClassType classType)
+        {
+            JewelryElementContent tile = All<JewelryElementContent>(grid).Single(e => e.Type == type && e.ClassType == classType);
+            All<JewelryElement>(tile).Single().MaterialClick();
+            EngineFixture.RunFrames(2);
+        }
+
+        private static JewelryInformationDialog GemDialog(JewelState state)
+        {
+            var dialog = Assert.IsType<JewelryInformationDialog>(Active);
+            Assert.Equal(state, dialog.Data.Get<JewelState>("state"));
+            return dialog;
+        }
+
+        [Fact]
+        public void InlayTabCountsArmourBySlotTypeAndListsItByCategory()
+        {
+            BuildingPanel panel = OpenJewellery(0);
+            var inlay = Assert.IsType<JewelryInlayContent>(panel.GetTabByIndex(0));
+            Assert.IsType<JewelryCombintionContent>(panel.GetTabByIndex(1));
+            Assert.IsType<JewelrySafeContent>(panel.GetTabByIndex(2));
+            var rows = All<JewelryInlayCategory>(inlay);
+            string has = Language.Jewellery_Dialog.PlayerHas + " ";
+
+            Assert.Equal(new[] { has + 1, has + 0, has + 1, has + 1, has + 0 }, rows.Select(r => r.InStockCount));
+            rows[3].Click();
+            var boots = All<JewelryInlaySubCategory>(inlay).Single();
+            Assert.Equal(("1", "0"), (boots.CountSimple, boots.CountMonster));
+            rows[2].Click();
+            Assert.Single(All<JewelryInlaySubCategory>(inlay));
+            Assert.True(rows[2].CategoryEnabled && !rows[3].CategoryEnabled);
+
+            Push("{\"e\":\"arm.add\",\"lst\":[{\"k\":9,\"id\":6,\"sl\":0,\"cl\":6,\"jw\":[]}]}");
+            var weapons = All<JewelryInlaySubCategory>(inlay).Single();
+            Assert.Equal(has + 2, rows[2].InStockCount);
+            Assert.Equal(("1", "1"), (weapons.CountSimple, weapons.CountMonster));
+            weapons.OpenMonsterItems();
+            EngineFixture.RunFrames(2);
+            var item = All<JewelryArmorItem>(Assert.IsType<JewelryItemsPanel>(Active)).Single();
+            Assert.Equal(9, item.Armor.Key);
+            Assert.Equal(4, All<ArmorJewelTile>(item).Count(t => t.IsEnabled));
+        }
+
+        [Fact]
+        public void GemSlotsShowTheirStateAndLockedSlotsSayWhy()
+        {
+            var tiles = OpenHelmetSlots();
+
+            Assert.Equal(new[] { false, true, true, true }, tiles.Select(t => t.IsEmpty));
+            Assert.Equal(new[] { true, true, false, false }, tiles.Select(t => t.IsEnabled));
+            Assert.Equal((string)Language.Jewellery_Dialog.StoneName[1], tiles[0].Name);
+            Assert.Equal((string)Language.Jewellery_Dialog.BtnRemove, tiles[0].RedButtonText);
+            Assert.Equal((string)Language.Jewellery_Dialog.Empty, tiles[1].EnabledText);
+            Assert.Equal((string)Language.Jewellery_Dialog.NotAvailable, tiles[2].EnabledText);
+
+            tiles[2].InfoClick();
+            var alert = All<JewelSlotAlertDialogContent>(Assert.IsType<JewelSlotAlertDialog>(Active)).Single();
+            string epic = Language.Forge_Dialog.Material_Types[(int)MaterialClassType.Epic];
+            Assert.Equal(string.Format(Language.Message.ThisSlotOnlyAvailableForTypeEquipment, epic), alert.InformationText);
+            alert.BackClick();
+            Assert.IsType<JewelryItemsPanel>(Active);
+            tiles[3].InfoClick();
+            Assert.Equal((string)Language.Message.ThisSlotWillAvailableAfterWorkshopMaxLevel, All<JewelSlotAlertDialogContent>(Active).Single().InformationText);
+        }
+
+        [Fact]
+        public void WhileTheHeroIsAwayItsArmourGemsOnlyShowInformation()
+        {
+            Push("{\"e\":\"her.stt\",\"cid\":1,\"hs\":1}");
+            var tiles = OpenHelmetSlots();
+
+            Assert.False(tiles[1].Instance.transform.Find(" RedButton").GetComponent<UIButton>().isEnabled);
+            tiles[1].InfoClick();
+            Assert.IsType<JewelryItemsPanel>(Active);
+            tiles[0].InfoClick();
+            Assert.True(All<JewleryInformationButtons>(GemDialog(JewelState.Information)).Single().OneButtonMode);
+        }
+
+        [Fact]
+        public void InsertingAGemChecksTheArmourAndSendsTheInsert()
+        {
+            var tiles = OpenHelmetSlots();
+            tiles[1].RedButtonClick();
+            var insert = Assert.IsType<InsertJewelPanel>(Active);
+            EngineFixture.RunFrames(2);
+
+            ClickGem(insert, 1, MaterialClassType.Simple);
+            Assert.False(RedButtonEnabled(All<JewleryInsertButtons>(GemDialog(JewelState.InsertError)).Single()));
+            PanelManager.Back();
+            ClickGem(insert, 2, MaterialClassType.Simple);
+            var dialog = GemDialog(JewelState.Insert);
+            var icon = All<JewelryInformationIcon>(dialog).Single();
+            Assert.Equal(("Sapphire", true), (icon.StoneName, icon.HideCountBlock));
+            Assert.Equal("+0.5%", All<JewleryInformationBonus>(dialog).Single().BonusValue);
+            var buttons = All<JewleryInsertButtons>(dialog).Single();
+            Assert.True(RedButtonEnabled(buttons));
+            buttons.RedBtnClick();
+
+            Assert.Contains("\"h\":1,\"akk\":1,\"sid\":1,\"js\":2,\"ct\":1,\"jt\":2", Request("act.cji"));
+            Assert.IsType<JewelryItemsPanel>(Active);
+
+            PanelData boots = new PanelData { ArmorData = CoreBase.Game.User.Armor[3] };
+            boots.Set("slot", 1);
+            PanelManager.Instance.OpenPanel(typeof(InsertJewelPanel), boots);
+            EngineFixture.RunFrames(2);
+            ClickGem(Active, 1, MaterialClassType.Usual);
+            var error = GemDialog(JewelState.InsertError);
+            Assert.Equal((string)Language.Jewellery_MoreInformation.YouCantUseStoneWhichTypeHigherThenEquipment, error.Data.Get<string>("errorText"));
+            Assert.False(RedButtonEnabled(All<JewleryInsertButtons>(error).Single()));
+        }
+
+        [Fact]
+        public void ExtractionOpensTheCharmShopThatRemovesOrDestroysTheGem()
+        {
+            var tiles = OpenHelmetSlots();
+            tiles[0].InfoClick();
+            var extract = All<JewleryExtractButtons>(GemDialog(JewelState.Extract)).Single();
+            Assert.Equal((string)Language.Jewellery_Dialog.BtnRemove, extract.RedButtonLabel);
+            extract.RedBtnClick();
+
+            Assert.Equal("BuyJewerlyExtractionItemPanel", Active.GetType().Name);
+            var charm = All<ShopItem>(Active).Single();
+            Assert.Equal((12, 1), (charm.Item.Id, charm.State));
+            // The description block is internal; its button is reached by name.
+            DynamicControl destroy = All<DynamicControl>(Active).Single(c => c.GetType().Name == "JewerlyExctractionShopDescriptionBlock");
+            destroy.GetType().GetMethod("Click").Invoke(destroy, null);
+            Assert.Contains("\"h\":1,\"akk\":1,\"sid\":1,\"js\":1,\"iid\":0", Request("act.cjr"));
+            Assert.IsType<JewelryItemsPanel>(Active);
+
+            Push("{\"e\":\"itm.add\",\"lst\":[{\"id\":12,\"c\":1}]}");
+            tiles[0].RedButtonClick();
+            All<ShopItem>(Active).Single().Use();
+            Assert.Contains("\"js\":1,\"iid\":12", Request("act.cjr"));
+            Assert.IsType<JewelryItemsPanel>(Active);
+        }
+
+        [Fact]
+        public void CombinationTabShowsTheStateOfTheChoiceAndSendsTheFusion()
+        {
+            BuildingPanel panel = OpenJewellery(1);
+            var comb = (JewelryCombintionContent)panel.GetTabByIndex(1);
+            var block = comb.CombinationBlock;
+            var slots = All<JewelryCombinationTile>(block);
+            Assert.Equal(InfoState.CombineInfoBlock, comb.InfoBlock.CurrentState);
+
+            comb.SelectJewel(2, MaterialClassType.Simple, 3);
+            Assert.Equal(InfoState.NotEnoughtJewelError, comb.InfoBlock.CurrentState);
+            Assert.False(block.CombineEnabled);
+            All<NotEnoughtJewelsErrorBlock>(comb).Single().GetJewelClick();
+            All<JewelryGetStonesBlock>(Assert.IsType<JewelryGetStonesInfoDialog>(Active)).Single().CloseClick();
+            Assert.IsType<BuildingPanel>(Active);
+            comb.SelectJewel(1, MaterialClassType.Magic, 4);
+            Assert.Equal(InfoState.LevelError, comb.InfoBlock.CurrentState);
+            Assert.Equal("Epic", slots[4].ClassSprite);
+            comb.SelectJewel(1, MaterialClassType.Legendary, 4);
+            Assert.Equal(InfoState.MaxJewelError, comb.InfoBlock.CurrentState);
+            Assert.Equal("Legendary", slots[4].ClassSprite);
+
+            ClickGem(comb.ElementsBlock, 1, MaterialClassType.Simple);
+            Assert.Equal(InfoState.ReadyToCombine, comb.InfoBlock.CurrentState);
+            Assert.Equal(new[] { true, false, false }, All<JewelryElement>(comb.ElementsBlock).Select(e => e.Selected));
+            string usual = Language.Forge_Dialog.Material_Types[(int)MaterialClassType.Usual];
+            Assert.Contains(usual, All<ReadyToCombineBlock>(comb).Single().OutputMaterialName);
+            Assert.True(block.CombineEnabled);
+            block.CombineClick();
+
+            Assert.Contains("\"e\":\"act.cjc\",\"cid\":1,\"jt\":1,\"ct\":2", Request("act.cjc"));
+            Assert.Equal(InfoState.Result, comb.InfoBlock.CurrentState);
+            Assert.Contains(usual, All<CombineResultBlock>(comb).Single().OutputMaterialName);
+            panel.SetTab(2);
+            panel.SetTab(1);
+            Assert.Equal(InfoState.CombineInfoBlock, comb.InfoBlock.CurrentState);
+            Assert.Equal(0, block.SelectedType);
+        }
+
+        [Fact]
+        public void GemStoreListsByClassAndItsFuseButtonSelectsTheGemForCombination()
+        {
+            BuildingPanel panel = OpenJewellery(2);
+            var safe = (JewelrySafeContent)panel.GetTabByIndex(2);
+            Func<IEnumerable<(int, MaterialClassType)>> tiles = () => All<JewelryElementContent>(safe).Select(e => (e.Type, e.ClassType));
+            Assert.Equal(new[] { (1, MaterialClassType.Usual), (1, MaterialClassType.Simple), (2, MaterialClassType.Simple) }, tiles());
+            Push("{\"e\":\"jwl.upd\",\"lst\":[{\"id\":3,\"cls\":[{\"id\":4,\"c\":1}]}]}");
+            Assert.Equal((3, MaterialClassType.Magic), tiles().First());
+
+            ClickGem(safe, 1, MaterialClassType.Usual);
+            var dialog = GemDialog(JewelState.Combination);
+            Assert.Equal("[FF0000]x2", All<JewelryInformationIcon>(dialog).Single().StoneCount);
+            Assert.False(RedButtonEnabled(All<JewleryCombineButtons>(dialog).Single()));
+            PanelManager.Back();
+            ClickGem(safe, 1, MaterialClassType.Simple);
+            var fuse = All<JewleryCombineButtons>(GemDialog(JewelState.Combination)).Single();
+            Assert.True(RedButtonEnabled(fuse));
+            fuse.RedBtnClick();
+
+            Assert.Same(panel, Active);
+            var comb = (JewelryCombintionContent)panel.GetTabByIndex(1);
+            Assert.True(comb.Visible && !safe.Visible);
+            Assert.Equal(InfoState.ReadyToCombine, comb.InfoBlock.CurrentState);
+            Assert.Equal((1, MaterialClassType.Simple), (comb.CombinationBlock.SelectedType, comb.CombinationBlock.SelectedClass));
+        }
+
+        [Fact]
+        public void ARunningFusionBlocksFusingAndItsSpeedUpSendsTheChosenItem()
+        {
+            BuildingPanel panel = OpenJewellery(2);
+            var comb = (JewelryCombintionContent)panel.GetTabByIndex(1);
+            ClickGem(panel.GetTabByIndex(2), 1, MaterialClassType.Simple);
+            var fuse = All<JewleryCombineButtons>(Active).Single();
+            Assert.True(RedButtonEnabled(fuse));
+            Push("{\"e\":\"jwl.upd\",\"lst\":[{\"id\":1,\"cls\":[{\"id\":1,\"c\":3}]}]}");
+            Assert.False(RedButtonEnabled(fuse));
+            Push("{\"e\":\"jwl.upd\",\"lst\":[{\"id\":1,\"cls\":[{\"id\":1,\"c\":5}]}]}");
+            Assert.True(RedButtonEnabled(fuse));
+            Assert.False(comb.IsProgressActive);
+
+            long now = (long)CoreBase.Game.ServerTime;
+            Push("{\"e\":\"jqe.add\",\"lst\":[{\"k\":\"j1\",\"id\":1,\"cl\":2,\"st\":" + (now - 10) + ",\"et\":" + (now + 300) + "}]}");
+            Assert.False(RedButtonEnabled(fuse));
+            Assert.True(comb.IsProgressActive && comb.CombinationBlock.ProgressVisible);
+            PanelManager.Back();
+            comb.SelectJewel(1, MaterialClassType.Simple, 5);
+            Assert.Equal(InfoState.ReadyToCombine, comb.InfoBlock.CurrentState);
+            Assert.False(comb.CombinationBlock.CombineEnabled);
+
+            comb.CombinationBlock.SpeedupClick();
+            EngineFixture.RunFrames(2);
+            var speedup = Assert.IsType<JewleryCraftSpeedupPanel>(Active);
+            Assert.Single(All<JewelryCraftSpeedupBlock>(speedup));
+            All<ResourceItem>(speedup).First(i => i.Item.Id == 1).Use();
+            Assert.Contains("\"k\":\"j1\",\"iid\":1,\"m\":0", Request("act.cjs"));
+
+            Push("{\"e\":\"jqe.del\",\"lst\":[{\"k\":\"j1\"}]}");
+            Assert.False(comb.IsProgressActive);
+            PanelManager.Instance.OpenPanel(typeof(JewleryCraftSpeedupPanel), new PanelData { CityId = 1, QueueKey = "j1" });
+            EngineFixture.RunFrames(5);
+            Assert.IsNotType<JewleryCraftSpeedupPanel>(Active);
+
+            Push("{\"e\":\"cqe.add\",\"lst\":[{\"k\":\"c1\",\"id\":1,\"cl\":3,\"st\":" + (now - 10) + ",\"et\":" + (now + 100) + "}]}");
+            PanelManager.Instance.OpenPanel(typeof(CraftSpeedupPanel), new PanelData { CityId = 1, QueueKey = "c1" });
+            EngineFixture.RunFrames(2);
+            All<ResourceItem>(Active).First(i => i.Item.Id == 2).Use();
+            Assert.Contains("\"k\":\"c1\",\"iid\":2", Request("act.csp"));
+        }
+
+        [Fact]
+        public void ForgeCombineBlockNeedsFourMaterialsAndSendsTheCraft()
+        {
+            PanelManager.Instance.OpenPanel(typeof(MaterialInfoPanel), null);
+            var block = new CombinationBlock();
+            Active.AddChild(block);
+            EngineFixture.RunFrames(2);
+
+            block.SetNewMaterial(1, MaterialClassType.Legendary, 9);
+            Assert.False(block.CombineEnabled);
+            block.SetNewMaterial(1, MaterialClassType.Usual, 2);
+            int panels = PanelManager.Instance.PanelCount;
+            block.CombineClick();
+            Assert.Equal(panels + 1, PanelManager.Instance.PanelCount);
+            Assert.IsType<MaterialInfoPanel>(Active);
+            PanelManager.Back();
+
+            block.SetNewMaterial(1, MaterialClassType.Usual, 5);
+            Assert.True(block.CombineEnabled);
+            block.CombineClick();
+            Assert.Contains("\"mid\":1,\"ct\":3,\"c\":1", Request("act.cma"));
+            Assert.False(block.CombineEnabled || block.InfoVisibility);
+            Assert.Contains(Language.Forge_Dialog.Material_Types[3], block.ResultText);
+        }
+
+        [Fact]
+        public void DisassemblyDestroysStoredArmourByKeyAndWornArmourBySlot()
+        {
+            foreach (bool worn in new[] { false, true })
+            {
+                OpenJewellery(0);
+                PanelData data = new PanelData();
+                data.Set("armorData", worn ? CoreBase.Game.User.CurrentCity.Hero.Armors.List[0] : CoreBase.Game.User.Armor[3]);
+                data.Set("mainText", "Destroy?");
+                data.Set("isEquiped", worn);
+                PanelManager.Instance.OpenPanel(typeof(DisassembleItemDialog), data);
+                var yes = All<DisassembleitemControl>(Assert.IsType<DisassembleItemDialog>(Active)).Single();
+                Assert.Equal("Destroy?", yes.InformationText);
+                yes.YesClick();
+
+                Assert.Equal(0, PanelManager.Instance.PanelCount);
+            }
+            Assert.Contains("\"cid\":1,\"akk\":3", Request("act.cda"));
+            Assert.Contains("\"cid\":1,\"sid\":1", Request("act.cdh"));
+        }
+    }
+}
