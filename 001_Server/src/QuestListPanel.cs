@@ -72,8 +72,8 @@ public class QuestListPanel : CaptionPanel
 
     private void UpdateQuests()
     {
-        // When every quest is done, the scroll is hidden and the message is shown instead. The
-        // list is not rebuilt.
+        // When every quest is done, the scroll is hidden and the message is shown instead, and the
+        // list is not rebuilt; otherwise the list shows again.
         if (CoreBase.Game.User.Quests.IsAllQuestsFinished)
         {
             _scroll.Visible = false;
@@ -86,6 +86,9 @@ public class QuestListPanel : CaptionPanel
         {
             return;
         }
+
+        _scroll.Visible = true;
+        _message.Visible = false;
 
         // Layout updates are locked during the rebuild and unlocked at the end, so the many
         // AddChild calls are laid out once.

@@ -38,7 +38,6 @@ namespace GameServer
         private const string LoopbackHost = "127.0.0.1";
 
         private readonly object _sync = new object();
-        private readonly object _logLock = new object();
         private readonly List<ClientSession> _sessions = new List<ClientSession>();
         private readonly List<Thread> _threads = new List<Thread>();
         private TcpListener _balancerListener;
@@ -486,7 +485,8 @@ namespace GameServer
                 return;
             }
 
-            lock (_logLock)
+            // Locked on the writer itself, so a reader that locks it sees whole lines.
+            lock (log)
             {
                 log.WriteLine(DateTime.Now.ToString("HH:mm:ss.fff") + " " + string.Format(format, args));
                 log.Flush();

@@ -21,7 +21,7 @@ namespace Client.Tests
 
         public GameTests()
         {
-            _host.Log = TextWriter.Synchronized(_serverLog);
+            _host.Log = _serverLog;
         }
 
         public void Dispose()

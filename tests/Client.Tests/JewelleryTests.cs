@@ -36,7 +36,7 @@ namespace Client.Tests
             }
             string dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
             File.WriteAllText(dataPath, data.ToString());
-            _host.Log = TextWriter.Synchronized(_serverLog);
+            _host.Log = _serverLog;
             _host.Start(0, 0, dataPath);
             EngineFixture.StartPlayer();
             EngineFixture.RunFrames(2);

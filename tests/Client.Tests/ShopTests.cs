@@ -18,7 +18,7 @@ namespace Client.Tests
 
         public ShopTests()
         {
-            _host.Log = TextWriter.Synchronized(_serverLog);
+            _host.Log = _serverLog;
             _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
             EngineFixture.StartPlayer();
             EngineFixture.RunFrames(2);
