@@ -83,8 +83,7 @@ internal class HospitalOverProgressBlock : ProgressBlock
     {
         base.UpdateProgressTime();
         if (this.Data == null) return;
-        // The data comes from the user's current city, while the unit count uses Data.CityId.
-        var data = DataHelper.GetRecoveryQueueData(CoreBase.Game.User.CurrentCityId);
+        var data = DataHelper.GetRecoveryQueueData(Data.CityId);
         if (data == null)
             return;
         this.Title = string.Format("[E4BB5A]" + Language.Lazaret_Dialog.RecoveringWarriors + "[-]", "[FFE49C]" + Helper.FormatNumberWithSeparator(DataHelper.GetRecoveryQueueUnitsNumber(this.Data.CityId), 0, ",") +
@@ -113,7 +112,7 @@ public abstract class HospitalUnderProgressBlock : ProgressBlock
     {
         base.UpdateProgressTime();
         if (this.Data == null) return;
-        var data = DataHelper.GetRecoveryQueueData(CoreBase.Game.User.CurrentCityId);
+        var data = DataHelper.GetRecoveryQueueData(Data.CityId);
         if (data == null)
             return;
         this.Title = string.Format(this.GetRecoveringWarriorsColor() + Language.Lazaret_Dialog.RecoveringWarriors + "[-]", this.GetRecoveryQueueColor() +

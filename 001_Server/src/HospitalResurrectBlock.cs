@@ -294,7 +294,7 @@ public abstract class HospitalResurrectBlock : DynamicControl
         // Once the selection reaches capacity the button switches to "remove all".
         IsSelectAllVisibility = _selectedUnitsNumber < capacity;
 
-		var competitionBonusPercent = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.BaseResourceProductionBonus);
+		var competitionBonusPercent = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.DecreaseResurrectionUnitCost);
 
         // The bonus hint only shows after the forced tutorial is over and while a bonus above zero
         // is active.
@@ -328,7 +328,7 @@ public abstract class HospitalResurrectBlock : DynamicControl
 	/// </summary>
 	private void BonusClick()
 	{
-		var competitionBonusPercent = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.BaseResourceProductionBonus);
+		var competitionBonusPercent = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.DecreaseResurrectionUnitCost);
 
 		PanelData data = new PanelData();
 

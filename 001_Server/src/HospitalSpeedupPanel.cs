@@ -12,8 +12,7 @@ public class HospitalSpeedupPanel : SpeedupPanel
     {
         get
         {
-            // The current city is used here rather than the panel's CityId.
-            RecoveryData data = DataHelper.GetRecoveryQueueData(CoreBase.Game.User.CurrentCityId);
+            RecoveryData data = DataHelper.GetRecoveryQueueData(Data.CityId);
             return data != null ? data.RemainingTime : 0;
         }
     }

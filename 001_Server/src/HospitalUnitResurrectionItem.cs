@@ -359,7 +359,7 @@ public class HospitalUnitResurrectionItem : BaseBlock
 
     protected void BonusUnitClick()
     {
-        var competitionValue = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.BarrackUnitSpeed);
+        var competitionValue = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.DecreaseResurrectionUnitCost);
         var data = new PanelData();
         // The hint shows the price before bonuses next to the competition bonus percentage. The
         // tags are NGUI colour markup.
@@ -370,14 +370,14 @@ public class HospitalUnitResurrectionItem : BaseBlock
     protected void BonusTotalClick()
     {
         var data = new PanelData();
-        var competitionValue = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.BarrackUnitSpeed);
+        var competitionValue = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.DecreaseResurrectionUnitCost);
         data.Set("text", "[FFE49C]" + Helper.FormatNumberWithSeparator(DataHelper.GetUpgradeMoneyForResurrection(_unit) * SelectedUnitsNumber, 0, ",") + "[-][FEDF03] - " + competitionValue + "%[-]");
         this._hint.SetData(data);
     }
 
     protected virtual void UpdateCompetitionBonus()
     {
-        var competitionValue = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.BarrackUnitSpeed);
+        var competitionValue = CoreBase.Game.CompetitionsManager.GetCurrentAndEqualBonusesValue(BonusType.DecreaseResurrectionUnitCost);
         // The bonus marker is shown only after the forced tutorial is done and while a positive
         // bonus applies.
         CompetitionBonus = TutorialManager.Instance.ForceTutorialFinished && competitionValue > 0;

@@ -327,7 +327,10 @@ public class ReportMailDetailsInformation : DynamicControl
         list = new List<CommonBonusData>();
         foreach (var pair in commonBonus)
         {
-            if (Mathf.Approximately(pair.Value, 0))
+            // These types are excluded from the research list, so they don't make its group
+            // appear either.
+            if (Mathf.Approximately(pair.Value, 0) || pair.Key == DataHelper.CommonBonus.Train3
+                || pair.Key == DataHelper.CommonBonus.LazaretRecoverSpeedup || pair.Key == DataHelper.CommonBonus.AttackUnits)
             {
                 continue;
             }
@@ -342,9 +345,6 @@ public class ReportMailDetailsInformation : DynamicControl
             group.Title = Language.ReportsMoreDetailed_Dialogs.Researches;
             foreach (var data in list)
             {
-                // These types are excluded from the research list, but they still count toward
-                // deciding whether the group is created. If they are the only items, an empty
-                // titled group can appear.
                 if (data.Type == DataHelper.CommonBonus.Train3 || data.Type == DataHelper.CommonBonus.LazaretRecoverSpeedup
                     || data.Type == DataHelper.CommonBonus.AttackUnits)
                 {

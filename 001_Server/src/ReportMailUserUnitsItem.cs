@@ -102,10 +102,10 @@ public class ReportMailUserUnitsItem : ReportMailBattleBlock
 
     public void Click()
     {
-        // Passes the survivors (total minus lost) to the details panel; with both left at -1 this
-        // is 0.
+        // Passes the survivors (total minus lost) to the details panel; a count left at -1 is taken
+        // from the unit itself.
         PanelManager.OpenUnitDetails(CoreBase.Game.User.CurrentCityId, _unit.Id, _isMyUnit, true, false, false, 
-            _unitTotal - _unitLost);
+            (_unitTotal != -1 ? _unitTotal : _unit.Total) - (_unitLost != -1 ? _unitLost : _unit.Lost));
     }
 
     public void PressStart()

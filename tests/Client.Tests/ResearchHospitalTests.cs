@@ -387,20 +387,20 @@ namespace Client.Tests
             Assert.True(high.HasBonuses && high.Visible);
         }
 
-        [Fact(Skip = "fault: ReportMailUserUnitsItem.Click passes _unitTotal - _unitLost, 0 with the -1 defaults")]
+        [Fact]
         public void TappingAReportUnitShowsItsSurvivors()
         {
             Open(Find<ReportMailUserUnitsItem>(OpenReport(Battle)).Click);
             Assert.Equal(40, Assert.IsType<UnitPanel>(Active).Data.Get<int>("count"));
         }
 
-        [Fact(Skip = "fault: ReportMailDetailsInformation counts the excluded research bonuses when it makes the group")]
+        [Fact]
         public void MonsterReportWithOnlyExcludedBonusesHasNoEmptyGroup()
         {
             Assert.Empty(FindAll<ReportMonsterBonusGroup>(OpenReport("{\"iam\":true,\"tp\":3,\"mn\":{\"att\":{\"usr\":{\"id\":1},\"hr\":{},\"bn\":[{\"id\":45,\"v\":5}]}}}")));
         }
 
-        [Fact(Skip = "fault: the resurrection badges read BarrackUnitSpeed / BaseResourceProductionBonus, the price DecreaseResurrectionUnitCost")]
+        [Fact]
         public void ResurrectionDiscountOfACompetitionShowsItsBadge()
         {
             Push("[{\"e\":\"sun.add\",\"cid\":1,\"lst\":[{\"id\":1,\"c\":10},{\"id\":2,\"c\":4}]}]");
@@ -413,7 +413,7 @@ namespace Client.Tests
             Assert.True(FindAll<HospitalUnitResurrectionItem>(Active)[0].CompetitionBonus);
         }
 
-        [Fact(Skip = "fault: HospitalOverProgressBlock and HospitalSpeedupPanel read the current city's recovery queue")]
+        [Fact]
         public void HospitalOfAnotherCityShowsAndSpeedsUpItsOwnRecovery()
         {
             Push("[{\"e\":\"cty.add\",\"lst\":[{\"id\":2,\"tp\":1,\"x\":200,\"y\":200,\"z\":1}]}]");
