@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Data;
 using SimpleJson;
 
@@ -84,7 +85,8 @@ public abstract class BaseManager
     }
 
     /// <summary>
-    /// Puts each item under its key, or removes it for a removal; returns the keys.
+    /// Puts each item under its key, or removes it for a removal; returns the keys. An item already
+    /// held under its key takes the new values in place, so screens holding it see the change.
     /// </summary>
     protected static List<TKey> Apply<TKey, TValue>(IDictionary<TKey, TValue> target, UpdateTypes type, IEnumerable<TValue> items, Func<TValue, TKey> key)
     {
@@ -97,12 +99,27 @@ public abstract class BaseManager
             {
                 target.Remove(k);
             }
+            else if (target.ContainsKey(k) && target[k] != null && !typeof(TValue).IsValueType && target[k].GetType() == item.GetType())
+            {
+                CopyFields(item, target[k]);
+            }
             else
             {
                 target[k] = item;
             }
         }
         return keys;
+    }
+
+    private static void CopyFields(object from, object to)
+    {
+        for (Type type = from.GetType(); type != null && type != typeof(object); type = type.BaseType)
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                field.SetValue(to, field.GetValue(from));
+            }
+        }
     }
 
     /// <summary>
