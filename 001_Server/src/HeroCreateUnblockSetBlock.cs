@@ -106,12 +106,12 @@ public class HeroCreateUnblockSetBlock : DynamicControl
     private void UpdateData()
     {
         var info = CoreBase.Game.User.CurrentCity.Hero;
-        // The last entry of the owned sets is taken as the highest opened slot, which relies on
-        // the dictionary's order. With no sets it is the first slot id minus one.
+        // The highest owned set id is the highest opened slot. With no sets it is the first slot id
+        // minus one.
         var heroSetDate = info.Sets.ToList();
         var heroSetDict = CoreBase.Game.Dictionary.HeroSets.ToList();
 
-        var index = heroSetDate.Count > 0 ? heroSetDate[heroSetDate.Count - 1].Value.SetId : heroSetDict[0].Value.SetId - 1;
+        var index = heroSetDate.Count > 0 ? heroSetDate.Max(s => s.Value.SetId) : heroSetDict[0].Value.SetId - 1;
         
         // CanCreateSave is never reset to false, so once a slot is owned it stays usable for this
         // block's lifetime.

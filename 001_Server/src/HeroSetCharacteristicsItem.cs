@@ -63,7 +63,7 @@ public class HeroSetCharacteristicsItem : HeroCharacteristicsItem
 		else
 			ValueFromSave = string.Format("{0}{1}{2:0.##}{3}[-]", BonusColor, _sign, _value, _suffix);
 
-		// The current column always shows the plain current value.
-		Value = string.Format("{0}{1:0.##}{2}", _sign, _valueCurrent, _suffix);	
+		// The current column shows the current value with its own sign.
+		Value = string.Format("{0}{1:0.##}{2}", _valueCurrent > 0 ? "+" : "", _valueCurrent, _suffix);	
 	}
 }
