@@ -145,8 +145,10 @@ public class WorldSendUnitItem : DynamicControl
     public void MinusClick()
     {
         SoundManager.Instance.PlaySoundByName("click_base", string.Empty);
-        // No clamp here: the number can go below zero or above Unit.Count.
-        SelectedUnitsNumber--;
+        if (SelectedUnitsNumber > 0)
+        {
+            SelectedUnitsNumber--;
+        }
 
         _isUpdateByButtons = true;
         UpdateCount();
@@ -157,7 +159,10 @@ public class WorldSendUnitItem : DynamicControl
     /// </summary>
     public void PlusClick()
     {
-        SelectedUnitsNumber++;
+        if (SelectedUnitsNumber < Unit.Count)
+        {
+            SelectedUnitsNumber++;
+        }
 
         SoundManager.Instance.PlaySoundByName("click_base", string.Empty);
 
