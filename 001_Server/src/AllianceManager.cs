@@ -34,6 +34,12 @@ public class AllianceManager : BaseManager
         foreach (JSONNode node in data.Data["lst"])
         {
             User.Alliance = type == UpdateTypes.Remove ? null : new AllianceData(node);
+            // The player's alliance comes with its members ("mb": [{usr, r}]).
+            User.AllianceMembers.List.Clear();
+            if (type != UpdateTypes.Remove)
+            {
+                User.AllianceMembers.List.AddRange(Json.ToList(node["mb"], n => new AllianceMemberData(n)));
+            }
         }
 
         if (AllianceChanged != null)

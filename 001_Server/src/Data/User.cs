@@ -10,7 +10,7 @@
 //   research: k id l fd st et; recovery: k cid un[{id,c}] st et; craft: k id cl st et; task: k id tp st et
 //   march: k tp dr cid loc usr hr hh fid un pt st et asid att[party]; reinforce: k usr un asid
 //   party: usr hr un bn[{id,v}] wd; location: tp l x y z usr skn mid mtid dg det; bookmark: x y z n usr
-//   other user: id n ph pw cl vl loc al cph; alliance: id tg n gb ld; member: usr r; request: k tp t usr; wall: k usr t msg
+//   other user: id n ph pw cl vl loc al cph; alliance: id tg n gb ld mb[member]; member: usr r; request: k tp t usr; wall: k usr t msg
 //   proposal: id pid tp m am ap ic img pr prs st et; present: tp v id cl; daily bonus: t(s left) d, prs
 //   competition: id tp ss ft rp cap prs ip okp[] otp[]; kingdom pair: k1 k2 p1 p2; alliance statistics: st[{id,v}]
 //   competition monster: mid mtid hp

@@ -13,7 +13,7 @@ namespace Server
     /// Pushes: "aln.inf" (an alliance) raises AllianceInfo; "aln.stt" raises Statistics;
     /// "arq.inf" / "arq.del" / "arq.rmv" {lst [requests]} (the list; requests the player handled;
     /// requests others handled) raise RequestsInfo / RequestsRemove / RequestsByRemove;
-    /// "aln.add" / "aln.upd" / "aln.del" {lst [the player's alliance]} raise AllianceChanged;
+    /// "aln.add" / "aln.upd" / "aln.del" {lst [the player's alliance, with its members "mb"]} raise AllianceChanged;
     /// "ami.upd" {lst [{id, c}]} (store stock) raises AllianceItemsChanged; "ast.add" {lst
     /// [assaults]} raises AssaultAdd; "ast.del" {asid} raises AssaultDelete.
     /// The wall: "act.awl" GetWallMessages {aid}, "act.aww" WriteWallMessage {aid, msg} and "act.awr"
