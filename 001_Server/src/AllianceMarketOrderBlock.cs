@@ -640,6 +640,11 @@ public class AllianceMarketOrderBlock : DynamicControl
     {
         _isUpdateByInput = true;
         UpdateUnitsHireValues(1);
+        // A typed number is held to the maximum, as the buttons and the slider are.
+        if (SelectedItemsNumber > MaxItemsNumber)
+        {
+            SelectedItemsNumber = MaxItemsNumber;
+        }
     }
 
     private void SliderValuePropertyOnChange()

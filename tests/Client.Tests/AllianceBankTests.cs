@@ -212,6 +212,9 @@ namespace Client.Tests
             cards[0].Buy();
             EngineFixture.RunFrames(2);
             var order = Find<AllianceMarketOrderBlock>(Assert.IsType<AllianceMarketOrderPanel>(Active));
+            order.SelectedItemsNumber = 9;
+            Assert.Equal(5, order.SelectedItemsNumber);
+            order.SelectedItemsNumber = 1;
             Enumerable.Range(0, 8).ToList().ForEach(i => order.PlusClick());
             Assert.Equal(5, order.SelectedItemsNumber);
             Assert.Equal("[ffe49c]500/[febe72]1,000[-][-]", order.Price);
