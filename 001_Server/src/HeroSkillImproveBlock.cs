@@ -161,6 +161,7 @@ public class HeroSkillImproveBlock : BaseBlock
         SkillId = Data.SkillId;
 
         CoreBase.Server.Hero.HeroChanged += HeroChangedHandler;
+        Server.BasePlugin.Waiting += WaitingHandler;
         UpdateControls();
     }
 
@@ -168,11 +169,24 @@ public class HeroSkillImproveBlock : BaseBlock
     {
         base.Clean();
         CoreBase.Server.Hero.HeroChanged -= HeroChangedHandler;
+        Server.BasePlugin.Waiting -= WaitingHandler;
+    }
+
+    /// <summary>
+    /// A rejected request (an error reply) ends the wait, so Improve works again.
+    /// </summary>
+    private void WaitingHandler(string message, CommandWaitingType type, int error)
+    {
+        if (error != 0)
+        {
+            heroSkillImproveWaiting = false;
+        }
     }
 
     public virtual void ImproveClick()
     {
-        // The waiting flag blocks repeat clicks until the next HeroChanged event clears it.
+        // The waiting flag blocks repeat clicks until the next HeroChanged event or an error reply
+        // clears it.
         if (heroSkillImproveWaiting) return;
         heroSkillImproveWaiting = true;
 
