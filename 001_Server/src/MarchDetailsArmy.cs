@@ -10,6 +10,7 @@ public class MarchDetailsArmy : ArmyBaseBlock
 
     private List<UnitData> _assaultUnitList;
     private int _assaultUnitCount;
+    private SimpleTextBlock _watchtowerHint;
 
     /// <summary>
     /// Monster marches use the dedicated monster hero layout, all other types pass an empty layout
@@ -268,16 +269,23 @@ public class MarchDetailsArmy : ArmyBaseBlock
     /// </summary>
     protected override void UpdateUnits()
     {
+        // Each refresh replaces the watchtower hint of the last one.
+        if (_watchtowerHint != null)
+        {
+            RemoveChild(_watchtowerHint);
+            _watchtowerHint = null;
+        }
+
         if (!DataHelper.CanShowMarchValue(_marchBase, 9))
         {
             UnitCount = Helper.FormatNumberWithSeparator(UnitsCount, 0, ",");
-            AddChild(new SimpleTextBlock(Language.CommandCenter_MarchMoreDetailed_Screen.ImproveBuildingWatchTowerToGetInformationAboutEnemyTroopThatIsAttackingYou, 5));
+            _watchtowerHint = AddChild(new SimpleTextBlock(Language.CommandCenter_MarchMoreDetailed_Screen.ImproveBuildingWatchTowerToGetInformationAboutEnemyTroopThatIsAttackingYou, 5));
             return;
         }
 
         if (!DataHelper.CanShowMarchValue(_marchBase, 11))
         {
-            AddChild(new SimpleTextBlock(Language.CommandCenter_MarchMoreDetailed_Screen.ImproveBuildingWatchTowerToGetInformationAboutExactNumberOfTroopOfEnemyThatIsAttackingYou, 5));
+            _watchtowerHint = AddChild(new SimpleTextBlock(Language.CommandCenter_MarchMoreDetailed_Screen.ImproveBuildingWatchTowerToGetInformationAboutExactNumberOfTroopOfEnemyThatIsAttackingYou, 5));
             _counterType = ArmyUnit.UnitCounterType.Invisible;
         }
         else if (!DataHelper.CanShowMarchValue(_marchBase, 15))
