@@ -10,6 +10,7 @@ using UnityEngine;
 using Xunit;
 using BB = DictionaryInfo.BuildingBonusType;
 using BT = DictionaryInfo.BuildingType;
+using static Client.Tests.EngineFixture;
 
 namespace Client.Tests
 {
@@ -26,17 +27,6 @@ namespace Client.Tests
             _host.Stop();
         }
 
-        private static void RunUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done() && DateTime.Now < end)
-            {
-                Engine.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
-
         private void StartGame(string statePush = null)
         {
             string dataPath = Path.Combine(AppContext.BaseDirectory, "data.json");
@@ -48,10 +38,7 @@ namespace Client.Tests
                 File.WriteAllText(dataPath, data.ToString());
             }
             _host.Start(0, 0, dataPath);
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = _host.BalancerPort;
-            RunUntil(() => CoreBase.Game.IsStarted);
+            EngineFixture.StartGame(_host.BalancerPort);
         }
 
         /// <summary>
@@ -61,10 +48,7 @@ namespace Client.Tests
         /// </summary>
         private static User StartWithPlayer()
         {
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = 1;
-            RunUntil(() => !CoreBase.Instance.IsPreloading);
+            EngineFixture.StartWithoutServer();
             long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
             CoreBase.Server.ProcessMessage("[{\"e\":\"srv.tim\",\"t\":" + now + "}]");
             User user = CoreBase.Game.User;

@@ -1,4 +1,6 @@
+using System;
 using UnityEngine;
+using Xunit;
 
 namespace Client.Tests
 {
@@ -19,6 +21,45 @@ namespace Client.Tests
             {
                 Engine.RunFrame(deltaTime);
             }
+        }
+
+        /// <summary>
+        /// Runs frames (with a little real time between them, for the sockets) until done holds,
+        /// for 15 s at most, and fails the test if it never does.
+        /// </summary>
+        public static void RunUntil(Func<bool> done, float deltaTime = 0.02f)
+        {
+            DateTime end = DateTime.Now.AddSeconds(15);
+            while (!done() && DateTime.Now < end)
+            {
+                Engine.RunFrame(deltaTime);
+                System.Threading.Thread.Sleep(5);
+            }
+            Assert.True(done());
+        }
+
+        /// <summary>
+        /// Starts the program against a stand-in balancer on balancerPort and waits for the game to
+        /// start.
+        /// </summary>
+        public static void StartGame(int balancerPort)
+        {
+            StartPlayer();
+            RunFrames(2);
+            CoreBase.Params.Port = balancerPort;
+            RunUntil(() => CoreBase.Game.IsStarted);
+        }
+
+        /// <summary>
+        /// Starts the program with no server (port 1 refuses) and waits until the texts, the tables
+        /// and the profile are loaded.
+        /// </summary>
+        public static void StartWithoutServer()
+        {
+            StartPlayer();
+            RunFrames(2);
+            CoreBase.Params.Port = 1;
+            RunUntil(() => !CoreBase.Instance.IsPreloading);
         }
     }
 }

@@ -6,6 +6,7 @@ using Server;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
+using static Client.Tests.EngineFixture;
 
 namespace Client.Tests
 {
@@ -33,17 +34,6 @@ namespace Client.Tests
         private string ServerLog
         {
             get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
-        private static void RunUntil(Func<bool> done, float deltaTime = 0.02f)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done() && DateTime.Now < end)
-            {
-                Engine.RunFrame(deltaTime);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
         }
 
         private void StartGame(string persistentDataPath = null, Action<JSONNode> editData = null)

@@ -6,6 +6,7 @@ using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
+using static Client.Tests.EngineFixture;
 
 namespace Client.Tests
 {
@@ -42,21 +43,7 @@ namespace Client.Tests
             }
             _host.Log = _serverLog;
             _host.Start(0, 0, dataPath);
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = _host.BalancerPort;
-            RunUntil(() => CoreBase.Game.IsStarted);
-        }
-
-        private static void RunUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done() && DateTime.Now < end)
-            {
-                Engine.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
+            EngineFixture.StartGame(_host.BalancerPort);
         }
 
         private List<string> Requests(string key)

@@ -10,6 +10,7 @@ using UnityEngine;
 using Xunit;
 using InfoState = JewelryCombinationInfoBlock.InfoState;
 using JewelState = JewelryInformationDialog.JewelryInformationState;
+using static Client.Tests.EngineFixture;
 
 namespace Client.Tests
 {
@@ -38,10 +39,7 @@ namespace Client.Tests
             File.WriteAllText(dataPath, data.ToString());
             _host.Log = _serverLog;
             _host.Start(0, 0, dataPath);
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = _host.BalancerPort;
-            RunUntil(() => CoreBase.Game.IsStarted);
+            EngineFixture.StartGame(_host.BalancerPort);
         }
 
         public void Dispose()
@@ -51,17 +49,6 @@ namespace Client.Tests
         }
 
         private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private static void RunUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done() && DateTime.Now < end)
-            {
-                Engine.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
 
         private static void Push(string json)
         {

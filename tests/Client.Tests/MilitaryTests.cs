@@ -8,6 +8,7 @@ using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
+using static Client.Tests.EngineFixture;
 
 namespace Client.Tests
 {
@@ -25,10 +26,7 @@ namespace Client.Tests
         {
             _host.Log = _serverLog;
             _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = _host.BalancerPort;
-            RunUntil(() => CoreBase.Game.IsStarted);
+            EngineFixture.StartGame(_host.BalancerPort);
         }
 
         public void Dispose()
@@ -45,17 +43,6 @@ namespace Client.Tests
         private string ServerLog
         {
             get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
-        private static void RunUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done() && DateTime.Now < end)
-            {
-                Engine.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
         }
 
         /// <summary>

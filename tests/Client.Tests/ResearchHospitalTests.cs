@@ -7,6 +7,7 @@ using UnityEngine;
 using Xunit;
 using BT = DictionaryInfo.BuildingType;
 using CB = DataHelper.CommonBonus;
+using static Client.Tests.EngineFixture;
 
 namespace Client.Tests
 {
@@ -28,10 +29,7 @@ namespace Client.Tests
         {
             _host.Log = _serverLog;
             _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = _host.BalancerPort;
-            RunUntil(() => CoreBase.Game.IsStarted);
+            EngineFixture.StartGame(_host.BalancerPort);
         }
 
         public void Dispose()
@@ -43,17 +41,6 @@ namespace Client.Tests
         private static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 
         private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private static void RunUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done() && DateTime.Now < end)
-            {
-                Engine.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
-        }
 
         /// <summary>
         /// Waits until the server has received the request, and returns its line of the log.

@@ -4,6 +4,7 @@ using System.IO;
 using GameServer;
 using UnityEngine;
 using Xunit;
+using static Client.Tests.EngineFixture;
 
 namespace Client.Tests
 {
@@ -16,27 +17,13 @@ namespace Client.Tests
 
         public UITests()
         {
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = 1;
-            RunUntil(() => !CoreBase.Instance.IsPreloading);
+            EngineFixture.StartWithoutServer();
         }
 
         public void Dispose()
         {
             PanelManager.CloseAll();
             _host.Stop();
-        }
-
-        private static void RunUntil(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!done() && DateTime.Now < end)
-            {
-                Engine.RunFrame(0.02f);
-                System.Threading.Thread.Sleep(5);
-            }
-            Assert.True(done());
         }
 
         private static T Find<T>(DynamicControl control) where T : DynamicControl
@@ -95,10 +82,7 @@ namespace Client.Tests
         public void LoadScreenFollowsTheStartAndHeroLevelUpShowsThePopup()
         {
             _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartPlayer();
-            EngineFixture.RunFrames(2);
-            CoreBase.Params.Port = _host.BalancerPort;
-            RunUntil(() => CoreBase.Game.IsStarted);
+            EngineFixture.StartGame(_host.BalancerPort);
             Assert.Equal(0.9f, Ngui.gui.LoadScreenPanel.Progress);
             Assert.Equal(CoreBase.Params.LoginId, Ngui.gui.LoadScreenPanel.UserID);
 
