@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Data;
-using Helpers;
 using Braredex.Vikings.Server.API;
 using Braredex.Vikings.Server.API.Dictionary;
 using SimpleJson;
@@ -557,7 +556,7 @@ namespace Server
                     // Rebuilds the text from the raw template instead of formatting
                     // NotificationText. The result is the same, since nothing has changed it yet
                     // in this case.
-                    NotificationText = string.Format("[FFE49C]" + Language.Message.Notifications[message].Value + "[-]", "[ffffff]" +  Helpers.Helper.FormatNumberWithSeparator(val, 0, ",") + "[-]");
+                    NotificationText = string.Format("[FFE49C]" + Language.Message.Notifications[message].Value + "[-]", "[ffffff]" +  Helper.FormatNumberWithSeparator(val, 0, ",") + "[-]");
                     sound = "lazareth_count_deleted";
                     break;
                 } 
@@ -668,7 +667,7 @@ namespace Server
             {
                 if (int.TryParse(arg2, out Result))
                 {
-                    arg2 = Helpers.Helper.FormatNumberWithSeparator(System.Convert.ToInt32(Result), 0, ",");
+                    arg2 = Helper.FormatNumberWithSeparator(System.Convert.ToInt32(Result), 0, ",");
                 }
             }
 
