@@ -135,9 +135,3 @@ public abstract class BaseManager
         return list;
     }
 }
-
-// Six first-commit files import this namespace; the managers are global, as Game.cs names them
-// without it, so it holds nothing.
-namespace GameManagement
-{
-}
