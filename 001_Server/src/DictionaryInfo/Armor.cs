@@ -12,8 +12,8 @@ namespace DictionaryInfo
         internal Armor(JSONNode node)
         {
             Id = node["id"].AsInt;
-            ProtectionType = JsonRead.Enum<ProtectionType>(node["protection"]);
-            Category = JsonRead.Enum<ArmorCategory>(node["category"]);
+            ProtectionType = Data.Json.ToEnum<ProtectionType>(node["protection"]);
+            Category = Data.Json.ToEnum<ArmorCategory>(node["category"]);
             IconURL = node["icon"].Value;
             MaterialBoosts = new Dictionary<CharacterType, List<ArmorBoost>>();
             foreach (JSONNode b in node["boosts"])
@@ -77,8 +77,8 @@ namespace DictionaryInfo
     {
         internal ArmorBoost(JSONNode node)
         {
-            Type = JsonRead.Enum<CharacterType>(node["type"]);
-            ClassType = JsonRead.Enum<MaterialClassType>(node["class"]);
+            Type = Data.Json.ToEnum<CharacterType>(node["type"]);
+            ClassType = Data.Json.ToEnum<MaterialClassType>(node["class"]);
             Value = node["value"].AsFloat;
         }
 
@@ -102,7 +102,7 @@ namespace DictionaryInfo
             Name = node["name"].Value;
             _icons = JsonRead.IntMap(node["icons"], v => v.Value);
             JewelsBoosts = JsonRead.Map<MaterialClassType, List<Data.JewelBoost>>(node["boosts"],
-                list => JsonRead.List(list, b => new Data.JewelBoost(JsonRead.Enum<CharacterType>(b["type"]), b["value"].AsFloat)));
+                list => Data.Json.ToList(list, b => new Data.JewelBoost(Data.Json.ToEnum<CharacterType>(b["type"]), b["value"].AsFloat)));
         }
 
         public int Id { get; private set; }
@@ -128,7 +128,7 @@ namespace DictionaryInfo
     {
         internal JewelAmount(JSONNode node)
         {
-            ClassType = JsonRead.Enum<MaterialClassType>(node["class"]);
+            ClassType = Data.Json.ToEnum<MaterialClassType>(node["class"]);
             StoneSlotCount = node["stones"].AsInt;
         }
 

@@ -30,7 +30,7 @@ namespace DictionaryInfo
     {
         internal Dignity(JSONNode node)
         {
-            Id = JsonRead.Enum<DignityId>(node["id"]);
+            Id = Data.Json.ToEnum<DignityId>(node["id"]);
             Image = node["image"].Value;
             Boosts = ReadBoosts(node["boosts"]);
         }
@@ -60,8 +60,8 @@ namespace DictionaryInfo
     {
         internal BoostTypeInfo(JSONNode node)
         {
-            Type = JsonRead.Enum<BoostType>(node["type"]);
-            Category = JsonRead.Enum<BoostCategory>(node["category"]);
+            Type = Data.Json.ToEnum<BoostType>(node["type"]);
+            Category = Data.Json.ToEnum<BoostCategory>(node["category"]);
             IconPath = node["icon"].Value;
         }
 

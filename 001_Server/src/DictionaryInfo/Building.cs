@@ -12,8 +12,8 @@ namespace DictionaryInfo
         internal Building(JSONNode node)
         {
             Id = node["id"].AsInt;
-            Type = JsonRead.Enum<BuildingType>(node["type"]);
-            CityType = JsonRead.Enum<CityType>(node["cityType"]);
+            Type = Data.Json.ToEnum<BuildingType>(node["type"]);
+            CityType = Data.Json.ToEnum<CityType>(node["cityType"]);
             Singleton = node["singleton"].AsBool;
             StoreIcon = node["storeIcon"].Value;
             Levels = JsonRead.Levels(node["levels"], l => new BuildingLevel(l));

@@ -9,8 +9,8 @@ namespace DictionaryInfo
         internal HeroSkill(JSONNode node)
         {
             Id = node["id"].AsInt;
-            Type = JsonRead.Enum<HeroSkillsType>(node["type"]);
-            Category = JsonRead.Enum<HeroSkillCategory>(node["category"]);
+            Type = Data.Json.ToEnum<HeroSkillsType>(node["type"]);
+            Category = Data.Json.ToEnum<HeroSkillCategory>(node["category"]);
             Icon = node["icon"].Value;
             Levels = JsonRead.Levels(node["levels"], l => new HeroLevel(l));
         }

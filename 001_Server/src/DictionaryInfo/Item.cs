@@ -13,10 +13,10 @@ namespace DictionaryInfo
         internal Item(JSONNode node)
         {
             Id = node["id"].AsInt;
-            Type = JsonRead.Enum<ItemType>(node["type"]);
+            Type = Data.Json.ToEnum<ItemType>(node["type"]);
             Value = node["value"].AsInt;
-            ItemGroup = JsonRead.Enum<ItemGroup>(node["group"]);
-            AccessType = JsonRead.Enum<ItemAccessTypes>(node["access"]);
+            ItemGroup = Data.Json.ToEnum<ItemGroup>(node["group"]);
+            AccessType = Data.Json.ToEnum<ItemAccessTypes>(node["access"]);
             IsUseShop = node["useShop"].AsBool;
             RealMoney = node["realMoney"].AsInt;
             SortId = node["sortId"].AsInt;
@@ -24,8 +24,8 @@ namespace DictionaryInfo
             ValourPoints = node["valourPoints"].AsInt;
             IconURL = node["icon"].Value;
             Name = node["name"].Value;
-            MaxMaterialClassType = JsonRead.Enum<MaterialClassType>(node["maxClass"]);
-            ChestItems = JsonRead.List(node["chest"], p => new Data.PresentData(p));
+            MaxMaterialClassType = Data.Json.ToEnum<MaterialClassType>(node["maxClass"]);
+            ChestItems = Data.Json.ToList(node["chest"], p => new Data.PresentData(p));
         }
 
         public int Id { get; private set; }

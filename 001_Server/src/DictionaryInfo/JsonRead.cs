@@ -1,4 +1,5 @@
-// Reading helpers for the dictionary export (see Dictionary.cs for the format).
+// Reading helpers for the dictionary export (see Dictionary.cs for the format); enums and lists
+// are read with the model's Data.Json.
 using System;
 using System.Collections.Generic;
 using SimpleJson;
@@ -7,21 +8,6 @@ namespace DictionaryInfo
 {
     internal static class JsonRead
     {
-        public static T Enum<T>(JSONNode node) where T : struct, System.Enum
-        {
-            return (T)System.Enum.ToObject(typeof(T), node.AsInt);
-        }
-
-        public static List<T> List<T>(JSONNode array, Func<JSONNode, T> make)
-        {
-            var list = new List<T>();
-            foreach (JSONNode item in array)
-            {
-                list.Add(make(item));
-            }
-            return list;
-        }
-
         /// <summary>
         /// An array of rows into a table keyed by each row's own key; a repeated key keeps the last row.
         /// </summary>

@@ -36,7 +36,7 @@ namespace DictionaryInfo
         }
 
         internal Condition(JSONNode node)
-            : this(node["time"].AsInt, JsonRead.List(node["prices"], PriceBase.Read), JsonRead.List(node["requirements"], RequirementBase.Read))
+            : this(node["time"].AsInt, Data.Json.ToList(node["prices"], PriceBase.Read), Data.Json.ToList(node["requirements"], RequirementBase.Read))
         {
         }
 
@@ -55,7 +55,7 @@ namespace DictionaryInfo
 
         internal static PriceBase Read(JSONNode node)
         {
-            PriceType type = JsonRead.Enum<PriceType>(node["type"]);
+            PriceType type = Data.Json.ToEnum<PriceType>(node["type"]);
             PriceBase price;
             switch (type)
             {
@@ -66,10 +66,10 @@ namespace DictionaryInfo
                     price = new MoneyPrice();
                     break;
                 case PriceType.Resource:
-                    price = new ResourcePrice { ResourceType = JsonRead.Enum<ResourceType>(node["resource"]) };
+                    price = new ResourcePrice { ResourceType = Data.Json.ToEnum<ResourceType>(node["resource"]) };
                     break;
                 case PriceType.Material:
-                    price = new MaterialPrice { MaterialId = node["material"].AsInt, Class = JsonRead.Enum<MaterialClassType>(node["class"]) };
+                    price = new MaterialPrice { MaterialId = node["material"].AsInt, Class = Data.Json.ToEnum<MaterialClassType>(node["class"]) };
                     break;
                 default:
                     price = new PriceBase();
@@ -118,15 +118,15 @@ namespace DictionaryInfo
 
         internal static RequirementBase Read(JSONNode node)
         {
-            RequirementType type = JsonRead.Enum<RequirementType>(node["type"]);
+            RequirementType type = Data.Json.ToEnum<RequirementType>(node["type"]);
             RequirementBase requirement;
             switch (type)
             {
                 case RequirementType.Building:
-                    requirement = new BuildingRequirement { BuildingId = node["building"].AsInt, CityType = JsonRead.Enum<CityType>(node["cityType"]) };
+                    requirement = new BuildingRequirement { BuildingId = node["building"].AsInt, CityType = Data.Json.ToEnum<CityType>(node["cityType"]) };
                     break;
                 case RequirementType.Research:
-                    requirement = new ResearchRequirement { ResearchType = JsonRead.Enum<ResearchType>(node["research"]) };
+                    requirement = new ResearchRequirement { ResearchType = Data.Json.ToEnum<ResearchType>(node["research"]) };
                     break;
                 case RequirementType.HeroSkill:
                     requirement = new HeroSkillRequirement { SkillId = node["skill"].AsInt };

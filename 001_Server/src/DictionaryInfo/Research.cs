@@ -8,9 +8,9 @@ namespace DictionaryInfo
     {
         internal Research(JSONNode node)
         {
-            Type = JsonRead.Enum<ResearchType>(node["type"]);
+            Type = Data.Json.ToEnum<ResearchType>(node["type"]);
             Name = node["name"].Value;
-            Class = JsonRead.Enum<ResearchClass>(node["class"]);
+            Class = Data.Json.ToEnum<ResearchClass>(node["class"]);
             Levels = JsonRead.Levels(node["levels"], l => new ResearchLevel(l));
         }
 

@@ -11,10 +11,10 @@ namespace DictionaryInfo
     {
         internal Unit(JSONNode node)
         {
-            Id = JsonRead.Enum<UnitId>(node["id"]);
-            Type = JsonRead.Enum<UnitType>(node["type"]);
-            Tier = JsonRead.Enum<UnitTier>(node["tier"]);
-            Class = JsonRead.Enum<UnitClass>(node["class"]);
+            Id = Data.Json.ToEnum<UnitId>(node["id"]);
+            Type = Data.Json.ToEnum<UnitType>(node["type"]);
+            Tier = Data.Json.ToEnum<UnitTier>(node["tier"]);
+            Class = Data.Json.ToEnum<UnitClass>(node["class"]);
             Name = node["name"].Value;
             Icon = node["icon"].Value;
             Capacity = node["capacity"].AsInt;

@@ -30,7 +30,7 @@ namespace DictionaryInfo
     {
         internal Location(JSONNode node)
         {
-            Type = JsonRead.Enum<LocationType>(node["type"]);
+            Type = Data.Json.ToEnum<LocationType>(node["type"]);
             EmptyLocationIcon = node["emptyIcon"].Value;
             Levels = JsonRead.IntMap(node["levels"], v => new LocationLevel(v.Value));
         }
@@ -115,8 +115,8 @@ namespace DictionaryInfo
         internal QuestBase(JSONNode node)
         {
             Id = node["id"].AsInt;
-            Category = JsonRead.Enum<QuestCategory>(node["category"]);
-            Presents = JsonRead.List(node["presents"], p => new Data.PresentData(p));
+            Category = Data.Json.ToEnum<QuestCategory>(node["category"]);
+            Presents = Data.Json.ToList(node["presents"], p => new Data.PresentData(p));
         }
 
         public int Id { get; private set; }
