@@ -10,6 +10,6 @@ public static class DateTimeExtensions
     /// </summary>
     public static DateTime ConvertUnixTimeToLocalDateTime(this uint seconds)
     {
-        return DateTimeOffset.FromUnixTimeSeconds(seconds).LocalDateTime;
+        return Data.Json.UnixToLocal(seconds);
     }
 }
