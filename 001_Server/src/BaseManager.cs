@@ -127,11 +127,6 @@ public abstract class BaseManager
     /// </summary>
     protected static List<T> Items<T>(Server.SocketEventData data, Func<JSONNode, T> make)
     {
-        List<T> list = new List<T>();
-        foreach (JSONNode node in data.Data["lst"])
-        {
-            list.Add(make(node));
-        }
-        return list;
+        return Json.ToList(data.Data["lst"], make);
     }
 }
