@@ -19,11 +19,7 @@ namespace Data
         protected ListEventData(JSONNode node, Func<JSONNode, int, T> make)
         {
             CityId = node["cid"].AsInt;
-            List = new List<T>();
-            foreach (JSONNode item in node["lst"])
-            {
-                List.Add(make(item, CityId));
-            }
+            List = Json.ToList(node["lst"], item => make(item, CityId));
         }
     }
 
