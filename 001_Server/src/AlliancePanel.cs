@@ -2,8 +2,9 @@ using Braredex.Vikings.Server.API;
 using Data;
 
 /// <summary>
-/// The player's alliance: its wall, statistics and store, and for the leaders (Leader, ViceLeader,
-/// Assistant) the membership applications. Without an alliance it says so.
+/// The player's alliance: its buttons open the alliance's wall, statistics and store, and for the
+/// leaders (Leader, ViceLeader, Assistant) it holds the membership applications. Without an
+/// alliance it says so.
 /// </summary>
 public class AlliancePanel : CaptionPanel
 {
@@ -23,9 +24,6 @@ public class AlliancePanel : CaptionPanel
             return;
         }
         TabControl tabs = (TabControl)AddChild(new TabControl());
-        tabs.AddTab(WithBackground(new AllianceWallPanelContent(alliance)), "tab_icon_alliance_wall");
-        tabs.AddTab(new AllianceStatisticsPanelContent(alliance.Id, true), "tab_icon_alliance_statistics");
-        tabs.AddTab(new AllianceMarketContent(), "tab_icon_alliance_store");
         AllianceMemberRoleType role = CoreBase.Game.User.AllianceRole;
         if (role == AllianceMemberRoleType.Leader || role == AllianceMemberRoleType.ViceLeader || role == AllianceMemberRoleType.Assistant)
         {
@@ -34,11 +32,18 @@ public class AlliancePanel : CaptionPanel
         tabs.SetSelectedIndex(Data != null ? Data.Get<int>("tab") : 0, false);
     }
 
-    public static DynamicControl WithBackground(DynamicControl content)
+    public void WallClick()
     {
-        BackgroundControl background = new BackgroundControl();
-        background.IsFlexibleWidth = background.IsFlexibleHeight = true;
-        background.AddChild(content);
-        return background;
+        PanelManager.OpenAllianceWall(CoreBase.Game.User.Alliance);
+    }
+
+    public void StatisticsClick()
+    {
+        PanelManager.OpenAllianceStatistics(CoreBase.Game.User.Alliance.Id);
+    }
+
+    public void StoreClick()
+    {
+        PanelManager.OpenAllianceStore();
     }
 }

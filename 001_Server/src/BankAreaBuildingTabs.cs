@@ -46,8 +46,8 @@ public class AllianceMembersHelpContent : AllianceChangeInfoControl
 }
 
 /// <summary>
-/// The tabs of this area in BuildingPanel.Tabs: the own profile in the castle, the alliance
-/// members to help in the market. Registered once at start.
+/// The tabs of this area in BuildingPanel.Tabs: the own profile and the statistics in the castle,
+/// the alliance members to help in the market. Registered once at start.
 /// </summary>
 public static class BankAreaBuildingTabs
 {
@@ -62,6 +62,7 @@ public static class BankAreaBuildingTabs
         }
         _registered = true;
         AddTab(BuildingType.Castle, TabButtonIcons.Player, building => new CastleProfileContainer(null));
+        AddTab(BuildingType.Castle, "tab_icon_statistics", building => new CastleStatisticsContent());
         AddTab(BuildingType.Market, "tab_icon_alliance_help", building => new AllianceMembersHelpContent());
     }
 

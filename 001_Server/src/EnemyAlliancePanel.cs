@@ -1,8 +1,8 @@
 using Data;
 
 /// <summary>
-/// Another alliance ("alliance", "allianceId"): "[Tag] Name" as the caption, its statistics and
-/// its wall.
+/// Another alliance ("alliance", "allianceId"): "[Tag] Name" as the caption; its buttons open the
+/// alliance's statistics and wall.
 /// </summary>
 public class EnemyAlliancePanel : CaptionPanel
 {
@@ -10,14 +10,16 @@ public class EnemyAlliancePanel : CaptionPanel
     {
         base.CreateControls();
         AllianceData alliance = Data.Get<AllianceData>("alliance");
-        int allianceId = alliance != null ? alliance.Id : Data.Get<int>("allianceId");
         Caption = alliance != null ? string.Format("[{0}] {1}", alliance.Tag, alliance.Name) : Language.AnotherAlliance_Information_Dialog.Tab_Info;
-        TabControl tabs = (TabControl)AddChild(new TabControl());
-        tabs.AddTab(new AllianceStatisticsPanelContent(allianceId, true), "tab_icon_alliance_statistics");
-        if (alliance != null)
-        {
-            tabs.AddTab(AlliancePanel.WithBackground(new AllianceWallPanelContent(alliance)), "tab_icon_alliance_wall");
-        }
-        tabs.SetSelectedIndex(0, false);
+    }
+
+    public void StatisticsClick()
+    {
+        PanelManager.OpenAllianceStatistics(Data.Get<int>("allianceId"));
+    }
+
+    public void WallClick()
+    {
+        PanelManager.OpenAllianceWall(Data.Get<AllianceData>("alliance"));
     }
 }

@@ -52,6 +52,15 @@ public class HeroSpellPowerItemsPanel : HeroItemsPanel
     {
         get { return Language.PalaceWarrior_Dialog.EnergyOfHero; }
     }
+
+    /// <summary>
+    /// The hero's energy bar over the items.
+    /// </summary>
+    protected override void CreateControls()
+    {
+        base.CreateControls();
+        AddChild(new HeroSpellPowerBarControl(), Content);
+    }
 }
 
 /// <summary>

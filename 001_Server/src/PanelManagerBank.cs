@@ -31,6 +31,34 @@ public partial class PanelManager
     }
 
     /// <summary>
+    /// The alliance store.
+    /// </summary>
+    public static void OpenAllianceStore()
+    {
+        Instance.OpenPanel(typeof(AllianceMarketPanel), new PanelData());
+    }
+
+    /// <summary>
+    /// The wall of the alliance.
+    /// </summary>
+    public static void OpenAllianceWall(Data.AllianceData alliance)
+    {
+        PanelData data = new PanelData();
+        data.Set("alliance", alliance);
+        Instance.OpenPanel(typeof(AllianceWallPanel), data);
+    }
+
+    /// <summary>
+    /// The statistics of the alliance of that id.
+    /// </summary>
+    public static void OpenAllianceStatistics(int allianceId)
+    {
+        PanelData data = new PanelData();
+        data.Set("allianceId", allianceId);
+        Instance.OpenPanel(typeof(AllianceStatisticsPanel), data);
+    }
+
+    /// <summary>
     /// "Not enough gold": Yes opens the bank until the player has money gold.
     /// </summary>
     public static void OpenNotEnoughtMoneyDialog(string caption = null, string text = null, int money = 0)

@@ -4,6 +4,16 @@
 public partial class PanelManager
 {
     /// <summary>
+    /// The statistics of one resource of the current town.
+    /// </summary>
+    public static void OpenResourceStatistics(Braredex.Vikings.Server.API.Dictionary.StatisticsItemType type)
+    {
+        PanelData data = new PanelData();
+        data.Set("type", type);
+        Instance.OpenPanel(typeof(ResourceStatisticsPanel), data);
+    }
+
+    /// <summary>
     /// The building's screen at the given tab; subTab is kept in the data for the tab's content.
     /// </summary>
     public static void OpenBuildingPanel(Data.BuildingData building, int tab = 0, int subTab = 0, float position = -1f)

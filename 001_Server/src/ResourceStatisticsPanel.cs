@@ -61,7 +61,7 @@ public class ResourceStatisticsPanel : DetailResourcesStatistics
         AddTile(groupType, new Tile(Tile.TableRowPrefab, label, value, false, middle), isRow);
     }
 
-    private static string ResourceName(StatisticsItemType type)
+    public static string ResourceName(StatisticsItemType type)
     {
         switch (type)
         {
@@ -78,5 +78,47 @@ public class ResourceStatisticsPanel : DetailResourcesStatistics
             default:
                 return string.Empty;
         }
+    }
+}
+
+/// <summary>
+/// The castle's statistics tab: the production of resources, one row for each resource.
+/// </summary>
+public class CastleStatisticsContent : DynamicControl
+{
+    public CastleStatisticsContent() : base(DynamicPanelsConstants.EmptyControlWithBackgroundPrefab)
+    {
+        IsFlexibleWidth = IsFlexibleHeight = true;
+    }
+
+    protected override void CreateControls()
+    {
+        base.CreateControls();
+        Scroll scroll = AddChild(new Scroll());
+        scroll.IsFlexibleWidth = scroll.IsFlexibleHeight = true;
+        scroll.AddChild(new DetailStatistics.Tile(DetailStatistics.Tile.TitlePrefab, Language.Stronghold_Dialog.ProductionOfResources, null, false));
+        foreach (StatisticsItemType type in new[] { StatisticsItemType.Food, StatisticsItemType.Wood, StatisticsItemType.Stone, StatisticsItemType.Metal, StatisticsItemType.Silver })
+        {
+            scroll.AddChild(new ResourceStatisticsTile(type));
+        }
+    }
+}
+
+/// <summary>
+/// A resource's row of the castle's statistics; Click opens the statistics of the resource.
+/// </summary>
+public class ResourceStatisticsTile : DetailStatistics.Tile
+{
+    private readonly StatisticsItemType _type;
+
+    public ResourceStatisticsTile(StatisticsItemType type)
+        : base(ItemPrefab, ResourceStatisticsPanel.ResourceName(type), null, false)
+    {
+        _type = type;
+    }
+
+    public void Click()
+    {
+        PanelManager.OpenResourceStatistics(_type);
     }
 }

@@ -70,6 +70,13 @@ namespace Client.Tests
             return Active;
         }
 
+        private static DynamicPanel OpenAlliance(Action<AlliancePanel> click)
+        {
+            click(Assert.IsType<AlliancePanel>(Open(typeof(AlliancePanel), new PanelData())));
+            EngineFixture.RunFrames(2);
+            return Active;
+        }
+
         private const string Offers = "{\"e\":\"prp.add\",\"lst\":[{\"id\":7,\"pid\":\"gold_1\",\"tp\":1,\"m\":500,\"pr\":2,\"prs\":[]},"
             + "{\"id\":8,\"pid\":\"gold_2\",\"tp\":1,\"m\":1000,\"am\":150,\"pr\":5,\"prs\":[{\"tp\":4,\"v\":300,\"id\":2}]},"
             + "{\"id\":9,\"pid\":\"special\",\"tp\":3,\"m\":2000,\"ap\":10,\"pr\":1,\"prs\":[{\"tp\":2,\"v\":5}]}]}";
@@ -162,7 +169,7 @@ namespace Client.Tests
         {
             Push("{\"e\":\"usr.upd\",\"ar\":5}");
             Push("{\"e\":\"aln.upd\",\"lst\":[{\"id\":7,\"tg\":\"VKG\",\"n\":\"Northmen\",\"gb\":\"1;1;0;0\",\"ld\":{\"id\":1,\"loc\":{\"x\":1,\"y\":1,\"z\":1}}}]}");
-            var wall = Find<AllianceWallPanelContent>(Open(typeof(AlliancePanel), new PanelData()));
+            var wall = Find<AllianceWallPanelContent>(OpenAlliance(p => p.WallClick()));
             RunUntil(() => ServerLog.Contains("\"e\":\"act.awl\""));
             Push("{\"e\":\"awl.inf\",\"aid\":7,\"lst\":[{\"k\":\"a\",\"usr\":{\"id\":1,\"n\":\"Me\"},\"t\":1000,\"msg\":\"hello\"},"
                 + "{\"k\":\"b\",\"usr\":{\"id\":2,\"n\":\"Bob\"},\"t\":2000,\"msg\":\"hi\"}]}");
@@ -180,7 +187,7 @@ namespace Client.Tests
             Assert.Equal(1, bar.BlockState);
             PanelManager.CloseAll();
             Push("{\"e\":\"aln.upd\",\"lst\":[{\"id\":7,\"tg\":\"VKG\",\"n\":\"Northmen\",\"gb\":\"1;1;0;0\",\"ld\":{\"id\":2,\"loc\":{\"x\":1,\"y\":1,\"z\":2}}}]}");
-            wall = Find<AllianceWallPanelContent>(Open(typeof(AlliancePanel), new PanelData()));
+            wall = Find<AllianceWallPanelContent>(OpenAlliance(p => p.WallClick()));
             Assert.False(Find<AllianceWallInteractiveBlockControl>(wall).CanWriteMessage);
         }
 
@@ -189,7 +196,7 @@ namespace Client.Tests
         {
             Push("{\"e\":\"usr.upd\",\"lp\":1000}");
             Push("{\"e\":\"ami.upd\",\"lst\":[{\"id\":14,\"c\":5}]}");
-            var store = Find<AllianceMarketContent>(Open(typeof(AlliancePanel), new PanelData()));
+            var store = Find<AllianceMarketContent>(OpenAlliance(p => p.StoreClick()));
             var cards = All<AllianceMarketItem>(store);
             Assert.Equal(new[] { 14, 14 }, cards.ConvertAll(c => c.Item.Id));
             Assert.Equal(5, cards[0].Count);
@@ -208,7 +215,7 @@ namespace Client.Tests
             order.Buy();
             RunUntil(() => ServerLog.Contains("\"e\":\"act.aib\""));
             Assert.Contains("\"c\":5", ServerLog);
-            Assert.IsType<AlliancePanel>(Active);
+            Assert.IsType<AllianceMarketPanel>(Active);
             cards[1].Order();
             EngineFixture.RunFrames(2);
             order = Find<AllianceMarketOrderBlock>(Active);
@@ -233,8 +240,10 @@ namespace Client.Tests
             Push("{\"e\":\"arq.del\"," + list + "}");
             Assert.Empty(All<AllianceRequestsControl>(requests));
             Assert.NotNull(Find<MessageBlock>(requests));
+            ((AlliancePanel)panel).StatisticsClick();
+            EngineFixture.RunFrames(2);
             Push("{\"e\":\"aln.stt\",\"st\":[{\"id\":0,\"v\":900},{\"id\":1,\"v\":4},{\"id\":2,\"v\":1}]}");
-            var stats = All<AllianceStatisticItem>(Find<AllianceStatisticsPanelContent>(panel));
+            var stats = All<AllianceStatisticItem>(Find<AllianceStatisticsPanelContent>(Active));
             Assert.Equal(new[] { "900", "4", "225" }, stats.ConvertAll(s => s.CountText));
             Assert.Equal(new[] { false, true, false }, stats.ConvertAll(s => s.IsLightLine));
             PanelManager.CloseAll();
