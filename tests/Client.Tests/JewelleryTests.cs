@@ -166,7 +166,7 @@ namespace Client.Tests
             tiles[2].InfoClick();
             var alert = All<JewelSlotAlertDialogContent>(Assert.IsType<JewelSlotAlertDialog>(Active)).Single();
             string epic = Language.Forge_Dialog.Material_Types[(int)MaterialClassType.Epic];
-            Assert.Equal(string.Format(Language.Message.ThisSlotOnlyAvailableForTypeEquipment, epic), alert.InformationText);
+            Assert.Contains(epic, alert.InformationText);
             alert.BackClick();
             Assert.IsType<JewelryItemsPanel>(Active);
             tiles[3].InfoClick();

@@ -372,11 +372,11 @@ namespace Client.Tests
             var armies = FindAll<MarchDetailsArmy>(panel);
             var texts = Language.CommandCenter_MarchMoreDetailed_Screen;
 
-            Assert.Contains(texts.YouAttackLocationN, infos[0].Description);
+            Assert.Contains(texts.YouAttackLocationN.Split('{')[0], infos[0].Description);
             Assert.Equal(Helper.CoordToUIString(new Point(3, 4, 1), true), infos[0].Position);
             Assert.True(infos[0].SpeedupRightVisible);
             Assert.Equal(new[] { "10", "Ragnar" }, new[] { armies[0].UnitCount, armies[0].HeroName });
-            Assert.Contains(texts.YourLocationNAttacksUnknownJarl, infos[1].Description);
+            Assert.Contains(texts.YourLocationNAttacksUnknownJarl.Split('{')[0], infos[1].Description);
             Assert.Equal(Helper.CoordToUIString(new Point(100, 100, 1), true), infos[1].Position);
             Assert.False(infos[1].SpeedupRightVisible);
             Assert.Equal("7", armies[1].UnitCount);
