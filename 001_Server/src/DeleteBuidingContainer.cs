@@ -118,7 +118,7 @@ public class DeleteBuidingContainer : DynamicControl
         Data.BuildingData building = Building;
         if (building != null)
         {
-            Title = string.Format("{0} ({1} {2})", (string)Language.Buildings.Name[building.Id], Language.BuildingInfo.LevelOfBuilding, building.Level);
+            Title = string.Format("{0} ({1} {2})", (string)Language.Buildings.Name[building.Id], Language.BuildingInfo.BuildingLevel, building.Level);
         }
         DictionaryInfo.Item torch = Torch;
         if (torch != null)
