@@ -448,7 +448,7 @@ public class UserDetailsBlock : SpacingControl
 
 /// <summary>
 /// The details of a battle or monster report ("mail"): the "more details" button and the panel it
-/// opens and closes.
+/// opens and closes, then a battle's reinforcing parties.
 /// </summary>
 public class ReportMailPanel : CaptionPanel
 {
@@ -470,6 +470,37 @@ public class ReportMailPanel : CaptionPanel
         };
         scroll.AddChild(details);
         scroll.AddChild(new DetailsHolder(information));
+        // On free ore the details show the player's own reinforcement in place of the hidden column.
+        if (mail.Battle != null && (mail.IsAttackerMine ? mail.Battle.Attacker : mail.Battle.Defender).User.Location.Type != LocationType.LOCATION_FREE_ORE)
+        {
+            AddReinforces(scroll, mail);
+        }
+    }
+
+    /// <summary>
+    /// Each reinforcing party on its side (left: the mail owner's), with its units and its army
+    /// bonuses. Reinforcements defend with the defender, and in assaults attack with the attacker.
+    /// </summary>
+    private static void AddReinforces(DynamicControl scroll, ReportMailData mail)
+    {
+        bool attacker = mail.Battle.Type == BattleMailType.Type6 || mail.Battle.Type == BattleMailType.Type7;
+        bool victory = (mail.Battle.ResultType == BattleResultType.Win) == (attacker == mail.IsAttackerMine);
+        foreach (BattlePartyData party in mail.Battle.Reinforces)
+        {
+            DynamicControl block = scroll.AddChild(new ReinforcesDetailsBlock(victory, attacker == mail.IsAttackerMine));
+            block.AddChild(IoCSetup.Resolve<UserReinforceDetails>(attacker, victory, party));
+            Dictionary<DataHelper.CommonBonus, float> bonuses = new Dictionary<DataHelper.CommonBonus, float>();
+            foreach (BonusData bonus in party.Bonuses.List)
+            {
+                DataHelper.AppendBonus(bonuses, DataHelper.GetBonusMailBonus(bonus.Id, attacker
+                    ? DataHelper.CommonBonusFilterType.AssaultAttacker : DataHelper.CommonBonusFilterType.BattleDefender), bonus.Value);
+            }
+            DynamicControl background = block.AddChild(new ArmyInformationBackground());
+            foreach (KeyValuePair<DataHelper.CommonBonus, float> bonus in bonuses)
+            {
+                background.AddChild(new ArmyBonusItem(bonus.Key, bonus.Value));
+            }
+        }
     }
 
     /// <summary>

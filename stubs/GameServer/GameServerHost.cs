@@ -23,7 +23,8 @@ namespace GameServer
     /// file's "actions" object, then the reply {"e":key}, which ends the client's wait.
     /// In those pushes a string value "+N" or "-N" stands for a time N seconds from now and is
     /// sent as that Unix time (seconds), so timers in the data file are current at every login.
-    /// Each push or reply is sent as its own message. Every message is logged to Log.
+    /// Each push or reply is sent as its own message. Every message is logged to Log. Push sends a
+    /// push of the caller's to every game client.
     /// </summary>
     public class GameServerHost : IDisposable
     {
@@ -158,6 +159,24 @@ namespace GameServer
         public void Dispose()
         {
             Stop();
+        }
+
+        /// <summary>
+        /// Sends a push (a JSON object with its "e") to every game client, as the server does when
+        /// something happens while the game runs.
+        /// </summary>
+        public void Push(string push)
+        {
+            List<ClientSession> sessions;
+            lock (_sync)
+            {
+                sessions = _sessions.FindAll(session => session.IsGame);
+            }
+
+            foreach (ClientSession session in sessions)
+            {
+                Send(session, JSON.Parse(push));
+            }
         }
 
         private static JSONNode LoadData(string dataPath)

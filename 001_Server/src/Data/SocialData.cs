@@ -188,6 +188,26 @@ namespace Data
     }
 
     /// <summary>
+    /// One mail of the player's mailbox: "k" key, "t" sent (Unix s), "s" a letter's subject, "rp" a
+    /// report (what ReportMailData reads).
+    /// </summary>
+    public class MailData
+    {
+        public string Key;
+        public DateTime Date;
+        public string Subject;
+        public ReportMailData Report;
+
+        public MailData(JSONNode node)
+        {
+            Key = node["k"].Value;
+            Date = Json.UnixToLocal(node["t"].AsDouble);
+            Subject = node["s"].Value;
+            Report = node["rp"] != null ? new ReportMailData(node["rp"]) : null;
+        }
+    }
+
+    /// <summary>
     /// A battle, spy or monster report: "iam" the player attacked, "ia" an alliance report, "at"
     /// MessageType, "tp" MailType, "bt" battle, "mn" monster fight.
     /// </summary>

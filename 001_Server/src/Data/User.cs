@@ -15,6 +15,7 @@
 //   competition: id tp ss ft rp cap prs ip okp[] otp[]; kingdom pair: k1 k2 p1 p2; alliance statistics: st[{id,v}]
 //   competition monster: mid mtid hp
 //   achievement: gid ss cs v; statistic: usr hr; report: iam ia at tp bt{tp rt att def rnf[]} mn{att}
+//   mail: k t s(subject) rp(report)
 //   pushes of changes: cid lst[objects] (marches also flst[foreign]); quest statuses lst[{id,s}]; hero sets stp sl
 using System;
 using System.Collections.Generic;
@@ -73,6 +74,7 @@ namespace Data
         public readonly Dictionary<string, CraftData> CraftQueue = new Dictionary<string, CraftData>();
         public readonly Dictionary<string, JewelCraftData> JewelCraftQueue = new Dictionary<string, JewelCraftData>();
         public readonly Dictionary<string, TaskData> Tasks = new Dictionary<string, TaskData>();
+        public readonly Dictionary<string, MailData> Mails = new Dictionary<string, MailData>();
         public readonly List<ProposalData> Proposals = new List<ProposalData>();
         public readonly List<PresentData> PromoAwardPresents = new List<PresentData>();
         public readonly Dictionary<int, CompetitionData> Competitions = new Dictionary<int, CompetitionData>();

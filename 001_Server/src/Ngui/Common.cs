@@ -71,5 +71,13 @@ namespace Ngui
             button.SetActive(false);
             return button;
         }
+
+        /// <summary>
+        /// The HUD's mail button: opens the mailbox.
+        /// </summary>
+        public void MailClick()
+        {
+            PanelManager.Instance.OpenPanel(typeof(MailPanel));
+        }
     }
 }
