@@ -68,7 +68,10 @@ namespace Client.Tests
 
             FindAll<LoadMoreControl>(Active)[0].Click();
             RunUntil(() => Rows().Count == 5);
-            Assert.Contains("<- [{\"e\":\"act.mlg\",\"o\":3}]", _serverLog.ToString());
+            lock (_serverLog)
+            {
+                Assert.Contains("<- [{\"e\":\"act.mlg\",\"o\":3}]", _serverLog.ToString());
+            }
             Assert.StartsWith("[dca563]" + Language.Mail_Dialog.SuccessfulEspionage + " ", Rows()[3]);
             Assert.StartsWith("Ivar: welcome to the Northmen ", Rows()[4]);
             Assert.Empty(FindAll<LoadMoreControl>(Active));
