@@ -3,7 +3,8 @@ using Data;
 
 /// <summary>
 /// The Info tab of a building: its description, the unmet requirements of the next level, the
-/// running construction and the improve block. The building is the panel's "buildingData".
+/// running construction, the improve block and, once built, its demolition. The building is the
+/// panel's "buildingData", or the unbuilt "building" (DictionaryInfo.Building) of NewBuildingPanel.
 /// </summary>
 public class BuildingInfoContent : BuildingContentControl
 {
@@ -21,6 +22,18 @@ public class BuildingInfoContent : BuildingContentControl
         scroll.AddChild(new BuildingProgressBlock());
         scroll.AddChild(new VBorderSpacingControl(8));
         scroll.AddChild(new BuildingImproveBlock());
+        BuildingData building = Data.Get<BuildingData>("buildingData");
+        if (DataHelper.IsBuilded(building))
+        {
+            TextWithOrnamentAndButton remove = new TextWithOrnamentAndButton(Language.BuildingInfo.YouCanRemoveBuilding, Language.BuildingInfo.Destroy);
+            remove.Clicked += () =>
+            {
+                PanelData data = new PanelData { CityId = building.CityId };
+                data.Set("building", building);
+                PanelManager.Instance.OpenPanel(typeof(DeleteBuildingDialog), data);
+            };
+            scroll.AddChild(remove);
+        }
         scroll.AddChild(new VBorderSpacingControl(20));
         AddChild(new VBorderSpacingControl(7));
     }
@@ -82,5 +95,52 @@ public class BuildingProgressBlock : ProgressBlock
         }
         entry = null;
         return null;
+    }
+}
+
+/// <summary>
+/// The buildings that can still go on an empty place of the town (PanelData: CityId,
+/// PlacementId); a click on one opens its NewBuildingPanel.
+/// </summary>
+public class BuildingStorePanel : CaptionPanel
+{
+    protected override void CreateControls()
+    {
+        base.CreateControls();
+        Caption = Language.Common.Build;
+        Scroll scroll = AddChild<Scroll>();
+        CityData city = CoreBase.Game.User.GetCity(Data.CityId);
+        foreach (DictionaryInfo.Building building in CoreBase.Game.Dictionary.Buildings.Values)
+        {
+            if (building.CityType == city.Type && DataHelper.AvailableBuildingsForType(building.Type, Data.CityId) > 0)
+            {
+                DictionaryInfo.Building each = building;
+                HeroIconListItem item = new HeroIconListItem(building.StoreIcon, Language.Buildings.Name[building.Id].Value,
+                    Language.Buildings.Description_short[building.Id].Value, Language.Common.Select);
+                item.Clicked += () => Choose(each);
+                scroll.AddChild(item);
+            }
+        }
+    }
+
+    private void Choose(DictionaryInfo.Building building)
+    {
+        PanelData data = new PanelData { CityId = Data.CityId, PlacementId = Data.PlacementId };
+        data.Set("building", building);
+        PanelManager.Instance.OpenPanel(typeof(NewBuildingPanel), data);
+    }
+}
+
+/// <summary>
+/// A building not yet built, on the place it would go (PanelData: CityId, PlacementId, "building"):
+/// its Info tab with the build price and request, or its lock.
+/// </summary>
+public class NewBuildingPanel : CaptionPanel
+{
+    protected override void CreateControls()
+    {
+        base.CreateControls();
+        Caption = Language.Buildings.Name[Data.Get<DictionaryInfo.Building>("building").Id].Value;
+        AddChild(new BuildingInfoContent());
     }
 }

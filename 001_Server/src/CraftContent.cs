@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Braredex.Vikings.Server.API.Dictionary;
 
 /// <summary>
-/// The forge's armour tab: one tab per gear type, each listing the dictionary's armour of that
-/// type. SelectTabAndExpand opens the tab of a type.
+/// The forge's armour tab: the running craft, then one tab per gear type, each listing the
+/// dictionary's armour of that type and the player's own pieces of it, which can be disassembled.
+/// SelectTabAndExpand opens the tab of a type.
 /// </summary>
 public class CraftContent : DynamicControl
 {
@@ -42,10 +45,15 @@ public class CraftContent : DynamicControl
     protected override void CreateControls()
     {
         base.CreateControls();
-        _tabs = new TabControl();
+        AddChild(new CraftProgressBlock());
+        // The tabs and each list are attached before their rows are added, which a list needs.
+        _tabs = AddChild(new TabControl());
+        Data.HeroData hero = CoreBase.Game.User.CurrentCity.Hero;
+        var owned = CoreBase.Game.User.Armor.Values.Where(a => a.SlotId == 0).Concat(hero != null ? hero.Armors.List : new List<Data.ArmorData>());
         foreach (ProtectionType type in Types)
         {
             Scroll list = new Scroll();
+            _tabs.AddTab(list, null).Text = Helper.GetLocalizedProtectionType((int)type);
             foreach (DictionaryInfo.Armor armor in CoreBase.Game.Dictionary.Armors.Values)
             {
                 if (armor.ProtectionType == type)
@@ -53,8 +61,26 @@ public class CraftContent : DynamicControl
                     list.AddChild(HeroIconListItem.ForArmor(armor, null, null));
                 }
             }
-            _tabs.AddTab(list, null).Text = Helper.GetLocalizedProtectionType((int)type);
+            foreach (Data.ArmorData piece in owned)
+            {
+                DictionaryInfo.Armor info;
+                if (CoreBase.Game.Dictionary.Armors.TryGetValue(piece.Id, out info) && info.ProtectionType == type)
+                {
+                    Data.ArmorData each = piece;
+                    HeroIconListItem item = HeroIconListItem.ForArmor(info, each, Language.BuildingInfo.Destroy);
+                    item.Clicked += () => Disassemble(each);
+                    list.AddChild(item);
+                }
+            }
         }
-        AddChild(_tabs);
+    }
+
+    private static void Disassemble(Data.ArmorData armor)
+    {
+        PanelData data = new PanelData();
+        data.Set("armorData", armor);
+        data.Set("mainText", Language.ArmorsMoreDetailed_Dialog.AfterDestructionItemYouWillBeRefundedPartiallyOfMaterials);
+        data.Set("isEquiped", armor.SlotId != 0);
+        PanelManager.Instance.OpenPanel(typeof(DisassembleItemDialog), data);
     }
 }

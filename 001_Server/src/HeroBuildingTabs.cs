@@ -6,9 +6,9 @@ using DictionaryInfo;
 
 /// <summary>
 /// The hero area's tabs of the building screens, at the indexes the tree switches to: the palace
-/// warrior's hero (1) and hero sets (2), and the forge's armour list (2). They go after the Info
-/// tab (0) of MilitaryBuildingTabs; a lower index no part fills is held by an empty tab. Runs
-/// once when the program loads.
+/// warrior's hero (1) and hero sets (2), and the forge's material combine (1) and armour list (2).
+/// They go after the Info tab (0) of MilitaryBuildingTabs; a lower index no part fills is held by
+/// an empty tab. Runs once when the program loads.
 /// </summary>
 public static class HeroBuildingTabs
 {
@@ -28,6 +28,7 @@ public static class HeroBuildingTabs
         MilitaryBuildingTabs.Register();
         Put(BuildingType.PalaceWarrior, 1, TabButtonIcons.Hero, building => new HeroContent());
         Put(BuildingType.PalaceWarrior, 2, SetsIcon, building => new HeroSetContent());
+        Put(BuildingType.Forge, 1, JewelryBuildingTabs.CombineIcon, building => new ForgeCombinationContent());
         Put(BuildingType.Forge, 2, CraftIcon, building => new CraftContent());
     }
 

@@ -15,4 +15,13 @@ public partial class PanelManager
         data.Set("subTab", subTab);
         Instance.OpenPanel(typeof(BuildingPanel), data, position);
     }
+
+    /// <summary>
+    /// An empty place of the town, which the city view opens when the player taps it: the
+    /// buildings that can be built there.
+    /// </summary>
+    public static void OpenEmptyPlace(int cityId, int placementId)
+    {
+        Instance.OpenPanel(typeof(BuildingStorePanel), new PanelData { CityId = cityId, PlacementId = placementId });
+    }
 }

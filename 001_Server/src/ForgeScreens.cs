@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Linq;
+using Braredex.Vikings.Server.API.Dictionary;
+using Data;
+
+/// <summary>
+/// The forge's combine tab: the combine block above the player's materials, one row for each
+/// quality held; a click on a row puts that material into the block.
+/// </summary>
+public class ForgeCombinationContent : BuildingContentControl
+{
+    protected override void CreateControls()
+    {
+        base.CreateControls();
+        CombinationBlock block = new CombinationBlock();
+        AddChild(block);
+        Scroll scroll = AddChild<Scroll>();
+        foreach (MaterialData material in CoreBase.Game.User.Materials.Values)
+        {
+            foreach (KeyValuePair<MaterialClassType, int> stack in material.Classes)
+            {
+                int id = material.Id;
+                MaterialClassType classType = stack.Key;
+                int count = stack.Value;
+                HeroIconListItem item = new HeroIconListItem(CoreBase.Game.Dictionary.Materials[id].Icon,
+                    Language.Materials.Name[id] + " (" + Language.Forge_Dialog.Material_Types[(int)classType] + ")", "x" + count, null,
+                    "materialClassBackground/material_background" + (int)classType);
+                item.Clicked += () => block.SetNewMaterial(id, classType, count);
+                scroll.AddChild(item);
+            }
+        }
+    }
+}
+
+/// <summary>
+/// The armour the forge is making (the first entry of the craft queue), with its speed-up.
+/// </summary>
+public class CraftProgressBlock : ProgressBlock
+{
+    private string _queueKey;
+
+    public override void BoostClick()
+    {
+        base.BoostClick();
+        if (_queueKey != null)
+        {
+            PanelManager.Instance.OpenPanel(typeof(CraftSpeedupPanel), new PanelData { CityId = CoreBase.Game.User.CurrentCityId, QueueKey = _queueKey });
+        }
+    }
+
+    protected override void UpdateProgressTime()
+    {
+        _queueKey = CoreBase.Game.User.CraftQueue.Keys.FirstOrDefault();
+        Visible = _queueKey != null;
+        if (_queueKey == null)
+        {
+            return;
+        }
+        CraftData craft = CoreBase.Game.User.CraftQueue[_queueKey];
+        Title = Language.Armors.Armors_Name[craft.Id] + " (" + Language.Forge_Dialog.Material_Types[(int)craft.ClassType] + ")";
+        Description = Language.Forge_Dialog.CraftingItemInProgress;
+        TimeLeft = Helper.SecondsToString(craft.RemainingTime, " ");
+        ScrollValue = craft.TotalTime > 0 ? (craft.TotalTime - craft.RemainingTime) / craft.TotalTime : 1f;
+    }
+}

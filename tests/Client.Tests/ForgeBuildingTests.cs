@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameServer;
+using Xunit;
+using static Client.Tests.EngineFixture;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The forge's combine, craft speed-up and disassembly, the demolition of a building and the
+    /// build on an empty place, through the openers the city view calls, with the stand-in
+    /// server's player: the forge b9, the storage b2, a running helmet craft c1, the stored boots
+    /// k3; materials: 10 of 1 Simple, 3 of 1 Usual, 6 of 2 Simple, 4 of 2 Usual; the watchtower
+    /// needs a castle of level 3, the castle has level 2.
+    /// </summary>
+    public class ForgeBuildingTests : IDisposable
+    {
+        private readonly GameServerHost _host = new GameServerHost();
+        private readonly StringWriter _serverLog = new StringWriter();
+
+        public ForgeBuildingTests()
+        {
+            _host.Log = _serverLog;
+            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
+            EngineFixture.StartGame(_host.BalancerPort);
+        }
+
+        public void Dispose()
+        {
+            PanelManager.CloseAll();
+            _host.Stop();
+        }
+
+        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
+
+        private string ServerLog
+        {
+            get { lock (_serverLog) { return _serverLog.ToString(); } }
+        }
+
+        private static void Push(string json)
+        {
+            CoreBase.Server.ProcessMessage("[" + json + "]");
+            EngineFixture.RunFrames(2);
+        }
+
+        // Waits for the request with this key and its reply; returns what the server received.
+        private string Request(string key)
+        {
+            Func<string> line = () => ServerLog.Split('\n').LastOrDefault(l => l.Contains("<- [{\"e\":\"" + key + "\""));
+            RunUntil(() => line() != null);
+            RunUntil(() => !Server.BasePlugin.IsWaitCommand);
+            EngineFixture.RunFrames(2);
+            return line();
+        }
+
+        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
+        {
+            var found = new List<T>();
+            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
+            {
+                if (child is T typed)
+                {
+                    found.Add(typed);
+                }
+                found.AddRange(All<T>(child));
+            }
+            return found;
+        }
+
+        private static DynamicControl OpenBuilding(string key, int tab)
+        {
+            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings[key], tab);
+            EngineFixture.RunFrames(2);
+            return Assert.IsType<BuildingPanel>(Active).GetTabByIndex(tab);
+        }
+
+        // Taps the empty place 20 and chooses the building with this id.
+        private static NewBuildingPanel ChooseOnEmptyPlace(int buildingId)
+        {
+            PanelManager.OpenEmptyPlace(CoreBase.Game.User.CurrentCityId, 20);
+            EngineFixture.RunFrames(2);
+            All<HeroIconListItem>(Assert.IsType<BuildingStorePanel>(Active)).Single(r => r.Title == Language.Buildings.Name[buildingId].Value).Click();
+            EngineFixture.RunFrames(2);
+            return Assert.IsType<NewBuildingPanel>(Active);
+        }
+
+        [Fact]
+        public void ForgeCombinesFourMaterialsAndShowsTheInformationForTooFew()
+        {
+            var combine = Assert.IsType<ForgeCombinationContent>(OpenBuilding("b9", 1));
+            var block = All<CombinationBlock>(combine).Single();
+            var rows = All<HeroIconListItem>(combine);
+
+            rows.Single(r => r.Text == "x4").Click();
+            block.CombineClick();
+            Assert.Contains("\"mid\":2,\"ct\":3,\"c\":1", Request("act.cma"));
+
+            rows.Single(r => r.Text == "x3").Click();
+            block.CombineClick();
+            Assert.IsType<MaterialInfoPanel>(Active);
+        }
+
+        [Fact]
+        public void RunningArmourCraftIsSpedUpWithAnItem()
+        {
+            All<CraftProgressBlock>(OpenBuilding("b9", 2)).Single().BoostClick();
+            EngineFixture.RunFrames(2);
+            All<ResourceItem>(Assert.IsType<CraftSpeedupPanel>(Active)).First(i => i.Item.Id == 2).Use();
+            Assert.Contains("\"k\":\"c1\",\"iid\":2", Request("act.csp"));
+        }
+
+        [Fact]
+        public void OwnedArmourIsDisassembled()
+        {
+            All<HeroIconListItem>(OpenBuilding("b9", 2)).Single(r => r.Title == Language.Armors.Armors_Name[3].Value && r.ButtonText != null).Click();
+            var control = All<DisassembleitemControl>(Assert.IsType<DisassembleItemDialog>(Active)).Single();
+            Assert.Equal(Language.ArmorsMoreDetailed_Dialog.AfterDestructionItemYouWillBeRefundedPartiallyOfMaterials, control.InformationText);
+            control.YesClick();
+            Assert.Contains("\"cid\":1,\"akk\":3", Request("act.cda"));
+        }
+
+        [Fact]
+        public void BuildingIsDemolishedAndNoSendsNothing()
+        {
+            var remove = All<TextWithOrnamentAndButton>(OpenBuilding("b2", 0)).Single();
+            remove.ButtonClick();
+            All<DialogCaptionControl>(Assert.IsType<DeleteBuildingDialog>(Active)).Single().CloseClick();
+            Assert.IsType<BuildingPanel>(Active);
+            Assert.DoesNotContain("act.bds", ServerLog);
+
+            remove.ButtonClick();
+            All<DeleteBuidingContainer>(Active).Single().DestroyClick();
+            Assert.Contains("\"cid\":1,\"k\":\"b2\",\"iid\":19,\"m\":1", Request("act.bds"));
+        }
+
+        [Fact]
+        public void NewBuildingIsBuiltOnAnEmptyPlaceAfterTooFewResources()
+        {
+            Push("{\"e\":\"bqe.del\",\"cid\":1,\"lst\":[{\"k\":\"b5\"}]}");
+            Push("{\"e\":\"cty.res\",\"cid\":1,\"lst\":[{\"id\":1,\"v\":50,\"gh\":75,\"ugh\":225,\"cp\":5000}]}");
+            var improve = All<BuildingImproveBlock>(ChooseOnEmptyPlace(6)).Single();
+
+            improve.ImproveClick();
+            All<ResourceItem>(Assert.IsType<SimpleResourcesShopPanel>(Active)).Single().Use();
+            Request("act.itu");
+            PanelManager.Back();
+            improve.ImproveClick();
+            Assert.Contains("\"cid\":1,\"bid\":6,\"pid\":20,\"l\":1", Request("act.bbd"));
+        }
+
+        [Fact]
+        public void LockedBuildingShowsItsLock()
+        {
+            NewBuildingPanel watchtower = ChooseOnEmptyPlace(13);
+            Assert.True(All<BuildingDescriptionBlock>(watchtower).Single().IsLock);
+            Assert.False(All<BuildingImproveBlock>(watchtower).Single().Visible);
+        }
+    }
+}
