@@ -2,8 +2,8 @@ using EZData;
 using UnityEngine;
 
 /// <summary>
-/// A list row of the hero screens: an icon on its class background, a title, a line of text and
-/// one button. A click on the row or the button raises Clicked.
+/// A list row of the hero, forge and building-store screens: an icon on its class background, a
+/// title, a line of text and one button. A click on the row or the button raises Clicked.
 /// </summary>
 public class HeroIconListItem : DynamicControl
 {
