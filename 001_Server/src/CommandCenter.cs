@@ -3,8 +3,8 @@ using Data;
 
 /// <summary>
 /// The command centre's Marches tab: every march of the town and every foreign march heading to
-/// it, each with its head (what it does, time, speed-up) and its army. Rebuilt when marches come
-/// or go.
+/// it, each with its head (what it does, time, speed-up) and its army; a foreign march's army has
+/// a details button that shows and hides its bonuses. Rebuilt when marches come or go.
 /// </summary>
 public class CommandCenterMarchesContent : BuildingContentControl
 {
@@ -58,6 +58,14 @@ public class CommandCenterMarchesContent : BuildingContentControl
             if (march.UnitList != null && march.UnitList.Count > 0 || march.HasHero)
             {
                 _scroll.AddChild(new MarchDetailsArmy(march));
+                if (march is ForeignMarchData)
+                {
+                    var details = new ReportMailDetails(true);
+                    var information = new ReportArmyDetailsInformation(march);
+                    details.StateChanged += expanded => information.Toggle();
+                    _scroll.AddChild(details);
+                    _scroll.AddChild(information);
+                }
             }
             else
             {

@@ -24,7 +24,8 @@ public class KingdomInfo
 
 /// <summary>
 /// Knows the kingdoms of the world map ("kng.*" pushes, asked for with "act.kng" once each game
-/// has started) and leads the world view to a place.
+/// has started) and its places ("wld.add", into User.WorldLocations), and leads the world view to
+/// a place.
 /// </summary>
 public class KingdomManager : BaseManager
 {
@@ -32,6 +33,7 @@ public class KingdomManager : BaseManager
     {
         KingdomsById = new Dictionary<int, KingdomInfo>();
         CoreBase.Server.Kingdom.KingdomsChanged += (type, data) => Apply(KingdomsById, type, Items(data, n => new KingdomInfo(n)), k => k.Id);
+        CoreBase.Server.Kingdom.LocationsChanged += (type, data) => Apply(User.WorldLocations, type, Items(data, n => new WorldLocationData(n)), l => l.Point);
     }
 
     public Dictionary<int, KingdomInfo> KingdomsById { get; private set; }

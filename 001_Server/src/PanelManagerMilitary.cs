@@ -95,6 +95,24 @@ public partial class PanelManager
         Instance.OpenPanel(IoCSetup.ResolveType<WorldWonderPanel>(), data);
     }
 
+    /// <summary>
+    /// A place tapped on the world map, from the current town.
+    /// </summary>
+    public static void ShowWorldLocationDialog(WorldLocationData location)
+    {
+        Instance.OpenPanel(IoCSetup.ResolveType<WorldLocationDialog>(), new PanelData { CityId = CoreBase.Game.User.CurrentCityId, WorldLocation = location });
+    }
+
+    /// <summary>
+    /// Troops of the current town sent to the place as a march of the type.
+    /// </summary>
+    public static void ShowWorldSendTroopsPanel(WorldLocationData location, Braredex.Vikings.Server.API.MarchType type)
+    {
+        PanelData data = new PanelData { CityId = CoreBase.Game.User.CurrentCityId, City = CoreBase.Game.User.CurrentCity, WorldLocation = location };
+        data.Set("marchType", type);
+        Instance.OpenPanel(IoCSetup.ResolveType<WorldSendTroopsPanel>(), data);
+    }
+
     public static void OpenBookmarksPanel(bool addMode, bool onlyAlliance)
     {
         PanelData data = new PanelData();

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using Braredex.Vikings.Server.API;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
 using EZData;
@@ -123,8 +125,8 @@ public class KingdomLocationDialog : CompactDialog
 
 /// <summary>
 /// The player's bookmarks: each with its place and name; a row shows the place on the map. With
-/// "addMode" the list is opened to bookmark the place just seen ("onlyAlliance" keeps the list to
-/// bookmarks of alliance members).
+/// "addMode" the list is opened from a letter, and a row puts its place in the letter
+/// ("onlyAlliance" keeps the list to bookmarks of alliance members).
 /// </summary>
 public class BookmarksPanel : CaptionPanel
 {
@@ -140,7 +142,8 @@ public class BookmarksPanel : CaptionPanel
         Scroll scroll = new Scroll();
         scroll.IsFlexibleHeight = true;
         background.AddChild(scroll);
-        if (Data.Get<bool>("addMode"))
+        bool addMode = Data.Get<bool>("addMode");
+        if (addMode)
         {
             scroll.AddChild(new TextInfoContent(texts.YouCanAddBookmarkAndComment));
         }
@@ -153,8 +156,19 @@ public class BookmarksPanel : CaptionPanel
                 continue;
             }
             BookmarkData each = bookmark;
-            var item = new TextWithOrnamentAndButton(each.Name + " " + Helper.CoordToUIString(each.Point, true), texts.GoToCoordinates);
-            item.Clicked += () => CoreBase.Game.KingdomManager.NavigateToLocation(each.Point, true);
+            var item = new TextWithOrnamentAndButton(each.Name + " " + Helper.CoordToUIString(each.Point, true), addMode ? Language.Common.Select : texts.GoToCoordinates);
+            if (addMode)
+            {
+                item.Clicked += () =>
+                {
+                    CoreBase.Game.MailManager.SelectBookmark(each.Point);
+                    PanelManager.Back();
+                };
+            }
+            else
+            {
+                item.Clicked += () => CoreBase.Game.KingdomManager.NavigateToLocation(each.Point, true);
+            }
             scroll.AddChild(item);
             count++;
         }
@@ -178,5 +192,133 @@ public class EmbassyReinforceDetailsPanel : CaptionPanel
         AddChild(new VBorderSpacingControl(7));
         AddChild(new EmbassyItemSelectedContent());
         AddChild(new VBottomBorderSpacingControl(7));
+    }
+}
+
+/// <summary>
+/// A place tapped on the world map (WorldLocation): the player who holds it and, on another's
+/// place, an attack or a spy mission; a gold mine also offers its information.
+/// </summary>
+public class WorldLocationDialog : CompactDialog
+{
+    protected override void CreateControls()
+    {
+        base.CreateControls();
+        WorldLocationData location = Data.WorldLocation;
+        AddCompactControl(AddChild(new DialogCaptionControl(Language.Locations_Dialog.Coordinates + " " + Helper.CoordToUIString(location.Point, true))));
+        DynamicControl back = AddChild(new ModalBackground());
+        AddCompactControl(back.AddChild(new VBorderSpacingControl(7)));
+        if (location.Data != null)
+        {
+            AddCompactControl(back.AddChild(DataHelper.IsResourceLocation(location) ? new WorldUserInfoResourceBlock() : new WorldUserInfoBlock()));
+            if (location.Data.Type == LocationType.WorldGoldMine)
+            {
+                var info = new TextWithOrnamentAndButton(Language.Locations_Dialog.InfoGoldMine_TextCaption, Language.Common.Info);
+                info.Clicked += () =>
+                {
+                    PanelData data = new PanelData();
+                    data.Set("location", location.Data);
+                    PanelManager.Instance.OpenPanel(IoCSetup.ResolveType<InfoDialog>(), data);
+                };
+                AddCompactControl(back.AddChild(info));
+            }
+            if (!location.IsMyLocation)
+            {
+                var attack = new TextWithOrnamentAndButton(string.Empty, Language.Common.Attack);
+                attack.Clicked += () => PanelManager.ShowWorldSendTroopsPanel(location, MarchType.Attack);
+                AddCompactControl(back.AddChild(attack));
+                var spy = new TextWithOrnamentAndButton(string.Empty, Language.Common.Spy);
+                spy.Clicked += () => PanelManager.ShowWorldSendTroopsPanel(location, MarchType.Spy);
+                AddCompactControl(back.AddChild(spy));
+            }
+        }
+        AddCompactControl(back.AddChild(new VBottomBorderSpacingControl(20)));
+    }
+}
+
+/// <summary>
+/// Sends troops of the town (CityId) to a place of the world map (WorldLocation) as a march of
+/// "marchType": the hero, a count of each unit, and the bar of the chosen units against the units a
+/// march can hold. An attack or a spy mission under the player's peace treaty asks first.
+/// </summary>
+public class WorldSendTroopsPanel : CaptionPanel
+{
+    private readonly Dictionary<UnitId, int> _selected = new Dictionary<UnitId, int>();
+    private SendHeroBlock _hero;
+
+    protected override void CreateControls()
+    {
+        base.CreateControls();
+        var texts = Language.Attack_Dialog;
+        Caption = Data.Get<MarchType>("marchType") == MarchType.Spy ? texts.Win_Name_Espionage : texts.Win_Name;
+        AddChild(new VBorderSpacingControl(7));
+        DynamicControl background = AddChild(new BackgroundControl());
+        background.IsFlexibleHeight = true;
+        int capacity = DataHelper.GetMaxMarchUnit(Data.CityId);
+        ReinforcementUnitsContent bar = background.AddChild(new ReinforcementUnitsContent(null, texts.Number + "/" + texts.Capacity));
+        bar.UpdateBlock(0, capacity);
+        _hero = background.AddChild(new SendHeroBlock());
+        Scroll scroll = new Scroll();
+        scroll.IsFlexibleHeight = true;
+        background.AddChild(scroll);
+        foreach (Data.UnitData unit in Data.City.Units.Values)
+        {
+            var item = new WorldSendUnitItem(unit, true);
+            item.Changed += (id, deltaCount, deltaCapacity) =>
+            {
+                _selected[id] = item.SelectedCount;
+                bar.UpdateBlock(deltaCount, capacity);
+            };
+            scroll.AddChild(item);
+        }
+        var send = new TextWithOrnamentAndButton(string.Empty, Language.Common.Send);
+        send.Clicked += SendClick;
+        background.AddChild(send);
+        AddChild(new VBottomBorderSpacingControl(7));
+    }
+
+    private void SendClick()
+    {
+        var units = new Dictionary<UnitId, int>();
+        foreach (KeyValuePair<UnitId, int> unit in _selected)
+        {
+            if (unit.Value > 0)
+            {
+                units[unit.Key] = unit.Value;
+            }
+        }
+        if (units.Count == 0)
+        {
+            PanelManager.OpenAlertDialog(Language.Message.Attention, Language.Message.YouHaveToChooseAtLeast1Warrior, PanelManager.Back, Language.Common.Close);
+            return;
+        }
+        MarchType type = Data.Get<MarchType>("marchType");
+        int cityId = Data.CityId;
+        Point point = Data.WorldLocation.Point;
+        bool hero = _hero.SendHero;
+        Action send = () =>
+        {
+            CoreBase.Server.March.Send(cityId, type, point, hero, units);
+            PanelManager.CloseAll();
+        };
+        Data.BoostData peaceTreaty;
+        if ((type == MarchType.Attack || type == MarchType.Spy) && CoreBase.Game.User.Boosts.TryGetValue(BoostType.PeaceTreaty, out peaceTreaty) && peaceTreaty.RemainingTime > 0)
+        {
+            PanelData data = new PanelData();
+            data.Set("caption", Caption);
+            data.Set("yesText", Language.Common.Yes);
+            data.Set("yesAction", send);
+            data.Set("noAction", (Action)PanelManager.Back);
+            PanelManager.Instance.OpenPanel(IoCSetup.ResolveType<DeactivateDefenceDialog>(), data);
+            return;
+        }
+        send();
+    }
+
+    /// <summary>
+    /// The town's hero, sent with the march while selected.
+    /// </summary>
+    public class SendHeroBlock : WorldSendHeroBlock
+    {
     }
 }

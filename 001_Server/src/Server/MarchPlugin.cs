@@ -10,7 +10,8 @@ namespace Server
     /// Requests (each answered by a reply with its own key): "act.mrd" ReturnDefence {cid, k
     /// reinforcement key} (sends a reinforcement home); "act.msr" SendSupport {cid, x, y, z target
     /// point, r [{t ResourceType, c count}]}; "act.msp" Speedup {cid, k march key, iid item, m money
-    /// 1/0}, whose reply raises SuccessSpeedUp.
+    /// 1/0}, whose reply raises SuccessSpeedUp; "act.msd" Send {cid, tp MarchType, x, y, z target
+    /// point, h hero 1/0, un [{id UnitId, c count}]} (sends a march from the town to the point).
     /// Pushes: "mrc.add" / "mrc.upd" / "mrc.del" {cid, lst [own marches], flst [foreign marches
     /// toward the town]} raise MarchChanged; "dfc.add" / "dfc.upd" / "dfc.del" {cid, lst [the town's
     /// troops standing elsewhere]} raise DefenceChanged; "rnf.add" / "rnf.upd" / "rnf.del" {cid, lst
@@ -21,6 +22,7 @@ namespace Server
         public const string RETURN_DEFENCE = "act.mrd";
         public const string SEND_SUPPORT = "act.msr";
         public const string SPEEDUP = "act.msp";
+        public const string SEND = "act.msd";
 
         public const string MARCH_ADD = "mrc.add";
         public const string MARCH_UPDATE = "mrc.upd";
@@ -73,6 +75,27 @@ namespace Server
                 .AddParam("y", point.Y)
                 .AddParam("z", point.Z)
                 .AddParam("r", (JSONNode)list));
+        }
+
+        public void Send(int cityId, Braredex.Vikings.Server.API.MarchType type, Point point, bool hero, Dictionary<UnitId, int> units)
+        {
+            JSONArray list = new JSONArray();
+            foreach (KeyValuePair<UnitId, int> unit in units)
+            {
+                JSONClass item = new JSONClass();
+                item["id"] = (int)unit.Key;
+                item["c"] = unit.Value;
+                list.Add(item);
+            }
+
+            SendAndWait(RequestBuilder.Build(SEND)
+                .AddParam("cid", cityId)
+                .AddParam("tp", (int)type)
+                .AddParam("x", point.X)
+                .AddParam("y", point.Y)
+                .AddParam("z", point.Z)
+                .AddParam("h", hero)
+                .AddParam("un", (JSONNode)list));
         }
 
         public void Speedup(int cityId, string queueKey, int itemId, bool money)
