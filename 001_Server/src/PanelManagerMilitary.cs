@@ -118,6 +118,7 @@ public partial class PanelManager
         PanelData data = new PanelData();
         data.Set("addMode", addMode);
         data.Set("onlyAlliance", onlyAlliance);
+        CoreBase.Server.User.RequestBookmarks();
         Instance.OpenPanel(IoCSetup.ResolveType<BookmarksPanel>(), data);
     }
 }

@@ -4,8 +4,8 @@ using UnityEngine;
 
 /// <summary>
 /// Keeps the player's own fields (money, points, VIP status, alliance, ...), boosts and bookmarks
-/// up to date from the "usr.upd", "bst.*" and "bkm.*" pushes (the bookmarks are asked for with
-/// "act.bkl" each time a game has started), and checks the queues' timers once a second.
+/// up to date from the "usr.upd", "bst.*" and "bkm.*" pushes, and checks the queues' timers once a
+/// second.
 /// </summary>
 public class UserManager : BaseManager
 {
@@ -14,7 +14,6 @@ public class UserManager : BaseManager
         CoreBase.Server.User.UserUpdated += UserUpdatedHandler;
         CoreBase.Server.User.BoostsChanged += BoostsChangedHandler;
         CoreBase.Server.User.BookmarksChanged += (type, data) => Apply(User.BookmarksByPoint, type, Items(data, n => new BookmarkData(n)), b => b.Point);
-        CoreBase.Server.Game.GameStarted += CoreBase.Server.User.RequestBookmarks;
     }
 
     public event EmptyHandler UserChanged;

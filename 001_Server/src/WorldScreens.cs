@@ -126,26 +126,48 @@ public class KingdomLocationDialog : CompactDialog
 /// <summary>
 /// The player's bookmarks: each with its place and name; a row shows the place on the map. With
 /// "addMode" the list is opened from a letter, and a row puts its place in the letter
-/// ("onlyAlliance" keeps the list to bookmarks of alliance members).
+/// ("onlyAlliance" keeps the list to bookmarks of alliance members). The list follows the
+/// bookmarks the server sends.
 /// </summary>
 public class BookmarksPanel : CaptionPanel
 {
+    private Scroll _scroll;
+
     protected override void CreateControls()
     {
         base.CreateControls();
-        var texts = Language.Bookmarks_Dialog;
-        Caption = texts.Bookmarks;
+        Caption = Language.Bookmarks_Dialog.Bookmarks;
         AddChild(new VBorderSpacingControl(7));
         DynamicControl background = AddChild(new BackgroundControl());
         background.IsFlexibleHeight = true;
         background.AddChild(new VBorderSpacingControl(20));
-        Scroll scroll = new Scroll();
-        scroll.IsFlexibleHeight = true;
-        background.AddChild(scroll);
+        _scroll = new Scroll();
+        _scroll.IsFlexibleHeight = true;
+        background.AddChild(_scroll);
+        Fill();
+        CoreBase.Server.User.BookmarksChanged += BookmarksChangedHandler;
+        AddChild(new VBottomBorderSpacingControl(7));
+    }
+
+    public override void Clean()
+    {
+        CoreBase.Server.User.BookmarksChanged -= BookmarksChangedHandler;
+        base.Clean();
+    }
+
+    private void BookmarksChangedHandler(UpdateTypes type, Server.SocketEventData data)
+    {
+        Fill();
+    }
+
+    private void Fill()
+    {
+        var texts = Language.Bookmarks_Dialog;
+        _scroll.CleanChilds();
         bool addMode = Data.Get<bool>("addMode");
         if (addMode)
         {
-            scroll.AddChild(new TextInfoContent(texts.YouCanAddBookmarkAndComment));
+            _scroll.AddChild(new TextInfoContent(texts.YouCanAddBookmarkAndComment));
         }
         bool onlyAlliance = Data.Get<bool>("onlyAlliance");
         int count = 0;
@@ -169,14 +191,13 @@ public class BookmarksPanel : CaptionPanel
             {
                 item.Clicked += () => CoreBase.Game.KingdomManager.NavigateToLocation(each.Point, true);
             }
-            scroll.AddChild(item);
+            _scroll.AddChild(item);
             count++;
         }
         if (count == 0)
         {
-            scroll.AddChild(new TextInfoContent(texts.NoBookmarksAreMade));
+            _scroll.AddChild(new TextInfoContent(texts.NoBookmarksAreMade));
         }
-        AddChild(new VBottomBorderSpacingControl(7));
     }
 }
 

@@ -155,13 +155,13 @@ namespace Client.Tests
         [Fact]
         public void BookmarksFromTheServerAreListedAndOneIsPutOnAMail()
         {
-            RunUntil(() => CoreBase.Game.User.BookmarksByPoint.Count == 2);
             PanelData data = new PanelData();
             data.Set("user", new UserStatistic(JSON.Parse("{\"usr\":{\"id\":9,\"n\":\"Halfdan\"},\"hr\":{\"n\":\"Bersi\"}}")));
             data.Set("activeTab", EnemyPlayerPanel.EnemyPlayerPanelTab.Mail);
             PanelManager.Instance.OpenPanel(typeof(EnemyPlayerPanel), data);
             MailInputFieldControl mail = Find<MailInputFieldControl>(Active);
             mail.AddMarkClick();
+            RunUntil(() => CoreBase.Game.User.BookmarksByPoint.Count == 2);
             RunFrames(2);
             var rows = FindAll<TextWithOrnamentAndButton>(Assert.IsType<BookmarksPanel>(Active));
 

@@ -2,7 +2,8 @@ namespace Server
 {
     /// <summary>
     /// The player's own account.
-    /// Requests: "act.bkl" RequestBookmarks (no wait; the answer is "bkm.add").
+    /// Requests: "act.bkl" RequestBookmarks (no wait; the answer is "bkm.add"; asked for as the
+    /// bookmarks list opens).
     /// Pushes: "usr.upd" (the user's fields, Data.User.Update) raises UserUpdated; "usr.rgt" {t
     /// registration time, Unix seconds} raises RegisterTime; "usr.inv" {c inventory size} raises
     /// InventoryUpdate; "bst.add" / "bst.upd" / "bst.del" {lst [boosts]} raise BoostsChanged;
