@@ -61,6 +61,11 @@ public class ItemShopContent : VerticalDynamicContent
         // after the rebuild.
         _updatedControls.Clear();
         HideAll();
+        foreach (BaseItem ownCard in _list.GetChilds<BaseItem>().FindAll(c => c is BuyableBoostItem || c is BankOnlyItem))
+        {
+            _list.RemoveChild(ownCard);
+            ownCard.Clean();
+        }
         _list.ScrollToPosition(0);
         
         if (isInventory)
@@ -219,6 +224,16 @@ public class ItemShopContent : VerticalDynamicContent
         for (var i = 0; i < items.Count; i++)
         {
             var def = items[i];
+            BaseItem ownCard = OwnCard(def);
+            if (ownCard != null)
+            {
+                ownCard.ActionValidator = _actionValidator;
+                ownCard.UseClick += ItemUseClickHandler;
+                _list.AddChild(ownCard);
+                ownCard.SetItem(def);
+                visibleCount++;
+                continue;
+            }
             ShopItem shopItem;
             
             if (childIndex < _shopItems.Count)
@@ -262,6 +277,20 @@ public class ItemShopContent : VerticalDynamicContent
 
         _fillShopCoroutine = FillShopCoroutine();
         PanelManager.Instance.StartCoroutine(_fillShopCoroutine);
+    }
+
+    /// <summary>
+    /// The card of an item that has one of its own: a boost or a town skin (BuyableBoostItem), an
+    /// item only the bank gives (BankOnlyItem); null for the others. These cards are made anew on
+    /// each fill.
+    /// </summary>
+    private static BaseItem OwnCard(DictionaryInfo.Item item)
+    {
+        if (item.AccessType == ItemAccessTypes.NotSell && item.RealMoney == 0)
+            return new BankOnlyItem();
+        if (item.Type == ItemType.Skin || DataHelper.ItemTypeToBoostType(item.Type) != BoostType.None)
+            return new BuyableBoostItem();
+        return null;
     }
 
     void ShopHintClick()

@@ -44,4 +44,28 @@ public partial class PanelManager
             },
             Language.Common.Yes, Back, Language.Common.Noo);
     }
+
+    /// <summary>
+    /// The quest list (kept between openings); a row opens the quest's details.
+    /// </summary>
+    public static void OpenQuests()
+    {
+        Instance.OpenPanel(IoCSetup.ResolveType<QuestListPanel>());
+    }
+
+    /// <summary>
+    /// The task list (kept between openings); a running task's Speed up opens its speed-up panel.
+    /// </summary>
+    public static void OpenTasks()
+    {
+        Instance.OpenPanel(IoCSetup.ResolveType<TasksPanel>());
+    }
+
+    /// <summary>
+    /// The promo code entry; a typed code is sent, and prm.suc opens the reward.
+    /// </summary>
+    public static void OpenPromocode()
+    {
+        Instance.OpenPanel(IoCSetup.ResolveType<PromocodePanel>(), new PanelData());
+    }
 }

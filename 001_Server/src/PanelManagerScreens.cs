@@ -15,4 +15,33 @@ public partial class PanelManager
         data.Set("subTab", subTab);
         Instance.OpenPanel(typeof(BuildingPanel), data, position);
     }
+
+    /// <summary>
+    /// The kingdoms' battle: the panel shows the battle going on as the one opened and as its
+    /// rating.
+    /// </summary>
+    public static void OpenKingdomsCompetition()
+    {
+        Data.User user = CoreBase.Game.User;
+        user.CompetitionOpened = user.CompetitionRating = CoreBase.Game.CompetitionsManager.KingdomBattleCompetition;
+        Instance.OpenPanel(IoCSetup.ResolveType<KingdomsCompetitionPanel>(), new PanelData());
+    }
+
+    /// <summary>
+    /// The bonus of a daily competition; the dialog closes when the competition ends.
+    /// </summary>
+    public static void OpenDailyQuestBonus(Data.CompetitionData competition)
+    {
+        PanelData data = new PanelData();
+        data.Set("competition", competition);
+        Instance.OpenPanel(IoCSetup.ResolveType<DailyQuestBonusDialog>(), data);
+    }
+
+    /// <summary>
+    /// The language choice of the settings.
+    /// </summary>
+    public static void OpenLanguages()
+    {
+        Instance.OpenPanel(IoCSetup.ResolveType<LanguagePanel>(), new PanelData());
+    }
 }

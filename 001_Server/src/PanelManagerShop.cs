@@ -121,4 +121,20 @@ public partial class PanelManager
                 return ItemType.Undefined;
         }
     }
+
+    /// <summary>
+    /// The item shop of the city, at its first tab.
+    /// </summary>
+    public static void OpenItemShop(int cityId)
+    {
+        Instance.OpenPanel(IoCSetup.ResolveType<ItemShopPanel>(), new PanelData { CityId = cityId });
+    }
+
+    /// <summary>
+    /// The active boosts; the town's skin row opens the skin's boosts.
+    /// </summary>
+    public static void OpenActiveBoosts()
+    {
+        Instance.OpenPanel(IoCSetup.ResolveType<ActiveBoostsPanel>(), new PanelData());
+    }
 }

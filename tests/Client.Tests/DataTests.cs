@@ -77,7 +77,7 @@ namespace Client.Tests
             Assert.InRange(city.Resources[ResourceType.Food].Value, 3800, 5000);
             Assert.Equal(5, user.Items[1].Count);
             Assert.Equal("Ragnar", city.Hero.Name);
-            Assert.Equal(2, user.Boosts.Count);
+            Assert.Equal(3, user.Boosts.Count);
             Assert.Equal(2, user.Research[(ResearchType)1]);
             Assert.True(user.ResearchQueue["q1"].RemainingTime > 0);
             Assert.Single(city.UnitsQueue);

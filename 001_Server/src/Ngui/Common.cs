@@ -1,4 +1,5 @@
 // Stand-in for the HUD: only its offer icons, as objects that are shown, hidden and lined up.
+using Braredex.Vikings.Server.API.Dictionary;
 using UnityEngine;
 
 namespace Ngui
@@ -41,6 +42,59 @@ namespace Ngui
         {
             BankButton = new BankPanelHelper();
             BankButton.Init();
+        }
+
+        /// <summary>
+        /// The HUD's buttons of the screens, one click each (listed in the README).
+        /// </summary>
+        public void QuestsClick()
+        {
+            PanelManager.OpenQuests();
+        }
+
+        public void TasksClick()
+        {
+            PanelManager.OpenTasks();
+        }
+
+        public void PromoCodesClick()
+        {
+            PanelManager.OpenPromocode();
+        }
+
+        public void KingdomsCompetitionClick()
+        {
+            PanelManager.OpenKingdomsCompetition();
+        }
+
+        /// <summary>
+        /// The bonus of the first daily (solo) competition going on, if any.
+        /// </summary>
+        public void DailyCompetitionBonusClick()
+        {
+            foreach (Data.CompetitionData competition in CoreBase.Game.User.Competitions.Values)
+            {
+                if (competition.CompetitionsType == CompetitionsType.Solo && competition.CompetitionStatus == CompetitionStatus.Started)
+                {
+                    PanelManager.OpenDailyQuestBonus(competition);
+                    return;
+                }
+            }
+        }
+
+        public void ItemShopClick()
+        {
+            PanelManager.OpenItemShop(CoreBase.Game.User.CurrentCityId);
+        }
+
+        public void ActiveBoostsClick()
+        {
+            PanelManager.OpenActiveBoosts();
+        }
+
+        public void LanguageClick()
+        {
+            PanelManager.OpenLanguages();
         }
 
         /// <summary>

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GameServer;
+using UnityEngine;
+using Xunit;
+using static Client.Tests.EngineFixture;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The screens the HUD's buttons open, each through its click, on the running program with the
+    /// stand-in server's player.
+    /// </summary>
+    public class HudTests : IDisposable
+    {
+        private readonly GameServerHost _host = new GameServerHost();
+        private readonly StringWriter _serverLog = new StringWriter();
+
+        public HudTests()
+        {
+            _host.Log = _serverLog;
+            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
+            EngineFixture.StartGame(_host.BalancerPort);
+        }
+
+        public void Dispose()
+        {
+            PanelManager.CloseAll();
+            _host.Stop();
+        }
+
+        private string ServerLog
+        {
+            get { lock (_serverLog) { return _serverLog.ToString(); } }
+        }
+
+        private static Ngui.Common Hud => Ngui.gui.Common;
+
+        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
+
+        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
+        {
+            List<T> found = new List<T>();
+            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
+            {
+                if (child is T typed)
+                {
+                    found.Add(typed);
+                }
+                found.AddRange(All<T>(child));
+            }
+            return found;
+        }
+
+        private static T Find<T>(DynamicControl control) where T : DynamicControl => All<T>(control).FirstOrDefault();
+
+        private static DynamicPanel Click(Action click)
+        {
+            click();
+            EngineFixture.RunFrames(2);
+            return Active;
+        }
+
+        [Fact]
+        public void QuestOpensFromTheList()
+        {
+            var item = Find<QuestListItem>(Assert.IsType<QuestListPanel>(Click(Hud.QuestsClick)));
+            item.Click();
+            EngineFixture.RunFrames(2);
+            Assert.IsType<QuestPanel>(Active);
+        }
+
+        [Fact]
+        public void TaskIsSpedUp()
+        {
+            Find<TaskKindBlock>(Assert.IsType<TasksPanel>(Click(Hud.TasksClick))).SpeedupClick();
+            EngineFixture.RunFrames(2);
+            All<ResourceItem>(Assert.IsType<TaskSpeedupPanel>(Active)).First(i => i.Item.Id == 1).Use();
+            RunUntil(() => ServerLog.Contains("\"e\":\"act.tsp\""));
+            Assert.Contains("\"k\":\"t1\"", ServerLog);
+        }
+
+        [Fact]
+        public void TypedPromoCodeIsSentAndAnEmptyOneIsNot()
+        {
+            KeyboardWrapper.Instance.Clipboard = null;
+            var block = Find<EnterPromocodeBlock>(Assert.IsType<PromocodePanel>(Click(Hud.PromoCodesClick)));
+            block.Activate();
+            block.PromoInput = "VIKING1";
+            block.Activate();
+            RunUntil(() => ServerLog.Contains("\"e\":\"act.prm\""));
+            Assert.Contains("\"p\":\"VIKING1\"", Assert.Single(ServerLog.Split('\n'), line => line.Contains("<- [{\"e\":\"act.prm\"")));
+        }
+
+        [Fact]
+        public void CompetitionPanelShowsItsBlocksAndTheDailyBonusOpens()
+        {
+            DynamicPanel panel = Assert.IsType<KingdomsCompetitionPanel>(Click(Hud.KingdomsCompetitionClick));
+            Assert.NotNull(Find<KingdomsCompetitionBonusItemsBlock>(panel));
+            Assert.Equal("Home #1", Find<KingdomsCompetitionPointsBlock>(panel).KingdomName1);
+            Assert.NotNull(Find<KingdomsCompetitionRatingInfoBlock>(panel));
+            Assert.NotNull(Find<KingdomsCompetitionOtherWarsBlock>(panel));
+            Assert.Equal("+500", Find<BankBonusItem>(Assert.IsType<DailyQuestBonusDialog>(Click(Hud.DailyCompetitionBonusClick))).Value);
+        }
+
+        [Fact]
+        public void ABoostItemIsBoughtInTheShop()
+        {
+            DynamicPanel panel = Assert.IsType<ItemShopPanel>(Click(Hud.ItemShopClick));
+            Find<ItemTabsContainer>(panel).GroupTabs.SetSelectedIndex(3, false);
+            EngineFixture.RunFrames(2);
+            All<BuyableBoostItem>(panel).First(c => c.Visible && c.Item.Id == 9).Buy();
+            RunUntil(() => ServerLog.Contains("\"e\":\"act.itb\""));
+            Assert.Contains("\"iid\":9", ServerLog);
+        }
+
+        [Fact]
+        public void TownSkinBoostDialogOpensFromTheActiveBoosts()
+        {
+            Find<ActiveSkinBoostItem>(Assert.IsType<ActiveBoostsPanel>(Click(Hud.ActiveBoostsClick))).ActiveBoostClick();
+            EngineFixture.RunFrames(2);
+            var skin = Find<CurrentCitySkinDescriptionControl>(Assert.IsType<ActiveCitySkinBoostDialog>(Active));
+            Assert.Equal((string)Language.Boosts.ActiveBoostsCitySkins[4], skin.Title);
+        }
+
+        [Fact]
+        public void ChosenLanguageIsSavedAndEnglishLoadsWhereItHasNoFile()
+        {
+            var russian = All<LanguagePanel.LanguageItem>(Assert.IsType<LanguagePanel>(Click(Hud.LanguageClick)))
+                .Single(i => i.Icon == "RU");
+            Assert.Equal(Language.Settings_Dialog.Russian, russian.Name);
+            russian.Click();
+            RunUntil(() => CoreBase.Game.IsStarted);
+            Assert.Equal("ru", PlayerPrefs.GetString("Lang"));
+            Assert.Equal("en", LanguageInitializer.currentLang);
+            PlayerPrefs.DeleteKey("Lang");
+        }
+    }
+}
