@@ -229,7 +229,8 @@ public class ItemShopContent : VerticalDynamicContent
             {
                 ownCard.ActionValidator = _actionValidator;
                 ownCard.UseClick += ItemUseClickHandler;
-                _list.AddChild(ownCard);
+                // Before the next card to reuse, so the cards keep the items' order.
+                _list.AddChild(ownCard, childIndex < _shopItems.Count ? _list.GetChilds<DynamicControl>().IndexOf(_shopItems[childIndex]) : -1);
                 ownCard.SetItem(def);
                 visibleCount++;
                 continue;

@@ -111,7 +111,9 @@ namespace Client.Tests
             DynamicPanel panel = Assert.IsType<ItemShopPanel>(Click(Hud.ItemShopClick));
             Find<ItemTabsContainer>(panel).GroupTabs.SetSelectedIndex(3, false);
             EngineFixture.RunFrames(2);
-            All<BuyableBoostItem>(panel).First(c => c.Visible && c.Item.Id == 9).Buy();
+            var cards = All<BaseItem>(panel).FindAll(c => c.Visible && c.Item != null);
+            Assert.Equal(new[] { 8, 9, 10 }, cards.Take(3).Select(c => c.Item.Id));
+            ((BuyableBoostItem)cards[1]).Buy();
             RunUntil(() => ServerLog.Contains("\"e\":\"act.itb\""));
             Assert.Contains("\"iid\":9", ServerLog);
         }
