@@ -1,11 +1,14 @@
-// Stand-in for the HUD: only its offer icons, as objects that are shown, hidden and lined up.
+// Stand-in for the HUD: its offer icons, as objects that are shown, hidden and lined up, and its
+// buttons, as click methods that open their screens.
+using Braredex.Vikings.Server.API.Dictionary;
 using UnityEngine;
 
 namespace Ngui
 {
     /// <summary>
     /// The HUD over the city and the world: the offer icons in its top right corner, which are
-    /// shown or hidden by their owners and lined up from the right by UpdateRightTopButtons.
+    /// shown or hidden by their owners and lined up from the right by UpdateRightTopButtons, and
+    /// the buttons that open the screens.
     /// </summary>
     public class Common
     {
@@ -41,6 +44,59 @@ namespace Ngui
         {
             BankButton = new BankPanelHelper();
             BankButton.Init();
+        }
+
+        /// <summary>
+        /// The HUD's buttons of the screens, one click each (listed in the README).
+        /// </summary>
+        public void QuestsClick()
+        {
+            PanelManager.OpenQuests();
+        }
+
+        public void TasksClick()
+        {
+            PanelManager.OpenTasks();
+        }
+
+        public void PromoCodesClick()
+        {
+            PanelManager.OpenPromocode();
+        }
+
+        public void KingdomsCompetitionClick()
+        {
+            PanelManager.OpenKingdomsCompetition();
+        }
+
+        /// <summary>
+        /// The bonus of the first daily (solo) competition going on, if any.
+        /// </summary>
+        public void DailyCompetitionBonusClick()
+        {
+            foreach (Data.CompetitionData competition in CoreBase.Game.User.Competitions.Values)
+            {
+                if (competition.CompetitionsType == CompetitionsType.Solo && competition.CompetitionStatus == CompetitionStatus.Started)
+                {
+                    PanelManager.OpenDailyQuestBonus(competition);
+                    return;
+                }
+            }
+        }
+
+        public void ItemShopClick()
+        {
+            PanelManager.OpenItemShop(CoreBase.Game.User.CurrentCityId);
+        }
+
+        public void ActiveBoostsClick()
+        {
+            PanelManager.OpenActiveBoosts();
+        }
+
+        public void LanguageClick()
+        {
+            PanelManager.OpenLanguages();
         }
 
         /// <summary>
