@@ -89,10 +89,12 @@ public class CoreBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads the chosen language's texts, then (re)starts the game from the dictionary onwards.
+    /// Closes the open panels, loads the chosen language's texts, then (re)starts the game from the
+    /// dictionary onwards.
     /// </summary>
     public void BeginGame()
     {
+        PanelManager.CloseAll();
         IsPreloading = true;
         LanguageInitializer.Init(Game.RestartGame);
     }
