@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using EZData;
 
 /// <summary>
 /// A message dialog with one or two buttons. Its data: "caption", "text", "button1Text" and
-/// "button1Action", optionally "button2Text" and "button2Action", and "closeButtonVisible".
+/// "button1Action", optionally "button2Text" and "button2Action", "closeButtonVisible" and
+/// "presents" (shown as chest tiles under the text).
 /// The buttons only run their actions; an action closes the dialog if it wants to.
 /// </summary>
 public class AlertDialog : CompactDialog
@@ -21,6 +23,13 @@ public class AlertDialog : CompactDialog
         DynamicControl back = AddChild(new AlertBackgroundControl());
         AddCompactControl(back.AddChild(new VBorderSpacingControl(12)));
         AddCompactControl(back.AddChild(new AlertDialogContent(Data)));
+        List<Data.PresentData> presents = Data.Get<List<Data.PresentData>>("presents");
+        if (presents != null)
+        {
+            ShopItemBonusBlock block = new ShopItemBonusBlock();
+            AddCompactControl(back.AddChild(block));
+            block.FillItems(presents, false);
+        }
         AddCompactControl(back.AddChild(new VBottomBorderSpacingControl(12)));
     }
 }

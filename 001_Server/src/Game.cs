@@ -159,6 +159,7 @@ public class Game : MonoBehaviour {
     ItemManager = new ItemManager();
     UnitsManager = new UnitsManager();
     HeroManager = new HeroManager();
+    HeroManager.HeroLevelChanged += HeroLevelChangedHandler;
     FacebookManager = new FacebookManager();
 
     MarchManager = new MarchManager();
@@ -205,6 +206,7 @@ public class Game : MonoBehaviour {
     CoreBase.Server.Game.StudyLocationPointRecieved += StudyLocationPointHandler;
     CoreBase.Server.Game.UserSessionsCountRecieved += UserSessionsCountHandler;
     CoreBase.Server.Game.PromoRewardRecieved += PromoRecievedHandler;
+    CoreBase.Server.Notification.NotificationReceived += NotificationHandler;
     CoreBase.Server.User.RegisterTime += RegisterTimeHandler;
 
     if (BackofficeTracker.instance)
@@ -242,6 +244,16 @@ public class Game : MonoBehaviour {
   private void ShopPromoOntutorialFinish() {
     PanelManager.OpenPromoReward();
     TutorialManager.TutorialFinished -= ShopPromoOntutorialFinish;
+  }
+
+  /// <summary>
+  /// A server notification: its text and presents in an alert dialog, with its sound.
+  /// </summary>
+  private void NotificationHandler(Server.PopupEventData data) {
+    PanelManager.OpenAlertDialog(Language.Message.Attention, data.NotificationText, PanelManager.Back, Language.Common.Close,
+      presents: data.NotificationPresents);
+    if (!string.IsNullOrEmpty(data.sound))
+      SoundManager.Instance.PlaySoundByName(data.sound);
   }
 
   public void AchievementUpdated(AchievementData data) {
@@ -285,8 +297,6 @@ public class Game : MonoBehaviour {
     yield return null;
 
     DownloadDictionary();
-
-    CoreBase.Game.HeroManager.HeroLevelChanged += HeroLevelChangedHandler;
 
     if (InAppBilling.instance != null)
       InAppBilling.instance.Init();

@@ -292,7 +292,8 @@ public partial class PanelManager
     /// A message with one button, or two; the actions run as given (pass Back to close).
     /// </summary>
     public static void OpenAlertDialog(string caption, string text, EmptyHandler action1, string button1,
-        EmptyHandler action2 = null, string button2 = null, bool closeButtonVisible = true)
+        EmptyHandler action2 = null, string button2 = null, bool closeButtonVisible = true,
+        List<Data.PresentData> presents = null)
     {
         PanelData data = new PanelData();
         data.Set("caption", caption);
@@ -302,6 +303,7 @@ public partial class PanelManager
         data.Set("button2Action", action2);
         data.Set("button2Text", button2);
         data.Set("closeButtonVisible", closeButtonVisible);
+        data.Set("presents", presents);
         Instance.OpenPanel(typeof(AlertDialog), data);
     }
 
