@@ -31,6 +31,7 @@ public class HintControl
     private readonly List<HintTarget> _targets = new List<HintTarget>();
     private HintView _view;
     private IEnumerator _hideCoroutine;
+    private int _lastOwnId;
 
     public HintControl(GameObject root, int depth = 50)
     {
@@ -56,16 +57,18 @@ public class HintControl
     }
 
     /// <summary>
-    /// Registers target under id (replacing an earlier one with that id). A negative offsetY puts
-    /// the hint at its default height above the hint parent.
+    /// Registers target under id (replacing an earlier one with that id); a target registered
+    /// without an id gets its own (negative) id. A negative offsetY puts the hint at its default
+    /// height above the hint parent.
     /// </summary>
     public void RegisterTarget(GameObject target, GameObject hintParent, DynamicControl owner, EmptyHandler clicked = null,
-        EmptyHandler hidden = null, float delay = 5f, int id = 0, int offsetY = -1, int maxWidth = 720)
+        EmptyHandler hidden = null, float delay = 5f, int? id = null, int offsetY = -1, int maxWidth = 720)
     {
-        UnregisterTarget(id);
+        int targetId = id ?? --_lastOwnId;
+        UnregisterTarget(targetId);
         HintTarget hintTarget = new HintTarget
         {
-            Id = id, Target = target, HintParent = hintParent, Owner = owner, Clicked = clicked, Hidden = hidden,
+            Id = targetId, Target = target, HintParent = hintParent, Owner = owner, Clicked = clicked, Hidden = hidden,
             Delay = delay, OffsetY = offsetY, MaxWidth = maxWidth,
         };
         _targets.Add(hintTarget);
