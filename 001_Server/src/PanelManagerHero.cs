@@ -23,12 +23,12 @@ public partial class PanelManager
 
     public static void ShowHeroXpItems()
     {
-        Instance.OpenPanel(IoCSetup.ResolveType<HeroXpItemsPanel>(), new PanelData());
+        Instance.OpenPanel(IoCSetup.ResolveType<HeroXpItemsPanel>(), new PanelData { CityId = CoreBase.Game.User.CurrentCityId });
     }
 
     public static void ShowHeroSpellPowerItems()
     {
-        Instance.OpenPanel(IoCSetup.ResolveType<HeroSpellPowerItemsPanel>(), new PanelData());
+        Instance.OpenPanel(IoCSetup.ResolveType<HeroSpellPowerItemsPanel>(), new PanelData { CityId = CoreBase.Game.User.CurrentCityId });
     }
 
     /// <summary>
@@ -36,7 +36,7 @@ public partial class PanelManager
     /// </summary>
     public static void ShowHeroSetsAddPointsPanel(int setId)
     {
-        PanelData data = new PanelData();
+        PanelData data = new PanelData { CityId = CoreBase.Game.User.CurrentCityId };
         data.Set("setId", setId);
         Instance.OpenPanel(IoCSetup.ResolveType<HeroSetPointsItemsPanel>(), data);
     }
