@@ -2,8 +2,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Groups widgets and clips them to a region. It keeps its clipping mode and clip region; no draw
-/// calls are made, so drawCalls stays empty.
+/// Groups widgets and clips them to a region. It keeps its clipping mode and clip region; its
+/// widgets share one draw call (nothing is drawn), made when a widget first asks for it.
 /// </summary>
 public class UIPanel : MonoBehaviour
 {
@@ -36,6 +36,22 @@ public class UIPanel : MonoBehaviour
     public BetterList<UIDrawCall> drawCalls
     {
         get { return _drawCalls; }
+    }
+
+    /// <summary>
+    /// The draw call that widget is batched into: the panel's one draw call, kept in drawCalls,
+    /// with the panel's startingRenderQueue as its render queue.
+    /// </summary>
+    public UIDrawCall FindDrawCall(UIWidget widget)
+    {
+        if (_drawCalls.size == 0)
+        {
+            UIDrawCall drawCall = new GameObject("_UIDrawCall").AddComponent<UIDrawCall>();
+            drawCall.transform.parent = transform;
+            _drawCalls.Add(drawCall);
+        }
+        _drawCalls[0].renderQueue = _startingRenderQueue;
+        return _drawCalls[0];
     }
 
     /// <summary>

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Base of the drawable UI elements. It keeps what is set on it (colour, alpha, size, depth,
-/// pivot, texture, shader); nothing is drawn, so drawCall stays null.
+/// pivot, texture, shader); nothing is drawn, but its drawCall is its panel's.
 /// </summary>
 public class UIWidget : MonoBehaviour
 {
@@ -82,11 +82,23 @@ public class UIWidget : MonoBehaviour
     }
 
     /// <summary>
-    /// The draw call this widget was batched into. Nothing is batched here, so it stays null.
+    /// The draw call this widget was batched into: that of the nearest UIPanel above it (or on
+    /// it), or null without one.
     /// </summary>
     public UIDrawCall drawCall
     {
-        get { return null; }
+        get
+        {
+            for (Transform node = transform; node != null; node = node.parent)
+            {
+                UIPanel panel = node.GetComponent<UIPanel>();
+                if (panel != null)
+                {
+                    return panel.FindDrawCall(this);
+                }
+            }
+            return null;
+        }
     }
 
     public virtual Texture mainTexture
