@@ -46,6 +46,10 @@ public class ResourcesHalper
         {
             return -1;
         }
+        if (data == null && data2 != null)
+        {
+            return 1;
+        }
         if (data != null && it1.AccessType == ItemAccessTypes.OnlyBild)
         {
             return -1;
