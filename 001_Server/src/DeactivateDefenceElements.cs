@@ -286,7 +286,7 @@ public class DeactivateDefenceElements : DynamicControl
             // just above.
             if (Data.Get<string>("noText") == null)
             {
-                NoButtonText = Language.Common.Noo;
+                NoButtonText = Language.Common.Bank;
             }
             else
             {

@@ -543,14 +543,14 @@ public class ItemShopContent : VerticalDynamicContent
 
         // The dialog is built from the dictionary value before the server call, so the shown total
         // is the current quantity plus the value.
-        CoreBase.Server.Item.UseItem(Data.CityId, data.Item.Id);
+        CoreBase.Server.Item.UseItem(1, data.Item.Id);
     }
 
     private void UseItemCityInventoryIncrease(BaseItem.UseItemData data)
     {
         var value = CoreBase.Game.Dictionary.Items[data.Item.Id].Value;
 
-        CoreBase.Server.Item.UseItem(Data.CityId, data.Item.Id);
+        CoreBase.Server.Item.UseItem(1, data.Item.Id);
         // The handler removes itself after the first inventory update.
         ParameterHandler<int> handler = null;
         CoreBase.Server.User.InventoryUpdate += handler = delegate(int inventorySize)

@@ -215,10 +215,10 @@ public class JewelryCombinationTile : DynamicControl
 				ClassSprite = "Magic";
 				break;
 			case MaterialClassType.Epic:
-				ClassSprite = "Epic";
+				ClassSprite = "Legendary";
 				break;
 			case MaterialClassType.Legendary:
-				ClassSprite = "Legendary";
+				ClassSprite = "Epic";
 				break;
 		}
 	}
