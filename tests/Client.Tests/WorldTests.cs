@@ -4,7 +4,6 @@ using System.IO;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
 using GameServer;
-using SimpleJson;
 using Xunit;
 using static Client.Tests.EngineFixture;
 
@@ -155,10 +154,9 @@ namespace Client.Tests
         [Fact]
         public void BookmarksFromTheServerAreListedAndOneIsPutOnAMail()
         {
-            PanelData data = new PanelData();
-            data.Set("user", new UserStatistic(JSON.Parse("{\"usr\":{\"id\":9,\"n\":\"Halfdan\"},\"hr\":{\"n\":\"Bersi\"}}")));
-            data.Set("activeTab", EnemyPlayerPanel.EnemyPlayerPanelTab.Mail);
-            PanelManager.Instance.OpenPanel(typeof(EnemyPlayerPanel), data);
+            Find<WorldUserInfoBlock>(Tap(110, 100)).DetailBtnClick();
+            RunUntil(() => Active is EnemyPlayerPanel);
+            Find<TabControl>(Active).SetSelectedIndex(2, false);
             MailInputFieldControl mail = Find<MailInputFieldControl>(Active);
             mail.AddMarkClick();
             RunUntil(() => CoreBase.Game.User.BookmarksByPoint.Count == 2);
