@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
@@ -14,54 +11,9 @@ namespace Client.Tests
     /// The alliance screens and store, the bank, the promo code, the kingdoms battle, the profile and
     /// rating rows, the quests and the tasks, on the running program with the stand-in server's player.
     /// </summary>
-    public class AllianceBankTests : IDisposable
+    public class AllianceBankTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public AllianceBankTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private string ServerLog
-        {
-            get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
         private static JSONClass LastStatistics => BillingStatistics.Events.Last();
-
-        private static void Push(string json)
-        {
-            CoreBase.Server.ProcessMessage("[" + json + "]");
-            EngineFixture.RunFrames(2);
-        }
-
-        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T typed)
-                {
-                    found.Add(typed);
-                }
-                found.AddRange(All<T>(child));
-            }
-            return found;
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl => All<T>(control).FirstOrDefault();
 
         private static DynamicPanel Open(Type panel, PanelData data)
         {
@@ -105,7 +57,7 @@ namespace Client.Tests
             var reward = Find<PromocodeRewardContent>(Assert.IsType<PromocodeRewardPanel>(Active));
             Assert.True(reward.IsActive);
             Assert.Equal("350", reward.Money);
-            Assert.Equal("+500", Assert.Single(All<BankBonusItem>(reward)).Value);
+            Assert.Equal("+500", Assert.Single(FindAll<BankBonusItem>(reward)).Value);
         }
 
         [Fact]
@@ -114,7 +66,7 @@ namespace Client.Tests
             Push(Offers);
             PanelManager.OpenBank(-1);
             EngineFixture.RunFrames(2);
-            var offers = All<BankOffer>(Assert.IsType<BankPanel>(Active));
+            var offers = FindAll<BankOffer>(Assert.IsType<BankPanel>(Active));
             Assert.Equal(new[] { 9, 8, 7 }, offers.ConvertAll(o => o.ProposalId));
             Assert.Equal("2,000", offers[0].Money);
             Assert.Equal("+10%", offers[0].AdditionalPercentage);
@@ -133,7 +85,7 @@ namespace Client.Tests
             Push(Offers);
             PanelManager.OpenBank(600, true);
             EngineFixture.RunFrames(2);
-            Assert.Equal(9, Assert.Single(All<BankOffer>(Active)).ProposalId);
+            Assert.Equal(9, Assert.Single(FindAll<BankOffer>(Active)).ProposalId);
             Push("{\"e\":\"usr.upd\",\"m\":550}");
             Assert.IsType<BankPanel>(Active);
             Push("{\"e\":\"usr.upd\",\"m\":600}");
@@ -158,7 +110,7 @@ namespace Client.Tests
             var details = Find<BankOfferDetailInfoControl>(Open(typeof(BankFullPresentsListDialog), data));
             Assert.Equal("1,000", details.MoneyValue);
             Assert.NotNull(Find<BankAdditionalGoldBlock>(details));
-            Assert.Equal("+300", Assert.Single(All<BankBonusItem>(details)).Value);
+            Assert.Equal("+300", Assert.Single(FindAll<BankBonusItem>(details)).Value);
             PanelManager.Back();
             Assert.Equal("bank_close", LastStatistics["e"].Value);
             Assert.Equal(8, LastStatistics["offers"][0]["id"].AsInt);
@@ -173,7 +125,7 @@ namespace Client.Tests
             RunUntil(() => ServerLog.Contains("\"e\":\"act.awl\""));
             Push("{\"e\":\"awl.inf\",\"aid\":7,\"lst\":[{\"k\":\"a\",\"usr\":{\"id\":1,\"n\":\"Me\"},\"t\":1000,\"msg\":\"hello\"},"
                 + "{\"k\":\"b\",\"usr\":{\"id\":2,\"n\":\"Bob\"},\"t\":2000,\"msg\":\"hi\"}]}");
-            var rows = All<AllianceWallMessageControl>(wall);
+            var rows = FindAll<AllianceWallMessageControl>(wall);
             var bar = Find<AllianceWallInteractiveBlockControl>(wall);
             Assert.Equal(new[] { "hi", "hello" }, rows.ConvertAll(r => r.Message));
             Assert.True(rows[0].CheckboxEnable && !rows[0].RemoveButtonEnable && rows[1].RemoveButtonEnable);
@@ -183,7 +135,7 @@ namespace Client.Tests
             wall.SendClick();
             RunUntil(() => ServerLog.Contains("\"msg\":\"new text\""));
             Push("{\"e\":\"awl.del\",\"aid\":7,\"lst\":[\"b\"]}");
-            Assert.Equal("hello", Assert.Single(All<AllianceWallMessageControl>(wall)).Message);
+            Assert.Equal("hello", Assert.Single(FindAll<AllianceWallMessageControl>(wall)).Message);
             Assert.Equal(1, bar.BlockState);
             PanelManager.CloseAll();
             Push("{\"e\":\"aln.upd\",\"lst\":[{\"id\":7,\"tg\":\"VKG\",\"n\":\"Northmen\",\"gb\":\"1;1;0;0\",\"ld\":{\"id\":2,\"loc\":{\"x\":1,\"y\":1,\"z\":2}}}]}");
@@ -197,7 +149,7 @@ namespace Client.Tests
             Push("{\"e\":\"usr.upd\",\"lp\":1000}");
             Push("{\"e\":\"ami.upd\",\"lst\":[{\"id\":14,\"c\":5}]}");
             var store = Find<AllianceMarketContent>(OpenAlliance(p => p.StoreClick()));
-            var cards = All<AllianceMarketItem>(store);
+            var cards = FindAll<AllianceMarketItem>(store);
             Assert.Equal(new[] { 14, 14 }, cards.ConvertAll(c => c.Item.Id));
             Assert.Equal(5, cards[0].Count);
             Assert.Equal("loyalnost", cards[0].IconName);
@@ -236,14 +188,14 @@ namespace Client.Tests
                 + "{\"k\":\"r2\",\"tp\":4,\"t\":200,\"usr\":{\"id\":6,\"n\":\"Ulf\"}},{\"k\":\"r3\",\"tp\":1,\"t\":300}]";
             Push("{\"e\":\"arq.inf\"," + list + "}");
             Push("{\"e\":\"arq.inf\"," + list + "}");
-            Assert.Equal(new[] { "r2", "r1" }, All<AllianceRequestsControl>(requests).ConvertAll(r => r.Request.Key));
+            Assert.Equal(new[] { "r2", "r1" }, FindAll<AllianceRequestsControl>(requests).ConvertAll(r => r.Request.Key));
             Push("{\"e\":\"arq.del\"," + list + "}");
-            Assert.Empty(All<AllianceRequestsControl>(requests));
+            Assert.Empty(FindAll<AllianceRequestsControl>(requests));
             Assert.NotNull(Find<MessageBlock>(requests));
             ((AlliancePanel)panel).StatisticsClick();
             EngineFixture.RunFrames(2);
             Push("{\"e\":\"aln.stt\",\"st\":[{\"id\":0,\"v\":900},{\"id\":1,\"v\":4},{\"id\":2,\"v\":1}]}");
-            var stats = All<AllianceStatisticItem>(Find<AllianceStatisticsPanelContent>(Active));
+            var stats = FindAll<AllianceStatisticItem>(Find<AllianceStatisticsPanelContent>(Active));
             Assert.Equal(new[] { "900", "4", "225" }, stats.ConvertAll(s => s.CountText));
             Assert.Equal(new[] { false, true, false }, stats.ConvertAll(s => s.IsLightLine));
             PanelManager.CloseAll();
@@ -252,7 +204,7 @@ namespace Client.Tests
             Push("{\"e\":\"bld.add\",\"cid\":1,\"lst\":[{\"k\":\"b10\",\"id\":10,\"l\":1,\"p\":10},{\"k\":\"b11\",\"id\":16,\"l\":1,\"p\":11}]}");
             PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["b10"]);
             EngineFixture.RunFrames(2);
-            var members = All<AllianceMemberBlock>(Find<AllianceMembersHelpContent>(Active));
+            var members = FindAll<AllianceMemberBlock>(Find<AllianceMembersHelpContent>(Active));
             AllianceMemberBlock far = members[0], near = members[1];
             Assert.Equal(0.6f, far.Instance.GetComponent<UIWidget>().alpha);
             Assert.Equal(1f, near.Instance.GetComponent<UIWidget>().alpha);
@@ -339,16 +291,16 @@ namespace Client.Tests
         public void QuestListGroupsQuestsFollowsChangesAndOpensTheAward()
         {
             DynamicPanel panel = Open(typeof(QuestListPanel), new PanelData());
-            var items = All<QuestListItem>(panel);
+            var items = FindAll<QuestListItem>(panel);
             Assert.Equal(new[] { 2, 3, 2 }, items.ConvertAll(i => i.Quest.Id));
             Assert.False(items[1].Completed);
             Push("{\"e\":\"qst.upd\",\"lst\":[{\"id\":3,\"s\":2}]}");
-            items = All<QuestListItem>(panel);
+            items = FindAll<QuestListItem>(panel);
             Assert.Equal(new[] { 2, 3, 2 }, items.ConvertAll(i => i.Quest.Id));
             Assert.True(items[1].Completed);
             items[0].Click();
             EngineFixture.RunFrames(2);
-            var award = All<BankBonusItem>(Find<QuestAwardBlock>(Assert.IsType<QuestPanel>(Active)));
+            var award = FindAll<BankBonusItem>(Find<QuestAwardBlock>(Assert.IsType<QuestPanel>(Active)));
             Assert.Equal(new[] { "+50", "+1,000" }, award.ConvertAll(a => a.Value));
             PanelManager.CloseAll();
             Push("{\"e\":\"qst.upd\",\"lst\":[{\"id\":1,\"s\":3},{\"id\":2,\"s\":3},{\"id\":3,\"s\":3}]}");
@@ -359,13 +311,13 @@ namespace Client.Tests
         [Fact]
         public void TaskListShowsTheRunningTaskAndItsSpeedupUsesAnItem()
         {
-            var kinds = All<TaskKindBlock>(Open(typeof(TasksPanel), new PanelData()));
+            var kinds = FindAll<TaskKindBlock>(Open(typeof(TasksPanel), new PanelData()));
             Assert.True(kinds[0].IsRunning);
             Assert.Equal((string)Language.Tasks_Dialog.Performed, kinds[0].Message);
             Assert.False(kinds[1].IsRunning);
             kinds[0].SpeedupClick();
             EngineFixture.RunFrames(2);
-            var items = All<ResourceItem>(Assert.IsType<TaskSpeedupPanel>(Active));
+            var items = FindAll<ResourceItem>(Assert.IsType<TaskSpeedupPanel>(Active));
             Assert.Equal(new[] { 1, 2 }, items.ConvertAll(i => i.Item.Id).OrderBy(id => id));
             items.First(i => i.Item.Id == 1).Use();
             RunUntil(() => ServerLog.Contains("\"e\":\"act.tsp\""));

@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
-using GameServer;
 using SimpleJson;
 using Xunit;
 using static Client.Tests.EngineFixture;
@@ -12,40 +9,8 @@ namespace Client.Tests
     /// The castle's statistics, the hero's energy bar and the alliance's store, wall and statistics,
     /// through the clicks the player makes, on the running program with the stand-in server's player.
     /// </summary>
-    public class CastleAllianceTests : IDisposable
+    public class CastleAllianceTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public CastleAllianceTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T typed)
-                {
-                    found.Add(typed);
-                }
-                found.AddRange(All<T>(child));
-            }
-            return found;
-        }
-
         private static T Click<T>(Action click) where T : DynamicPanel
         {
             click();
@@ -58,13 +23,7 @@ namespace Client.Tests
         /// </summary>
         private void Sent(string key, int allianceId)
         {
-            RunUntil(() =>
-            {
-                lock (_serverLog)
-                {
-                    return _serverLog.ToString().Contains("\"e\":\"" + key + "\",\"aid\":" + allianceId);
-                }
-            });
+            RunUntil(() => ServerLog.Contains("\"e\":\"" + key + "\",\"aid\":" + allianceId));
         }
 
         private static void OpenCastle()
@@ -77,10 +36,10 @@ namespace Client.Tests
         public void CastleStatisticsShowTheTownsFoodProduction()
         {
             OpenCastle();
-            ResourceStatisticsTile food = All<ResourceStatisticsTile>(Active)[0];
+            ResourceStatisticsTile food = FindAll<ResourceStatisticsTile>(Active)[0];
             Assert.Equal("Food", food.Label);
             var panel = Click<ResourceStatisticsPanel>(food.Click);
-            var tiles = All<DetailStatistics.Tile>(panel);
+            var tiles = FindAll<DetailStatistics.Tile>(panel);
             Assert.Equal("300", tiles.Find(t => t.Label == Language.Stronghold_Statistics_AnyResourse_Screen.ProductionPerHour).Value);
             Assert.Equal("75", tiles.Find(t => t.Label == Language.Stronghold_Statistics_AnyResourse_Screen.ProductionPerHourIncludingConsumption).Value);
         }
@@ -90,8 +49,8 @@ namespace Client.Tests
         {
             PanelManager.OpenBuildingPanel(new Data.BuildingData(JSON.Parse("{\"k\":\"b20\",\"id\":17,\"l\":1,\"p\":20}"), 1), 1);
             EngineFixture.RunFrames(2);
-            var panel = Click<HeroSpellPowerItemsPanel>(All<HeroEquipmentBlock>(Active)[0].PlusSpellPowerClick);
-            HeroSpellPowerBarControl bar = Assert.Single(All<HeroSpellPowerBarControl>(panel));
+            var panel = Click<HeroSpellPowerItemsPanel>(FindAll<HeroEquipmentBlock>(Active)[0].PlusSpellPowerClick);
+            HeroSpellPowerBarControl bar = Assert.Single(FindAll<HeroSpellPowerBarControl>(panel));
             Assert.Equal(new object[] { "40/100", 0.4f }, new object[] { bar.ProgressValue, bar.ScrollValue });
         }
 
@@ -114,7 +73,7 @@ namespace Client.Tests
         public void AllianceStoreWallAndStatisticsOpenForTheOwnAllianceAndAnother()
         {
             OpenCastle();
-            var own = Click<AlliancePanel>(All<ProfileAllianceBlock>(Active)[0].ClickAllianceDetails);
+            var own = Click<AlliancePanel>(FindAll<ProfileAllianceBlock>(Active)[0].ClickAllianceDetails);
             Click<AllianceMarketPanel>(own.StoreClick);
             PanelManager.Back();
             Click<AllianceWallPanel>(own.WallClick);

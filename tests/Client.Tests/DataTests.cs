@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Braredex.Vikings.Server.API;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
-using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
@@ -17,28 +15,11 @@ namespace Client.Tests
     /// <summary>
     /// The model, the tables and the DataHelper rules, on the running program.
     /// </summary>
-    public class DataTests : IDisposable
+    public class DataTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-
-        public void Dispose()
+        public DataTests()
+            : base(false)
         {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private void StartGame(string statePush = null)
-        {
-            string dataPath = Path.Combine(AppContext.BaseDirectory, "data.json");
-            if (statePush != null)
-            {
-                JSONNode data = JSON.Parse(File.ReadAllText(dataPath));
-                data["state"].Add(JSON.Parse(statePush));
-                dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-                File.WriteAllText(dataPath, data.ToString());
-            }
-            _host.Start(0, 0, dataPath);
-            EngineFixture.StartGame(_host.BalancerPort);
         }
 
         /// <summary>
@@ -244,8 +225,8 @@ namespace Client.Tests
         [Fact]
         public void BankButtonPicksTheOfferToShowByKindBeforeWorth()
         {
-            StartGame("{\"e\":\"prp.add\",\"lst\":[{\"id\":1,\"pid\":\"p.special\",\"tp\":3,\"m\":500,\"et\":\"+600\"},"
-                + "{\"id\":2,\"pid\":\"p.trigger\",\"tp\":4,\"m\":100,\"et\":\"+600\"},{\"id\":3,\"pid\":\"p.simple\",\"tp\":1,\"m\":9000}]}");
+            StartGame(data => data["state"].Add(JSON.Parse("{\"e\":\"prp.add\",\"lst\":[{\"id\":1,\"pid\":\"p.special\",\"tp\":3,\"m\":500,\"et\":\"+600\"},"
+                + "{\"id\":2,\"pid\":\"p.trigger\",\"tp\":4,\"m\":100,\"et\":\"+600\"},{\"id\":3,\"pid\":\"p.simple\",\"tp\":1,\"m\":9000}]}")));
 
             Ngui.gui.Common.BankButton.UpdateVisibleState();
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Braredex.Vikings.Server.API.Dictionary;
-using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
@@ -17,49 +16,11 @@ namespace Client.Tests
     /// The faults seen when the jobs were run as a new user would: restart, level-up, notifications,
     /// promo reward, hero items, hero skill names, widget render queue and town skin order.
     /// </summary>
-    public class FaultTests : IDisposable
+    public class FaultTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public void Dispose()
+        public FaultTests()
+            : base(false)
         {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private string ServerLog
-        {
-            get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private void StartGame()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        private static void Push(string json)
-        {
-            CoreBase.Server.ProcessMessage("[" + json + "]");
-            EngineFixture.RunFrames(2);
-        }
-
-        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T typed)
-                {
-                    found.Add(typed);
-                }
-                found.AddRange(All<T>(child));
-            }
-            return found;
         }
 
         [Fact]
@@ -67,7 +28,7 @@ namespace Client.Tests
         {
             StartGame();
             Push("{\"e\":\"act.err\",\"eid\":2}");
-            All<ConnectionErrorContent>(Assert.IsType<ConnectionErrorDialog>(Active)).Single().RestartClick();
+            FindAll<ConnectionErrorContent>(Assert.IsType<ConnectionErrorDialog>(Active)).Single().RestartClick();
             RunUntil(() => CoreBase.Game.IsStarted);
 
             Assert.False(ConnectionErrorDialog.IsExist);
@@ -102,8 +63,8 @@ namespace Client.Tests
             StartGame();
             Push("{\"e\":\"usr.ntf\",\"t\":9,\"prs\":[{\"tp\":3,\"v\":2,\"id\":1},{\"tp\":3,\"v\":3,\"id\":2}]}");
             AlertDialog dialog = Assert.IsType<AlertDialog>(Active);
-            Assert.Equal("[FFE49C]" + Language.Message.Notifications[9].Value + "[-]", All<AlertDialogContent>(dialog).Single().Text);
-            Assert.Equal(new[] { "x2", "x3" }, All<ChestPresentItem>(dialog).Select(p => p.Value));
+            Assert.Equal("[FFE49C]" + Language.Message.Notifications[9].Value + "[-]", FindAll<AlertDialogContent>(dialog).Single().Text);
+            Assert.Equal(new[] { "x2", "x3" }, FindAll<ChestPresentItem>(dialog).Select(p => p.Value));
             PanelManager.CloseAll();
 
             Push("{\"e\":\"usr.ntf\",\"t\":61,\"cnt\":3}");
@@ -116,10 +77,10 @@ namespace Client.Tests
         {
             StartGame();
             Push("{\"e\":\"prm.suc\",\"prs\":[{\"tp\":2,\"v\":100},{\"tp\":4,\"v\":500,\"id\":1},{\"tp\":4,\"v\":300,\"id\":2}]}");
-            PromocodeRewardContent reward = All<PromocodeRewardContent>(Assert.IsType<PromocodeRewardPanel>(Active)).Single();
+            PromocodeRewardContent reward = FindAll<PromocodeRewardContent>(Assert.IsType<PromocodeRewardPanel>(Active)).Single();
 
             Assert.Equal("100", reward.Money);
-            Assert.Equal(new[] { "+500", "+300" }, All<BankBonusItem>(reward).Select(i => i.Value));
+            Assert.Equal(new[] { "+500", "+300" }, FindAll<BankBonusItem>(reward).Select(i => i.Value));
         }
 
         [Fact]
@@ -129,7 +90,7 @@ namespace Client.Tests
             Push("{\"e\":\"itm.add\",\"lst\":[{\"id\":15,\"c\":1}]}");
             PanelManager.ShowHeroXpItems();
             EngineFixture.RunFrames(2);
-            All<ShopItem>(Active).Single(i => i.Visible && i.Item != null).Use();
+            FindAll<ShopItem>(Active).Single(i => i.Visible && i.Item != null).Use();
             RunUntil(() => ServerLog.Contains("\"e\":\"act.itu\""));
 
             Assert.Contains("\"e\":\"act.itu\",\"cid\":1,\"iid\":15", ServerLog);
@@ -142,7 +103,7 @@ namespace Client.Tests
             Push("{\"e\":\"her.lvl\",\"cid\":1,\"sk\":[{\"id\":1,\"l\":2},{\"id\":5,\"l\":1}]}");
             PanelManager.ShowHeroCharacteristics(1);
             EngineFixture.RunFrames(2);
-            List<string> rows = All<HeroCharacteristicsItem>(Active).ConvertAll(r => r.Text);
+            List<string> rows = FindAll<HeroCharacteristicsItem>(Active).ConvertAll(r => r.Text);
 
             Assert.Contains(HeroHelper.GetBonusName(CoreBase.Game.Dictionary.HeroSkills[1].Type), rows);
             Assert.Contains(HeroHelper.GetBonusName(CoreBase.Game.Dictionary.HeroSkills[5].Type), rows);

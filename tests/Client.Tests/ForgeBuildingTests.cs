@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using GameServer;
 using Xunit;
 using static Client.Tests.EngineFixture;
 
@@ -15,37 +12,8 @@ namespace Client.Tests
     /// k3; materials: 10 of 1 Simple, 3 of 1 Usual, 6 of 2 Simple, 4 of 2 Usual; the watchtower
     /// needs a castle of level 3, the castle has level 2.
     /// </summary>
-    public class ForgeBuildingTests : IDisposable
+    public class ForgeBuildingTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public ForgeBuildingTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private string ServerLog
-        {
-            get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
-        private static void Push(string json)
-        {
-            CoreBase.Server.ProcessMessage("[" + json + "]");
-            EngineFixture.RunFrames(2);
-        }
-
         // Waits for the request with this key and its reply; returns what the server received.
         private string Request(string key)
         {
@@ -54,20 +22,6 @@ namespace Client.Tests
             RunUntil(() => !Server.BasePlugin.IsWaitCommand);
             EngineFixture.RunFrames(2);
             return line();
-        }
-
-        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
-        {
-            var found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T typed)
-                {
-                    found.Add(typed);
-                }
-                found.AddRange(All<T>(child));
-            }
-            return found;
         }
 
         private static DynamicControl OpenBuilding(string key, int tab)
@@ -82,7 +36,7 @@ namespace Client.Tests
         {
             PanelManager.OpenEmptyPlace(CoreBase.Game.User.CurrentCityId, 20);
             EngineFixture.RunFrames(2);
-            All<HeroIconListItem>(Assert.IsType<BuildingStorePanel>(Active)).Single(r => r.Title == Language.Buildings.Name[buildingId].Value).Click();
+            FindAll<HeroIconListItem>(Assert.IsType<BuildingStorePanel>(Active)).Single(r => r.Title == Language.Buildings.Name[buildingId].Value).Click();
             EngineFixture.RunFrames(2);
             return Assert.IsType<NewBuildingPanel>(Active);
         }
@@ -91,8 +45,8 @@ namespace Client.Tests
         public void ForgeCombinesFourMaterialsAndShowsTheInformationForTooFew()
         {
             var combine = Assert.IsType<ForgeCombinationContent>(OpenBuilding("b9", 1));
-            var block = All<CombinationBlock>(combine).Single();
-            var rows = All<HeroIconListItem>(combine);
+            var block = FindAll<CombinationBlock>(combine).Single();
+            var rows = FindAll<HeroIconListItem>(combine);
 
             rows.Single(r => r.Text == "x4").Click();
             block.CombineClick();
@@ -106,17 +60,17 @@ namespace Client.Tests
         [Fact]
         public void RunningArmourCraftIsSpedUpWithAnItem()
         {
-            All<CraftProgressBlock>(OpenBuilding("b9", 2)).Single().BoostClick();
+            FindAll<CraftProgressBlock>(OpenBuilding("b9", 2)).Single().BoostClick();
             EngineFixture.RunFrames(2);
-            All<ResourceItem>(Assert.IsType<CraftSpeedupPanel>(Active)).First(i => i.Item.Id == 2).Use();
+            FindAll<ResourceItem>(Assert.IsType<CraftSpeedupPanel>(Active)).First(i => i.Item.Id == 2).Use();
             Assert.Contains("\"k\":\"c1\",\"iid\":2", Request("act.csp"));
         }
 
         [Fact]
         public void OwnedArmourIsDisassembled()
         {
-            All<HeroIconListItem>(OpenBuilding("b9", 2)).Single(r => r.Title == Language.Armors.Armors_Name[3].Value && r.ButtonText != null).Click();
-            var control = All<DisassembleitemControl>(Assert.IsType<DisassembleItemDialog>(Active)).Single();
+            FindAll<HeroIconListItem>(OpenBuilding("b9", 2)).Single(r => r.Title == Language.Armors.Armors_Name[3].Value && r.ButtonText != null).Click();
+            var control = FindAll<DisassembleitemControl>(Assert.IsType<DisassembleItemDialog>(Active)).Single();
             Assert.Equal(Language.ArmorsMoreDetailed_Dialog.AfterDestructionItemYouWillBeRefundedPartiallyOfMaterials, control.InformationText);
             control.YesClick();
             Assert.Contains("\"cid\":1,\"akk\":3", Request("act.cda"));
@@ -125,14 +79,14 @@ namespace Client.Tests
         [Fact]
         public void BuildingIsDemolishedAndNoSendsNothing()
         {
-            var remove = All<TextWithOrnamentAndButton>(OpenBuilding("b2", 0)).Single();
+            var remove = FindAll<TextWithOrnamentAndButton>(OpenBuilding("b2", 0)).Single();
             remove.ButtonClick();
-            All<DialogCaptionControl>(Assert.IsType<DeleteBuildingDialog>(Active)).Single().CloseClick();
+            FindAll<DialogCaptionControl>(Assert.IsType<DeleteBuildingDialog>(Active)).Single().CloseClick();
             Assert.IsType<BuildingPanel>(Active);
             Assert.DoesNotContain("act.bds", ServerLog);
 
             remove.ButtonClick();
-            All<DeleteBuidingContainer>(Active).Single().DestroyClick();
+            FindAll<DeleteBuidingContainer>(Active).Single().DestroyClick();
             Assert.Contains("\"cid\":1,\"k\":\"b2\",\"iid\":19,\"m\":1", Request("act.bds"));
         }
 
@@ -141,10 +95,10 @@ namespace Client.Tests
         {
             Push("{\"e\":\"bqe.del\",\"cid\":1,\"lst\":[{\"k\":\"b5\"}]}");
             Push("{\"e\":\"cty.res\",\"cid\":1,\"lst\":[{\"id\":1,\"v\":50,\"gh\":75,\"ugh\":225,\"cp\":5000}]}");
-            var improve = All<BuildingImproveBlock>(ChooseOnEmptyPlace(6)).Single();
+            var improve = FindAll<BuildingImproveBlock>(ChooseOnEmptyPlace(6)).Single();
 
             improve.ImproveClick();
-            All<ResourceItem>(Assert.IsType<SimpleResourcesShopPanel>(Active)).Single().Use();
+            FindAll<ResourceItem>(Assert.IsType<SimpleResourcesShopPanel>(Active)).Single().Use();
             Request("act.itu");
             PanelManager.Back();
             improve.ImproveClick();
@@ -155,8 +109,8 @@ namespace Client.Tests
         public void LockedBuildingShowsItsLock()
         {
             NewBuildingPanel watchtower = ChooseOnEmptyPlace(13);
-            Assert.True(All<BuildingDescriptionBlock>(watchtower).Single().IsLock);
-            Assert.False(All<BuildingImproveBlock>(watchtower).Single().Visible);
+            Assert.True(FindAll<BuildingDescriptionBlock>(watchtower).Single().IsLock);
+            Assert.False(FindAll<BuildingImproveBlock>(watchtower).Single().Visible);
         }
     }
 }

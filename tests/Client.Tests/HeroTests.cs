@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Braredex.Vikings.Server.API.Dictionary;
-using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
@@ -15,45 +13,16 @@ namespace Client.Tests
     /// server's hero Ragnar: level 3, 1,000 XP, 40/100 energy, 2 free points, skills 1 (2/5) and
     /// 3 (1/5), a jewelled helmet and a sword worn, boots owned, set 1 "Battle", 12 set points.
     /// </summary>
-    public class HeroTests : IDisposable
+    public class HeroTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public void Dispose()
+        public HeroTests()
+            : base(false)
         {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static DynamicPanel Active
-        {
-            get { return PanelManager.Instance.ActivePanel; }
-        }
-
-        private void StartGame(Action<JSONNode> editData = null)
-        {
-            string dataPath = Path.Combine(AppContext.BaseDirectory, "data.json");
-            if (editData != null)
-            {
-                JSONNode data = JSON.Parse(File.ReadAllText(dataPath));
-                editData(data);
-                dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-                File.WriteAllText(dataPath, data.ToString());
-            }
-            _host.Log = _serverLog;
-            _host.Start(0, 0, dataPath);
-            EngineFixture.StartGame(_host.BalancerPort);
         }
 
         private List<string> Requests(string key)
         {
-            string log;
-            lock (_serverLog)
-            {
-                log = _serverLog.ToString();
-            }
-            return new List<string>(log.Split('\n')).FindAll(l => l.Contains("<- ") && l.Contains("\"e\":\"" + key + "\""));
+            return new List<string>(ServerLog.Split('\n')).FindAll(l => l.Contains("<- ") && l.Contains("\"e\":\"" + key + "\""));
         }
 
         /// <summary>
@@ -67,31 +36,10 @@ namespace Client.Tests
             return requests[requests.Count - 1];
         }
 
-        private static void Push(string message)
-        {
-            CoreBase.Server.ProcessMessage("[" + message + "]");
-            EngineFixture.RunFrames(2);
-        }
-
-        private static List<T> FindAll<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T)
-                {
-                    found.Add((T)child);
-                }
-                found.AddRange(FindAll<T>(child));
-            }
-            return found;
-        }
-
-        private static T Find<T>() where T : DynamicControl
-        {
-            List<T> found = FindAll<T>(Active);
-            return found.Count > 0 ? found[0] : null;
-        }
+        /// <summary>
+        /// Find on the active panel.
+        /// </summary>
+        private static T Find<T>() where T : DynamicControl => Find<T>(Active);
 
         private static List<int> ShopItemIds()
         {

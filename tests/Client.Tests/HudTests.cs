@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Client.Tests.EngineFixture;
@@ -13,48 +10,9 @@ namespace Client.Tests
     /// The screens the HUD's buttons open, each through its click, on the running program with the
     /// stand-in server's player.
     /// </summary>
-    public class HudTests : IDisposable
+    public class HudTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public HudTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private string ServerLog
-        {
-            get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
         private static Ngui.Common Hud => Ngui.gui.Common;
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T typed)
-                {
-                    found.Add(typed);
-                }
-                found.AddRange(All<T>(child));
-            }
-            return found;
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl => All<T>(control).FirstOrDefault();
 
         private static DynamicPanel Click(Action click)
         {
@@ -77,7 +35,7 @@ namespace Client.Tests
         {
             Find<TaskKindBlock>(Assert.IsType<TasksPanel>(Click(Hud.TasksClick))).SpeedupClick();
             EngineFixture.RunFrames(2);
-            All<ResourceItem>(Assert.IsType<TaskSpeedupPanel>(Active)).First(i => i.Item.Id == 1).Use();
+            FindAll<ResourceItem>(Assert.IsType<TaskSpeedupPanel>(Active)).First(i => i.Item.Id == 1).Use();
             RunUntil(() => ServerLog.Contains("\"e\":\"act.tsp\""));
             Assert.Contains("\"k\":\"t1\"", ServerLog);
         }
@@ -111,7 +69,7 @@ namespace Client.Tests
             DynamicPanel panel = Assert.IsType<ItemShopPanel>(Click(Hud.ItemShopClick));
             Find<ItemTabsContainer>(panel).GroupTabs.SetSelectedIndex(3, false);
             EngineFixture.RunFrames(2);
-            var cards = All<BaseItem>(panel).FindAll(c => c.Visible && c.Item != null);
+            var cards = FindAll<BaseItem>(panel).FindAll(c => c.Visible && c.Item != null);
             Assert.Equal(new[] { 8, 9, 10 }, cards.Take(3).Select(c => c.Item.Id));
             ((BuyableBoostItem)cards[1]).Buy();
             RunUntil(() => ServerLog.Contains("\"e\":\"act.itb\""));
@@ -130,7 +88,7 @@ namespace Client.Tests
         [Fact]
         public void ChosenLanguageIsSavedAndEnglishLoadsWhereItHasNoFile()
         {
-            var russian = All<LanguagePanel.LanguageItem>(Assert.IsType<LanguagePanel>(Click(Hud.LanguageClick)))
+            var russian = FindAll<LanguagePanel.LanguageItem>(Assert.IsType<LanguagePanel>(Click(Hud.LanguageClick)))
                 .Single(i => i.Icon == "RU");
             Assert.Equal(Language.Settings_Dialog.Russian, russian.Name);
             russian.Click();

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
-using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
@@ -20,70 +18,31 @@ namespace Client.Tests
     /// helmet k1 (class 3: slots 1 and 2 open, slot 1 holding a class 2 gem 1) and the weapon k2;
     /// the boots k3 (class 1) are stored; gems: 5 of gem 1 Simple, 2 of gem 1 Usual, 3 of gem 2 Simple.
     /// </summary>
-    public class JewelleryTests : IDisposable
+    public class JewelleryTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
         public JewelleryTests()
+            : base(false)
         {
-            JSONNode data = JSON.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data.json")));
-            foreach (JSONNode push in data["state"].AsArray)
+            StartGame(data =>
             {
-                if (push["e"].Value == "bld.add")
+                foreach (JSONNode push in data["state"].AsArray)
                 {
-                    push["lst"].AsArray.Add(JSON.Parse("{\"k\":\"b10\",\"id\":19,\"l\":2,\"p\":10}"));
+                    if (push["e"].Value == "bld.add")
+                    {
+                        push["lst"].AsArray.Add(JSON.Parse("{\"k\":\"b10\",\"id\":19,\"l\":2,\"p\":10}"));
+                    }
                 }
-            }
-            string dataPath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
-            File.WriteAllText(dataPath, data.ToString());
-            _host.Log = _serverLog;
-            _host.Start(0, 0, dataPath);
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private static void Push(string json)
-        {
-            CoreBase.Server.ProcessMessage("[" + json + "]");
-            EngineFixture.RunFrames(2);
+            });
         }
 
         // Waits for the request with this key and its reply; returns what the server received.
         private string Request(string key)
         {
-            Func<string> line = () =>
-            {
-                lock (_serverLog)
-                {
-                    return _serverLog.ToString().Split('\n').LastOrDefault(l => l.Contains("<- [{\"e\":\"" + key + "\""));
-                }
-            };
+            Func<string> line = () => ServerLog.Split('\n').LastOrDefault(l => l.Contains("<- [{\"e\":\"" + key + "\""));
             RunUntil(() => line() != null);
             RunUntil(() => !Server.BasePlugin.IsWaitCommand);
             EngineFixture.RunFrames(2);
             return line();
-        }
-
-        private static List<T> All<T>(DynamicControl control) where T : DynamicControl
-        {
-            var found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T typed)
-                {
-                    found.Add(typed);
-                }
-                found.AddRange(All<T>(child));
-            }
-            return found;
         }
 
         private static bool RedButtonEnabled(DynamicControl buttons)
@@ -102,16 +61,16 @@ namespace Client.Tests
         private static List<ArmorJewelTile> OpenHelmetSlots()
         {
             JewelryInlayContent inlay = (JewelryInlayContent)OpenJewellery(0).GetTabByIndex(0);
-            All<JewelryInlayCategory>(inlay)[0].Click();
-            All<JewelryInlaySubCategory>(inlay).Single().OpenStandartItems();
+            FindAll<JewelryInlayCategory>(inlay)[0].Click();
+            FindAll<JewelryInlaySubCategory>(inlay).Single().OpenStandartItems();
             EngineFixture.RunFrames(2);
-            return All<ArmorJewelTile>(Assert.IsType<JewelryItemsPanel>(Active));
+            return FindAll<ArmorJewelTile>(Assert.IsType<JewelryItemsPanel>(Active));
         }
 
         private static void ClickGem(DynamicControl grid, int type, MaterialClassType classType)
         {
-            JewelryElementContent tile = All<JewelryElementContent>(grid).Single(e => e.Type == type && e.ClassType == classType);
-            All<JewelryElement>(tile).Single().MaterialClick();
+            JewelryElementContent tile = FindAll<JewelryElementContent>(grid).Single(e => e.Type == type && e.ClassType == classType);
+            FindAll<JewelryElement>(tile).Single().MaterialClick();
             EngineFixture.RunFrames(2);
         }
 
@@ -129,26 +88,26 @@ namespace Client.Tests
             var inlay = Assert.IsType<JewelryInlayContent>(panel.GetTabByIndex(0));
             Assert.IsType<JewelryCombintionContent>(panel.GetTabByIndex(1));
             Assert.IsType<JewelrySafeContent>(panel.GetTabByIndex(2));
-            var rows = All<JewelryInlayCategory>(inlay);
+            var rows = FindAll<JewelryInlayCategory>(inlay);
             string has = Language.Jewellery_Dialog.PlayerHas + " ";
 
             Assert.Equal(new[] { has + 1, has + 0, has + 1, has + 1, has + 0 }, rows.Select(r => r.InStockCount));
             rows[3].Click();
-            var boots = All<JewelryInlaySubCategory>(inlay).Single();
+            var boots = FindAll<JewelryInlaySubCategory>(inlay).Single();
             Assert.Equal(("1", "0"), (boots.CountSimple, boots.CountMonster));
             rows[2].Click();
-            Assert.Single(All<JewelryInlaySubCategory>(inlay));
+            Assert.Single(FindAll<JewelryInlaySubCategory>(inlay));
             Assert.True(rows[2].CategoryEnabled && !rows[3].CategoryEnabled);
 
             Push("{\"e\":\"arm.add\",\"lst\":[{\"k\":9,\"id\":6,\"sl\":0,\"cl\":6,\"jw\":[]}]}");
-            var weapons = All<JewelryInlaySubCategory>(inlay).Single();
+            var weapons = FindAll<JewelryInlaySubCategory>(inlay).Single();
             Assert.Equal(has + 2, rows[2].InStockCount);
             Assert.Equal(("1", "1"), (weapons.CountSimple, weapons.CountMonster));
             weapons.OpenMonsterItems();
             EngineFixture.RunFrames(2);
-            var item = All<JewelryArmorItem>(Assert.IsType<JewelryItemsPanel>(Active)).Single();
+            var item = FindAll<JewelryArmorItem>(Assert.IsType<JewelryItemsPanel>(Active)).Single();
             Assert.Equal(9, item.Armor.Key);
-            Assert.Equal(4, All<ArmorJewelTile>(item).Count(t => t.IsEnabled));
+            Assert.Equal(4, FindAll<ArmorJewelTile>(item).Count(t => t.IsEnabled));
         }
 
         [Fact]
@@ -164,13 +123,13 @@ namespace Client.Tests
             Assert.Equal((string)Language.Jewellery_Dialog.NotAvailable, tiles[2].EnabledText);
 
             tiles[2].InfoClick();
-            var alert = All<JewelSlotAlertDialogContent>(Assert.IsType<JewelSlotAlertDialog>(Active)).Single();
+            var alert = FindAll<JewelSlotAlertDialogContent>(Assert.IsType<JewelSlotAlertDialog>(Active)).Single();
             string epic = Language.Forge_Dialog.Material_Types[(int)MaterialClassType.Epic];
             Assert.Contains(epic, alert.InformationText);
             alert.BackClick();
             Assert.IsType<JewelryItemsPanel>(Active);
             tiles[3].InfoClick();
-            Assert.Equal((string)Language.Message.ThisSlotWillAvailableAfterWorkshopMaxLevel, All<JewelSlotAlertDialogContent>(Active).Single().InformationText);
+            Assert.Equal((string)Language.Message.ThisSlotWillAvailableAfterWorkshopMaxLevel, FindAll<JewelSlotAlertDialogContent>(Active).Single().InformationText);
         }
 
         [Fact]
@@ -183,7 +142,7 @@ namespace Client.Tests
             tiles[1].InfoClick();
             Assert.IsType<JewelryItemsPanel>(Active);
             tiles[0].InfoClick();
-            Assert.True(All<JewleryInformationButtons>(GemDialog(JewelState.Information)).Single().OneButtonMode);
+            Assert.True(FindAll<JewleryInformationButtons>(GemDialog(JewelState.Information)).Single().OneButtonMode);
         }
 
         [Fact]
@@ -195,14 +154,14 @@ namespace Client.Tests
             EngineFixture.RunFrames(2);
 
             ClickGem(insert, 1, MaterialClassType.Simple);
-            Assert.False(RedButtonEnabled(All<JewleryInsertButtons>(GemDialog(JewelState.InsertError)).Single()));
+            Assert.False(RedButtonEnabled(FindAll<JewleryInsertButtons>(GemDialog(JewelState.InsertError)).Single()));
             PanelManager.Back();
             ClickGem(insert, 2, MaterialClassType.Simple);
             var dialog = GemDialog(JewelState.Insert);
-            var icon = All<JewelryInformationIcon>(dialog).Single();
+            var icon = FindAll<JewelryInformationIcon>(dialog).Single();
             Assert.Equal(("Sapphire", true), (icon.StoneName, icon.HideCountBlock));
-            Assert.Equal("+0.5%", All<JewleryInformationBonus>(dialog).Single().BonusValue);
-            var buttons = All<JewleryInsertButtons>(dialog).Single();
+            Assert.Equal("+0.5%", FindAll<JewleryInformationBonus>(dialog).Single().BonusValue);
+            var buttons = FindAll<JewleryInsertButtons>(dialog).Single();
             Assert.True(RedButtonEnabled(buttons));
             buttons.RedBtnClick();
 
@@ -216,7 +175,7 @@ namespace Client.Tests
             ClickGem(Active, 1, MaterialClassType.Usual);
             var error = GemDialog(JewelState.InsertError);
             Assert.Equal((string)Language.Jewellery_MoreInformation.YouCantUseStoneWhichTypeHigherThenEquipment, error.Data.Get<string>("errorText"));
-            Assert.False(RedButtonEnabled(All<JewleryInsertButtons>(error).Single()));
+            Assert.False(RedButtonEnabled(FindAll<JewleryInsertButtons>(error).Single()));
         }
 
         [Fact]
@@ -224,22 +183,22 @@ namespace Client.Tests
         {
             var tiles = OpenHelmetSlots();
             tiles[0].InfoClick();
-            var extract = All<JewleryExtractButtons>(GemDialog(JewelState.Extract)).Single();
+            var extract = FindAll<JewleryExtractButtons>(GemDialog(JewelState.Extract)).Single();
             Assert.Equal((string)Language.Jewellery_Dialog.BtnRemove, extract.RedButtonLabel);
             extract.RedBtnClick();
 
             Assert.Equal("BuyJewerlyExtractionItemPanel", Active.GetType().Name);
-            var charm = All<ShopItem>(Active).Single();
+            var charm = FindAll<ShopItem>(Active).Single();
             Assert.Equal((12, 1), (charm.Item.Id, charm.State));
             // The description block is internal; its button is reached by name.
-            DynamicControl destroy = All<DynamicControl>(Active).Single(c => c.GetType().Name == "JewerlyExctractionShopDescriptionBlock");
+            DynamicControl destroy = FindAll<DynamicControl>(Active).Single(c => c.GetType().Name == "JewerlyExctractionShopDescriptionBlock");
             destroy.GetType().GetMethod("Click").Invoke(destroy, null);
             Assert.Contains("\"h\":1,\"akk\":1,\"sid\":1,\"js\":1,\"iid\":0", Request("act.cjr"));
             Assert.IsType<JewelryItemsPanel>(Active);
 
             Push("{\"e\":\"itm.add\",\"lst\":[{\"id\":12,\"c\":1}]}");
             tiles[0].RedButtonClick();
-            All<ShopItem>(Active).Single().Use();
+            FindAll<ShopItem>(Active).Single().Use();
             Assert.Contains("\"js\":1,\"iid\":12", Request("act.cjr"));
             Assert.IsType<JewelryItemsPanel>(Active);
         }
@@ -250,14 +209,14 @@ namespace Client.Tests
             BuildingPanel panel = OpenJewellery(1);
             var comb = (JewelryCombintionContent)panel.GetTabByIndex(1);
             var block = comb.CombinationBlock;
-            var slots = All<JewelryCombinationTile>(block);
+            var slots = FindAll<JewelryCombinationTile>(block);
             Assert.Equal(InfoState.CombineInfoBlock, comb.InfoBlock.CurrentState);
 
             comb.SelectJewel(2, MaterialClassType.Simple, 3);
             Assert.Equal(InfoState.NotEnoughtJewelError, comb.InfoBlock.CurrentState);
             Assert.False(block.CombineEnabled);
-            All<NotEnoughtJewelsErrorBlock>(comb).Single().GetJewelClick();
-            All<JewelryGetStonesBlock>(Assert.IsType<JewelryGetStonesInfoDialog>(Active)).Single().CloseClick();
+            FindAll<NotEnoughtJewelsErrorBlock>(comb).Single().GetJewelClick();
+            FindAll<JewelryGetStonesBlock>(Assert.IsType<JewelryGetStonesInfoDialog>(Active)).Single().CloseClick();
             Assert.IsType<BuildingPanel>(Active);
             comb.SelectJewel(1, MaterialClassType.Magic, 4);
             Assert.Equal(InfoState.LevelError, comb.InfoBlock.CurrentState);
@@ -268,15 +227,15 @@ namespace Client.Tests
 
             ClickGem(comb.ElementsBlock, 1, MaterialClassType.Simple);
             Assert.Equal(InfoState.ReadyToCombine, comb.InfoBlock.CurrentState);
-            Assert.Equal(new[] { true, false, false }, All<JewelryElement>(comb.ElementsBlock).Select(e => e.Selected));
+            Assert.Equal(new[] { true, false, false }, FindAll<JewelryElement>(comb.ElementsBlock).Select(e => e.Selected));
             string usual = Language.Forge_Dialog.Material_Types[(int)MaterialClassType.Usual];
-            Assert.Contains(usual, All<ReadyToCombineBlock>(comb).Single().OutputMaterialName);
+            Assert.Contains(usual, FindAll<ReadyToCombineBlock>(comb).Single().OutputMaterialName);
             Assert.True(block.CombineEnabled);
             block.CombineClick();
 
             Assert.Contains("\"e\":\"act.cjc\",\"cid\":1,\"jt\":1,\"ct\":2", Request("act.cjc"));
             Assert.Equal(InfoState.Result, comb.InfoBlock.CurrentState);
-            Assert.Contains(usual, All<CombineResultBlock>(comb).Single().OutputMaterialName);
+            Assert.Contains(usual, FindAll<CombineResultBlock>(comb).Single().OutputMaterialName);
             panel.SetTab(2);
             panel.SetTab(1);
             Assert.Equal(InfoState.CombineInfoBlock, comb.InfoBlock.CurrentState);
@@ -288,18 +247,18 @@ namespace Client.Tests
         {
             BuildingPanel panel = OpenJewellery(2);
             var safe = (JewelrySafeContent)panel.GetTabByIndex(2);
-            Func<IEnumerable<(int, MaterialClassType)>> tiles = () => All<JewelryElementContent>(safe).Select(e => (e.Type, e.ClassType));
+            Func<IEnumerable<(int, MaterialClassType)>> tiles = () => FindAll<JewelryElementContent>(safe).Select(e => (e.Type, e.ClassType));
             Assert.Equal(new[] { (1, MaterialClassType.Usual), (1, MaterialClassType.Simple), (2, MaterialClassType.Simple) }, tiles());
             Push("{\"e\":\"jwl.upd\",\"lst\":[{\"id\":3,\"cls\":[{\"id\":4,\"c\":1}]}]}");
             Assert.Equal((3, MaterialClassType.Magic), tiles().First());
 
             ClickGem(safe, 1, MaterialClassType.Usual);
             var dialog = GemDialog(JewelState.Combination);
-            Assert.Equal("[FF0000]x2", All<JewelryInformationIcon>(dialog).Single().StoneCount);
-            Assert.False(RedButtonEnabled(All<JewleryCombineButtons>(dialog).Single()));
+            Assert.Equal("[FF0000]x2", FindAll<JewelryInformationIcon>(dialog).Single().StoneCount);
+            Assert.False(RedButtonEnabled(FindAll<JewleryCombineButtons>(dialog).Single()));
             PanelManager.Back();
             ClickGem(safe, 1, MaterialClassType.Simple);
-            var fuse = All<JewleryCombineButtons>(GemDialog(JewelState.Combination)).Single();
+            var fuse = FindAll<JewleryCombineButtons>(GemDialog(JewelState.Combination)).Single();
             Assert.True(RedButtonEnabled(fuse));
             fuse.RedBtnClick();
 
@@ -316,7 +275,7 @@ namespace Client.Tests
             BuildingPanel panel = OpenJewellery(2);
             var comb = (JewelryCombintionContent)panel.GetTabByIndex(1);
             ClickGem(panel.GetTabByIndex(2), 1, MaterialClassType.Simple);
-            var fuse = All<JewleryCombineButtons>(Active).Single();
+            var fuse = FindAll<JewleryCombineButtons>(Active).Single();
             Assert.True(RedButtonEnabled(fuse));
             Push("{\"e\":\"jwl.upd\",\"lst\":[{\"id\":1,\"cls\":[{\"id\":1,\"c\":3}]}]}");
             Assert.False(RedButtonEnabled(fuse));
@@ -336,8 +295,8 @@ namespace Client.Tests
             comb.CombinationBlock.SpeedupClick();
             EngineFixture.RunFrames(2);
             var speedup = Assert.IsType<JewleryCraftSpeedupPanel>(Active);
-            Assert.Single(All<JewelryCraftSpeedupBlock>(speedup));
-            All<ResourceItem>(speedup).First(i => i.Item.Id == 1).Use();
+            Assert.Single(FindAll<JewelryCraftSpeedupBlock>(speedup));
+            FindAll<ResourceItem>(speedup).First(i => i.Item.Id == 1).Use();
             Assert.Contains("\"k\":\"j1\",\"iid\":1,\"m\":0", Request("act.cjs"));
 
             Push("{\"e\":\"jqe.del\",\"lst\":[{\"k\":\"j1\"}]}");
@@ -349,7 +308,7 @@ namespace Client.Tests
             Push("{\"e\":\"cqe.add\",\"lst\":[{\"k\":\"c1\",\"id\":1,\"cl\":3,\"st\":" + (now - 10) + ",\"et\":" + (now + 100) + "}]}");
             PanelManager.Instance.OpenPanel(typeof(CraftSpeedupPanel), new PanelData { CityId = 1, QueueKey = "c1" });
             EngineFixture.RunFrames(2);
-            All<ResourceItem>(Active).First(i => i.Item.Id == 2).Use();
+            FindAll<ResourceItem>(Active).First(i => i.Item.Id == 2).Use();
             Assert.Contains("\"k\":\"c1\",\"iid\":2", Request("act.csp"));
         }
 
@@ -389,7 +348,7 @@ namespace Client.Tests
                 data.Set("mainText", "Destroy?");
                 data.Set("isEquiped", worn);
                 PanelManager.Instance.OpenPanel(typeof(DisassembleItemDialog), data);
-                var yes = All<DisassembleitemControl>(Assert.IsType<DisassembleItemDialog>(Active)).Single();
+                var yes = FindAll<DisassembleitemControl>(Assert.IsType<DisassembleItemDialog>(Active)).Single();
                 Assert.Equal("Destroy?", yes.InformationText);
                 yes.YesClick();
 

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using GameServer;
 using Xunit;
 using static Client.Tests.EngineFixture;
 
@@ -11,40 +9,12 @@ namespace Client.Tests
     /// The mailbox opened by the HUD's mail button and the reports it opens, on the running program
     /// with the stand-in server's mail.
     /// </summary>
-    public class MailTests : IDisposable
+    public class MailTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
         public MailTests()
         {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            StartGame(_host.BalancerPort);
             Ngui.gui.Common.MailClick();
             RunFrames(2);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
-
-        private static List<T> FindAll<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T match)
-                {
-                    found.Add(match);
-                }
-                found.AddRange(FindAll<T>(child));
-            }
-            return found;
         }
 
         private static List<string> Rows() => FindAll<TextWithOrnament>(Active).ConvertAll(row => row.Text);
@@ -68,10 +38,7 @@ namespace Client.Tests
 
             FindAll<LoadMoreControl>(Active)[0].Click();
             RunUntil(() => Rows().Count == 5);
-            lock (_serverLog)
-            {
-                Assert.Contains("<- [{\"e\":\"act.mlg\",\"o\":3}]", _serverLog.ToString());
-            }
+            Assert.Contains("<- [{\"e\":\"act.mlg\",\"o\":3}]", ServerLog);
             Assert.StartsWith("[dca563]" + Language.Mail_Dialog.SuccessfulEspionage + " ", Rows()[3]);
             Assert.StartsWith("Ivar: welcome to the Northmen ", Rows()[4]);
             Assert.Empty(FindAll<LoadMoreControl>(Active));
@@ -103,7 +70,7 @@ namespace Client.Tests
         public void ReportPushedWhileTheGameRunsAppearsAtTheTop()
         {
             long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            _host.Push("{\"e\":\"mal.add\",\"c\":6,\"lst\":[{\"k\":\"m6\",\"t\":" + now + ",\"rp\":{\"iam\":true,\"tp\":1,\"bt\":{\"tp\":1,\"rt\":2,"
+            Host.Push("{\"e\":\"mal.add\",\"c\":6,\"lst\":[{\"k\":\"m6\",\"t\":" + now + ",\"rp\":{\"iam\":true,\"tp\":1,\"bt\":{\"tp\":1,\"rt\":2,"
                 + "\"att\":{\"usr\":{\"id\":1,\"loc\":{\"tp\":2}},\"un\":[]},\"def\":{\"usr\":{\"id\":5,\"loc\":{\"tp\":2}},\"un\":[]}}}}]}");
 
             RunUntil(() => Rows().Count == 4);

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Text.RegularExpressions;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
-using GameServer;
 using SimpleJson;
 using UnityEngine;
 using Xunit;
@@ -17,34 +15,8 @@ namespace Client.Tests
     /// running program with the stand-in server's player (60 warriors, 40 archers and 20 riders, 20
     /// warriors in training as u1, the wood camp b5 in construction, the hero Ragnar in town).
     /// </summary>
-    public class MilitaryTests : IDisposable
+    public class MilitaryTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public MilitaryTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static DynamicPanel Active
-        {
-            get { return PanelManager.Instance.ActivePanel; }
-        }
-
-        private string ServerLog
-        {
-            get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
         /// <summary>
         /// JSON written with ' for ", and @+N / @-N for the server time N seconds from now.
         /// </summary>
@@ -53,15 +25,17 @@ namespace Client.Tests
             return Regex.Replace(text.Replace('\'', '"'), "@([+-][0-9]+)", m => ((long)CoreBase.Game.ServerTime + int.Parse(m.Groups[1].Value)).ToString());
         }
 
-        private static void Push(string json)
+        /// <summary>
+        /// Pushes JSON written as Json reads it.
+        /// </summary>
+        private static void PushQuoted(string json)
         {
-            CoreBase.Server.ProcessMessage("[" + Json(json) + "]");
-            EngineFixture.RunFrames(2);
+            Push(Json(json));
         }
 
         private static void Build(string key, int id, int level)
         {
-            Push("{'e':'bld.add','cid':1,'lst':[{'k':'" + key + "','id':" + id + ",'l':" + level + ",'p':" + id + "}]}");
+            PushQuoted("{'e':'bld.add','cid':1,'lst':[{'k':'" + key + "','id':" + id + ",'l':" + level + ",'p':" + id + "}]}");
         }
 
         private void AssertSent(string request, params string[] parameters)
@@ -72,26 +46,6 @@ namespace Client.Tests
             {
                 Assert.Contains(Json(parameter), line);
             }
-        }
-
-        private static List<T> FindAll<T>(DynamicControl control, List<T> found = null) where T : DynamicControl
-        {
-            found = found ?? new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T)
-                {
-                    found.Add((T)child);
-                }
-                FindAll(child, found);
-            }
-            return found;
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = FindAll<T>(control);
-            return found.Count > 0 ? found[0] : null;
         }
 
         private static DynamicPanel Open(Type panel, PanelData data)
@@ -156,7 +110,7 @@ namespace Client.Tests
             AssertSent("act.urm", "'uid':2", "'c':25");
             Assert.Null(PanelManager.Instance.GetPanel<UnitPanel>());
             OpenUnit(2, false, true);
-            Push("{'e':'unt.upd','cid':1,'lst':[{'id':2,'c':0}]}");
+            PushQuoted("{'e':'unt.upd','cid':1,'lst':[{'id':2,'c':0}]}");
             Assert.Null(PanelManager.Instance.GetPanel<UnitPanel>());
         }
 
@@ -176,7 +130,7 @@ namespace Client.Tests
             Assert.Equal(Language.Units_Dialog.UnitsTrainingInProgress, Active.Data.Get<string>("caption"));
             PanelManager.Back();
 
-            Push("{'e':'uqe.del','cid':1,'lst':[{'k':'u1'}]}");
+            PushQuoted("{'e':'uqe.del','cid':1,'lst':[{'k':'u1'}]}");
             train.ImproveClick();
             AssertSent("act.ubu", "'uid':2", "'c':10", "'o':1");
             RunUntil(() => Active is BuildingPanel);
@@ -189,7 +143,7 @@ namespace Client.Tests
         {
             UnitPanel page = OpenUnit(1, true, false);
             Assert.False(Find<BarrackTrainBlock>(page).Visible);
-            Push("{'e':'uqe.del','cid':1,'lst':[{'k':'u1'}]}");
+            PushQuoted("{'e':'uqe.del','cid':1,'lst':[{'k':'u1'}]}");
             var train = Find<BarrackTrainBlock>(page);
             Assert.True(train.Visible);
 
@@ -198,7 +152,7 @@ namespace Client.Tests
             train.ImproveClick();
             Assert.IsType<SimpleResourcesShopPanel>(Active);
             PanelManager.Back();
-            Push("{'e':'usr.upd','m':50}");
+            PushQuoted("{'e':'usr.upd','m':50}");
             train.DonateImproveClick();
             Assert.Equal(Language.Message.ImpossibleToPerformActionNotEnoughGoldGoToBankToBuyGold, Active.Data.Get<string>("text"));
             Assert.DoesNotContain("act.ubu", ServerLog);
@@ -213,7 +167,7 @@ namespace Client.Tests
             Assert.Equal((string)Language.Units.Name[3], page.Caption);
             Assert.EndsWith(" 20", Find<UnitDescriptionBlock>(page).AdditionalInfo);
             Assert.False(requirements.Visible);
-            Push("{'e':'bld.del','cid':1,'lst':[{'k':'b6'}]}");
+            PushQuoted("{'e':'bld.del','cid':1,'lst':[{'k':'b6'}]}");
             Assert.True(requirements.Visible);
             Assert.Single(FindAll<RequirementBlock.Row>(requirements));
             Assert.False(Find<BarrackTrainBlock>(page).Visible);
@@ -232,7 +186,7 @@ namespace Client.Tests
             var market = AddToPanel(new BuildingDescriptionBlock(), BuildingData(10));
             Assert.Equal(string.Empty, market.AdditionalInfo);
             Assert.False(market.IsLock);
-            Push("{'e':'bld.del','cid':1,'lst':[{'k':'b1'}]}");
+            PushQuoted("{'e':'bld.del','cid':1,'lst':[{'k':'b1'}]}");
             Assert.True(market.IsLock);
         }
 
@@ -252,7 +206,7 @@ namespace Client.Tests
             PanelManager.Back();
             Assert.DoesNotContain("act.bup", ServerLog);
 
-            Push("{'e':'bqe.del','cid':1,'lst':[{'k':'b5'}]}");
+            PushQuoted("{'e':'bqe.del','cid':1,'lst':[{'k':'b5'}]}");
             Assert.True(improve.CanImprove);
             improve.ImproveClick();
             AssertSent("act.bup", "'k':'b1'", "'o':1");
@@ -263,7 +217,7 @@ namespace Client.Tests
         [Fact]
         public void NewBuildingIsBuiltOnItsPlaceAndASecondSingletonIsNotOffered()
         {
-            Push("{'e':'bqe.del','cid':1,'lst':[{'k':'b5'}]}");
+            PushQuoted("{'e':'bqe.del','cid':1,'lst':[{'k':'b5'}]}");
             var market = AddToPanel(new BuildingImproveBlock(), BuildingData(10, 20));
             Assert.Equal(Language.BuildingInfo.CostOfConstraction, market.ImproveText);
             market.ImproveClick();
@@ -283,13 +237,13 @@ namespace Client.Tests
             // 480 s left: the 1 h item fits before the 5 min one.
             Assert.Equal(new[] { 2, 1 }, items.ConvertAll(i => i.Item.Id));
             Assert.True(items[0].Selected);
-            Push("{'e':'uqe.upd','cid':1,'lst':[{'k':'u1','id':1,'c':20,'st':@-120,'et':@+200}]}");
+            PushQuoted("{'e':'uqe.upd','cid':1,'lst':[{'k':'u1','id':1,'c':20,'st':@-120,'et':@+200}]}");
             EngineFixture.RunFrames(40);
             Assert.True(items[1].SuitableMarkVisible);
             Assert.False(items[0].SuitableMarkVisible);
             items[0].Use();
             AssertSent("act.usp", "'k':'u1'", "'iid':2");
-            Push("{'e':'uqe.del','cid':1,'lst':[{'k':'u1'}]}");
+            PushQuoted("{'e':'uqe.del','cid':1,'lst':[{'k':'u1'}]}");
             Assert.Null(Active);
         }
 
@@ -304,7 +258,7 @@ namespace Client.Tests
             AssertSent("act.bsp", "'k':'b5'", "'iid':1");
             PanelManager.CloseAll();
 
-            Push("{'e':'bde.add','cid':1,'lst':[{'k':'b4','id':2,'l':1,'p':4,'st':@-10,'et':@+100}]}");
+            PushQuoted("{'e':'bde.add','cid':1,'lst':[{'k':'b4','id':2,'l':1,'p':4,'st':@-10,'et':@+100}]}");
             PanelManager.ShowBuildingSpeedup(1, "b4", true);
             EngineFixture.RunFrames(2);
             FindAll<ResourceItem>(Active)[0].Use();
@@ -315,7 +269,7 @@ namespace Client.Tests
         public void MarchSpeedupListsMarchItemsAndLeadsFromTheCollectingNoticeToTheMarches()
         {
             Build("cc", 16, 1);
-            Push("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':1,'dr':3,'loc':{'tp':4,'x':3,'y':4,'z':1},'un':[{'id':1,'c':10}],'st':@-10,'et':@+100}]}");
+            PushQuoted("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':1,'dr':3,'loc':{'tp':4,'x':3,'y':4,'z':1},'un':[{'id':1,'c':10}],'st':@-10,'et':@+100}]}");
             PanelManager.ShowMarchSpeedup(1, "m1");
             EngineFixture.RunFrames(2);
             var panel = Assert.IsType<MarchSpeedupPanel>(Active);
@@ -335,7 +289,7 @@ namespace Client.Tests
         public void EmbassyListsReinforcementsAndSendsOneBackAfterConfirmation()
         {
             Build("em", 11, 1);
-            Push("{'e':'rnf.add','cid':1,'lst':[{'k':'r9','usr':{'id':5,'n':'Ivar','pw':900},'un':[{'id':1,'c':30},{'id':2,'c':12,'ls':2}]},"
+            PushQuoted("{'e':'rnf.add','cid':1,'lst':[{'k':'r9','usr':{'id':5,'n':'Ivar','pw':900},'un':[{'id':1,'c':30},{'id':2,'c':12,'ls':2}]},"
                 + "{'k':'r8','asid':'a1','usr':{'id':6,'n':'Sven','pw':1200},'un':[{'id':3,'c':8}]}]}");
             BuildingPanel embassy = OpenBuilding("em", 1);
             var row = Assert.Single(FindAll<EmbassyClassListItem>(embassy.GetTabByIndex(1)));
@@ -354,7 +308,7 @@ namespace Client.Tests
             Find<AlertDialogContent>(Active).FirstButtonClick();
             AssertSent("act.mrd", "'k':'r9'");
             Assert.Same(details, Active);
-            Push("{'e':'rnf.del','cid':1,'lst':[{'k':'r9'}]}");
+            PushQuoted("{'e':'rnf.del','cid':1,'lst':[{'k':'r9'}]}");
             Assert.Same(embassy, Active);
             Assert.Empty(FindAll<EmbassyClassListItem>(embassy.GetTabByIndex(1)));
             Assert.True(Find<MessageBlock>(embassy.GetTabByIndex(1)).Visible);
@@ -365,7 +319,7 @@ namespace Client.Tests
         {
             const string enemy = "{'k':'f1','tp':1,'dr':5,'loc':{'tp':3,'x':100,'y':100,'z':1},'usr':{'id':9,'n':'Halfdan'},'un':[{'id':2,'c':7}],'st':@-10,'et':@+50}";
             Build("cc", 16, 1);
-            Push("{'e':'mrc.add','cid':1,'flst':[" + enemy + "],'lst':[{'k':'m1','tp':1,'dr':5,'loc':{'tp':4,'x':3,'y':4,'z':1},'hh':true,"
+            PushQuoted("{'e':'mrc.add','cid':1,'flst':[" + enemy + "],'lst':[{'k':'m1','tp':1,'dr':5,'loc':{'tp':4,'x':3,'y':4,'z':1},'hh':true,"
                 + "'un':[{'id':1,'c':10}],'st':@-10,'et':@+100}]}");
             BuildingPanel panel = OpenBuilding("cc", 3);
             var infos = FindAll<CommandCenterMarchInfo>(panel);
@@ -384,11 +338,11 @@ namespace Client.Tests
             Assert.Single(FindAll<SimpleTextBlock>(armies[1]));
 
             Build("wt", 13, 12);
-            Push("{'e':'mrc.upd','cid':1,'lst':[],'flst':[" + enemy + "]}");
+            PushQuoted("{'e':'mrc.upd','cid':1,'lst':[],'flst':[" + enemy + "]}");
             Assert.Equal(texts.Little, Assert.Single(FindAll<ArmyUnit>(armies[1])).Count);
             infos[1].DetailBtnClick();
             AssertSent("act.stt", "'uid':9");
-            Push("{'e':'usr.stt','usr':{'id':9,'n':'Halfdan'},'hr':{'n':'Bersi','l':2}}");
+            PushQuoted("{'e':'usr.stt','usr':{'id':9,'n':'Halfdan'},'hr':{'n':'Bersi','l':2}}");
             Assert.IsType<EnemyPlayerPanel>(Active);
         }
 
@@ -419,17 +373,17 @@ namespace Client.Tests
 
             AssertSent("act.asl");
             Assert.True(Find<MessageBlock>(list).Visible);
-            Push("{'e':'ast.add','lst':[{'id':'a1'},{'id':'a2'}]}");
+            PushQuoted("{'e':'ast.add','lst':[{'id':'a1'},{'id':'a2'}]}");
             Assert.Equal(2, FindAll<AssaultListItem>(list).Count);
             Assert.True(list.IsProgressActive);
             Assert.False(Find<MessageBlock>(list).Visible);
-            Push("{'e':'ast.del','asid':'a1'}");
+            PushQuoted("{'e':'ast.del','asid':'a1'}");
             var item = Assert.Single(FindAll<AssaultListItem>(list));
             Assert.Equal("a2", item.AssaultId);
             item.Click();
             EngineFixture.RunFrames(2);
             Assert.IsType<AssaultDetailsPanel>(Active);
-            Push("{'e':'aln.del','lst':[{'id':7}]}");
+            PushQuoted("{'e':'aln.del','lst':[{'id':7}]}");
             Assert.Null(Active);
         }
 
@@ -437,7 +391,7 @@ namespace Client.Tests
         public void SendResourcesKeepsTheTotalUnderTheMarketCapAndSendsTheRest()
         {
             Build("mk", 10, 1);
-            Push("{'e':'cty.res','cid':1,'lst':[{'id':1,'v':9000,'cp':20000},{'id':2,'v':9000,'cp':20000}]}");
+            PushQuoted("{'e':'cty.res','cid':1,'lst':[{'id':1,'v':9000,'cp':20000},{'id':2,'v':9000,'cp':20000}]}");
             PanelManager.OpenSendResourcePanel(new AllianceMemberData(JSON.Parse(Json("{'usr':{'id':2,'n':'Bjorn','loc':{'x':5,'y':6,'z':1}}}"))), 1);
             EngineFixture.RunFrames(2);
             var rows = FindAll<SendResourceItem>(Active);
@@ -475,11 +429,11 @@ namespace Client.Tests
             hero.SendClick();
             Assert.False(sent[sent.Count - 1]);
             Assert.True(hero.EffectEnable);
-            Push("{'e':'her.stt','cid':1,'hs':1}");
+            PushQuoted("{'e':'her.stt','cid':1,'hs':1}");
             Assert.True(hero.HeroBusy);
             hero.SendClick();
             Assert.False(hero.SendHero);
-            Push("{'e':'fnm.add','cid':1,'fid':4,'fs':0}");
+            PushQuoted("{'e':'fnm.add','cid':1,'fid':4,'fs':0}");
             Assert.True(hero.FantomActivated);
             Assert.False(hero.HeroBusy);
             Assert.True(hero.SendHero);
@@ -529,7 +483,7 @@ namespace Client.Tests
             PanelManager.Back();
             info.DetailBtnClick();
             AssertSent("act.stt", "'uid':9");
-            Push("{'e':'usr.stt','usr':{'id':9,'n':'Halfdan'},'hr':{'n':'Bersi','l':2}}");
+            PushQuoted("{'e':'usr.stt','usr':{'id':9,'n':'Halfdan'},'hr':{'n':'Bersi','l':2}}");
             Assert.IsType<EnemyPlayerPanel>(Active);
 
             var empty = new WorldLocationData(JSON.Parse(Json("{'tp':1,'x':3,'y':5,'z':1}")));

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using Braredex.Vikings.Server.API.Dictionary;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using BT = DictionaryInfo.BuildingType;
@@ -15,32 +13,14 @@ namespace Client.Tests
     /// The research pages and trees, the battle, monster and march reports, and the hospital's
     /// recovery and resurrection tabs, on the running program with the stand-in server's player.
     /// </summary>
-    public class ResearchHospitalTests : IDisposable
+    public class ResearchHospitalTests : GameTest
     {
         private const string Battle = "{\"iam\":true,\"tp\":1,\"bt\":{\"tp\":1,\"rt\":1,"
             + "\"att\":{\"usr\":{\"id\":1,\"n\":\"Me\",\"pw\":1000,\"loc\":{\"tp\":2}},\"hr\":{\"n\":\"Ragnar\",\"l\":3,\"xp\":100,\"rxp\":20},"
             + "\"un\":[{\"id\":1,\"c\":50,\"ls\":10},{\"id\":2,\"c\":20,\"ls\":0}],\"bn\":[{\"id\":1,\"v\":5}]},"
             + "\"def\":{\"usr\":{\"id\":2,\"n\":\"Foe\",\"loc\":{\"tp\":2}},\"un\":[{\"id\":1,\"c\":30,\"ls\":30}],\"bn\":[],\"wd\":10}}}";
 
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public ResearchHospitalTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
         private static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-
-        private static DynamicPanel Active => PanelManager.Instance.ActivePanel;
 
         /// <summary>
         /// Waits until the server has received the request, and returns its line of the log.
@@ -50,20 +30,11 @@ namespace Client.Tests
             string log = string.Empty, request = "<- [{\"e\":\"" + action + "\"";
             RunUntil(() =>
             {
-                lock (_serverLog)
-                {
-                    log = _serverLog.ToString();
-                }
+                log = ServerLog;
                 return log.Contains(request);
             });
             int start = log.IndexOf(request);
             return log.Substring(start, log.IndexOf('\n', start) - start);
-        }
-
-        private static void Push(string message)
-        {
-            CoreBase.Server.ProcessMessage(message);
-            EngineFixture.RunFrames(2);
         }
 
         private static DynamicPanel Open(Action opener)
@@ -72,22 +43,6 @@ namespace Client.Tests
             EngineFixture.RunFrames(2);
             return Active;
         }
-
-        private static List<T> FindAll<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T match)
-                {
-                    found.Add(match);
-                }
-                found.AddRange(FindAll<T>(child));
-            }
-            return found;
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl => FindAll<T>(control)[0];
 
         private static DynamicPanel OpenReport(string mail)
         {
@@ -144,7 +99,7 @@ namespace Client.Tests
 
             improve.DonateImproveClick();
             Assert.Contains("\"rt\":1", Sent("act.rup"));
-            Push("[{\"e\":\"rqu.del\",\"lst\":[{\"k\":\"q1\",\"id\":35,\"l\":2}]}]");
+            Push("{\"e\":\"rqu.del\",\"lst\":[{\"k\":\"q1\",\"id\":35,\"l\":2}]}");
             Assert.True(improve.CanImprove);
         }
 
@@ -163,7 +118,7 @@ namespace Client.Tests
             Assert.Contains("\"k\":\"q1\"", Sent("act.rsu"));
             PanelManager.Back();
 
-            Push("[{\"e\":\"rqu.upd\",\"lst\":[{\"k\":\"q1\",\"id\":35,\"l\":2,\"st\":" + (Now - 200) + ",\"et\":" + (Now + 20) + "}]}]");
+            Push("{\"e\":\"rqu.upd\",\"lst\":[{\"k\":\"q1\",\"id\":35,\"l\":2,\"st\":" + (Now - 200) + ",\"et\":" + (Now + 20) + "}]}");
             Assert.True(progress.FreeBoostEnabled);
             progress.FreeBoostClick();
             Sent("act.rcm");
@@ -191,12 +146,12 @@ namespace Client.Tests
         [Fact]
         public void ResearchPageBranchesOnBoostMaxLevelValuelessBonusAndUnmetRequirements()
         {
-            Push("[{\"e\":\"bst.add\",\"lst\":[{\"id\":36,\"v\":1,\"st\":" + (Now - 60) + ",\"et\":" + (Now + 3600) + "}]}]");
+            Push("{\"e\":\"bst.add\",\"lst\":[{\"id\":36,\"v\":1,\"st\":" + (Now - 60) + ",\"et\":" + (Now + 3600) + "}]}");
             Find<ResearchImproveBlock>(Open(() => PanelManager.OpenResearches(1, ResearchType.MeleeTraining1))).ImproveClick();
             Assert.IsType<ResearchesPanel>(Active);
             Sent("act.rup");
 
-            Push("[{\"e\":\"rsr.upd\",\"lst\":[{\"id\":30,\"l\":2}]}]");
+            Push("{\"e\":\"rsr.upd\",\"lst\":[{\"id\":30,\"l\":2}]}");
             DynamicPanel page = Open(() => PanelManager.OpenResearches(1, ResearchType.FoodProductionBonus));
             Assert.False(Find<ResearchImproveBlock>(page).Visible || Find<ResearchRequirementBlock>(page).Visible);
             Assert.Equal((string)Language.Researches_Dialog.Bonuses, Find<ResearchBonusBlock>(page).Caption);
@@ -205,7 +160,7 @@ namespace Client.Tests
             ResearchBonusItem value = Find<ResearchBonusItem>(Open(() => PanelManager.OpenResearches(1, ResearchType.Rune_Of_Valor)));
             Assert.Equal((string.Empty, false), (value.CurrentBonusValue, value.IsScrollBar));
 
-            Push("[{\"e\":\"bld.del\",\"cid\":1,\"lst\":[{\"k\":\"b8\"}]}]");
+            Push("{\"e\":\"bld.del\",\"cid\":1,\"lst\":[{\"k\":\"b8\"}]}");
             page = Open(() => PanelManager.OpenResearches(1, ResearchType.Spy));
             Assert.True(Find<ResearchRequirementBlock>(page).Visible && !Find<ResearchImproveBlock>(page).Visible);
         }
@@ -230,14 +185,14 @@ namespace Client.Tests
             Assert.Equal(("12", 12), (Kill("TotalUnitText"), Kill("SelectedUnitsNumber")));
             Kill("SliderValue", 0.5f);
             Assert.Equal(6, Kill("SelectedUnitsNumber"));
-            Push("[{\"e\":\"rcv.upd\",\"cid\":1,\"lst\":[{\"id\":1,\"c\":8}]}]");
+            Push("{\"e\":\"rcv.upd\",\"cid\":1,\"lst\":[{\"id\":1,\"c\":8}]}");
             Assert.Equal(("8", 4), (Kill("TotalUnitText"), Kill("SelectedUnitsNumber")));
             Kill("KillClick");
             Assert.Contains("\"uid\":1,\"c\":4", Sent("act.rru"));
             Assert.IsType<BuildingPanel>(Active);
 
             Open(FindAll<HospitalUnitItem>(hospital.GetTabByIndex(0))[1].KillClick);
-            Push("[{\"e\":\"rcv.del\",\"cid\":1,\"lst\":[{\"id\":1},{\"id\":2}]}]");
+            Push("{\"e\":\"rcv.del\",\"cid\":1,\"lst\":[{\"id\":1},{\"id\":2}]}");
             Assert.IsType<BuildingPanel>(Active);
             Assert.Empty(FindAll<HospitalUnitItem>(hospital.GetTabByIndex(0)));
             Assert.NotNull(Find<HospitalMessageBlock>(hospital.GetTabByIndex(0)));
@@ -262,7 +217,7 @@ namespace Client.Tests
 
             progress.CancelClick();
             Assert.IsType<AlertDialog>(Active);
-            Push("[{\"e\":\"rqe.del\",\"cid\":1,\"lst\":[{\"k\":\"r1\",\"cid\":1}]}]");
+            Push("{\"e\":\"rqe.del\",\"cid\":1,\"lst\":[{\"k\":\"r1\",\"cid\":1}]}");
             Assert.IsType<BuildingPanel>(Active);
         }
 
@@ -274,7 +229,7 @@ namespace Client.Tests
             HospitalResurrectBlock summary = Find<HospitalResurrectBlock>(content);
             Assert.False(summary.Visible || FindAll<HospitalMessageBlock>(content).Count == 0);
 
-            Push("[{\"e\":\"sun.add\",\"cid\":1,\"lst\":[{\"id\":1,\"c\":10},{\"id\":2,\"c\":4}]}]");
+            Push("{\"e\":\"sun.add\",\"cid\":1,\"lst\":[{\"id\":1,\"c\":10},{\"id\":2,\"c\":4}]}");
             List<HospitalUnitResurrectionItem> rows = FindAll<HospitalUnitResurrectionItem>(content);
             Assert.Equal(("0 ", " 14", true), (summary.SelectedUnitsText, summary.TotalUnitsText, summary.IsSelectAllVisibility));
             summary.DonateImproveClick();
@@ -288,12 +243,12 @@ namespace Client.Tests
             rows[1].SelectedUnitsNumber = 4;
             Assert.Equal(("4 ", "4"), (summary.SelectedUnitsText, summary.DonatePrice));
 
-            Push("[{\"e\":\"usr.upd\",\"m\":3}]");
+            Push("{\"e\":\"usr.upd\",\"m\":3}");
             summary.DonateImproveClick();
             Assert.IsType<AlertDialog>(Active);
             Assert.Equal(DepositTriggerType.RecoverUnits, BillingStatistics.TriggerType);
             PanelManager.Back();
-            Push("[{\"e\":\"usr.upd\",\"m\":500}]");
+            Push("{\"e\":\"usr.upd\",\"m\":500}");
             summary.DonateImproveClick();
             Assert.Contains("\"u\":[{\"uid\":2,\"c\":4}]", Sent("act.rsr"));
         }
@@ -364,7 +319,7 @@ namespace Client.Tests
             var low = host.AddChild(new ReportArmyDetailsInformation(march));
             Assert.Equal(new[] { "+10%" }, FindAll<ArmyBonusItem>(low).ConvertAll(b => b.BonusValue));
 
-            Push("[{\"e\":\"bld.add\",\"cid\":1,\"lst\":[{\"k\":\"b20\",\"id\":13,\"l\":17,\"p\":20}]}]");
+            Push("{\"e\":\"bld.add\",\"cid\":1,\"lst\":[{\"k\":\"b20\",\"id\":13,\"l\":17,\"p\":20}]}");
             var high = host.AddChild(new ReportArmyDetailsInformation(march));
             List<ArmyBonusItem> rows = FindAll<ArmyBonusItem>(high);
             Assert.Equal(new[] { "+5%", "+3%", "+10%" }, rows.ConvertAll(b => b.BonusValue));
@@ -390,8 +345,8 @@ namespace Client.Tests
         [Fact]
         public void ResurrectionDiscountOfACompetitionShowsItsBadge()
         {
-            Push("[{\"e\":\"sun.add\",\"cid\":1,\"lst\":[{\"id\":1,\"c\":10},{\"id\":2,\"c\":4}]}]");
-            Push("[{\"e\":\"cmp.add\",\"lst\":[{\"id\":5,\"tp\":1,\"ss\":3,\"ft\":" + (Now + 3600) + ",\"bn\":[{\"id\":57,\"v\":50}]}]}]");
+            Push("{\"e\":\"sun.add\",\"cid\":1,\"lst\":[{\"id\":1,\"c\":10},{\"id\":2,\"c\":4}]}");
+            Push("{\"e\":\"cmp.add\",\"lst\":[{\"id\":5,\"tp\":1,\"ss\":3,\"ft\":" + (Now + 3600) + ",\"bn\":[{\"id\":57,\"v\":50}]}]}");
             HospitalResurrectBlock summary = Find<HospitalResurrectBlock>(OpenHospital(1));
             summary.SelectAllClick();
 
@@ -403,10 +358,10 @@ namespace Client.Tests
         [Fact]
         public void HospitalOfAnotherCityShowsAndSpeedsUpItsOwnRecovery()
         {
-            Push("[{\"e\":\"cty.add\",\"lst\":[{\"id\":2,\"tp\":1,\"x\":200,\"y\":200,\"z\":1}]}]");
-            Push("[{\"e\":\"bld.add\",\"cid\":2,\"lst\":[{\"k\":\"h2\",\"id\":15,\"l\":1,\"p\":1}]}]");
-            Push("[{\"e\":\"rqe.add\",\"cid\":2,\"lst\":[{\"k\":\"r2\",\"cid\":2,\"un\":[{\"id\":1,\"c\":7}],\"st\":" + (Now - 60) + ",\"et\":" + (Now + 7140) + "}]}]");
-            Push("[{\"e\":\"rqe.del\",\"cid\":1,\"lst\":[{\"k\":\"r1\",\"cid\":1}]}]");
+            Push("{\"e\":\"cty.add\",\"lst\":[{\"id\":2,\"tp\":1,\"x\":200,\"y\":200,\"z\":1}]}");
+            Push("{\"e\":\"bld.add\",\"cid\":2,\"lst\":[{\"k\":\"h2\",\"id\":15,\"l\":1,\"p\":1}]}");
+            Push("{\"e\":\"rqe.add\",\"cid\":2,\"lst\":[{\"k\":\"r2\",\"cid\":2,\"un\":[{\"id\":1,\"c\":7}],\"st\":" + (Now - 60) + ",\"et\":" + (Now + 7140) + "}]}");
+            Push("{\"e\":\"rqe.del\",\"cid\":1,\"lst\":[{\"k\":\"r1\",\"cid\":1}]}");
             ProgressBlock progress = Find<ProgressBlock>(OpenHospital(0, 2));
 
             Assert.Contains("7", progress.Title);

@@ -1,7 +1,5 @@
 using System;
-using System.IO;
 using Braredex.Vikings.Server.API.Dictionary;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Client.Tests.EngineFixture;
@@ -12,42 +10,8 @@ namespace Client.Tests
     /// The item shop, the boost and building dialogs, the tiles and the resource statistics, on the
     /// running program with the stand-in server's player.
     /// </summary>
-    public class ShopTests : IDisposable
+    public class ShopTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public ShopTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private string ServerLog
-        {
-            get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl
-        {
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                T found = child as T ?? Find<T>(child);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
-        }
-
         private static DynamicPanel Open(Type panel, PanelData data)
         {
             PanelManager.Instance.OpenPanel(panel, data);

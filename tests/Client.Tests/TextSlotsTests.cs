@@ -1,7 +1,3 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Client.Tests.EngineFixture;
@@ -13,39 +9,14 @@ namespace Client.Tests
     /// stand-in server's player (the castle b1 at level 2 of 3, the wood camp b5 in construction
     /// to level 2).
     /// </summary>
-    public class TextSlotsTests : IDisposable
+    public class TextSlotsTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-
-        public TextSlotsTests()
+        /// <summary>
+        /// Pushes JSON written with ' for ".
+        /// </summary>
+        private static void PushQuoted(string json)
         {
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static void Push(string json)
-        {
-            CoreBase.Server.ProcessMessage("[" + json.Replace('\'', '"') + "]");
-            EngineFixture.RunFrames(2);
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl
-        {
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                T found = child as T ?? Find<T>(child);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
+            Push(json.Replace('\'', '"'));
         }
 
         private static DynamicPanel OpenBuilding(string key, int tab)
@@ -61,8 +32,8 @@ namespace Client.Tests
             Assert.Equal("Level of building: 2 of 3", Find<BuildingDescriptionBlock>(OpenBuilding("b1", 0)).AdditionalInfo);
             PanelManager.CloseAll();
 
-            Push("{'e':'bld.add','cid':1,'lst':[{'k':'cc','id':16,'l':1,'p':16}]}");
-            Push("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':3,'dr':5,'loc':{'tp':3,'x':5,'y':6,'z':1,'usr':{'id':9,'n':'Halfdan'}},"
+            PushQuoted("{'e':'bld.add','cid':1,'lst':[{'k':'cc','id':16,'l':1,'p':16}]}");
+            PushQuoted("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':3,'dr':5,'loc':{'tp':3,'x':5,'y':6,'z':1,'usr':{'id':9,'n':'Halfdan'}},"
                 + "'un':[{'id':1,'c':10}],'st':" + ((long)CoreBase.Game.ServerTime - 10) + ",'et':" + ((long)CoreBase.Game.ServerTime + 100) + "}]}");
             string city = (string)Language.Locations.Name[3] + " " + Helper.CoordToUIString(new Point(5, 6, 1), true);
             Assert.Equal("[FFE49C]You sent resources to jarl [-][FEDF03]Halfdan[-][FFE49C] in city [-][FEDF03]" + city + "[-][FFE49C][-]",
@@ -74,7 +45,7 @@ namespace Client.Tests
         {
             Server.PopupEventData popup = null;
             CoreBase.Server.Notification.NotificationReceived += p => popup = p;
-            Push("{'e':'usr.ntf','t':2,'rid':1,'l':12}");
+            PushQuoted("{'e':'usr.ntf','t':2,'rid':1,'l':12}");
             Assert.Equal("[FFE49C]Notifications 2: [-][ffffff]" + (string)Language.Researches.Name[1] + "[-][FFE49C], [-][ffffff]12[-][FFE49C][-]",
                 popup.NotificationText);
 

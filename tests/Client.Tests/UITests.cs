@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using GameServer;
 using UnityEngine;
 using Xunit;
 using static Client.Tests.EngineFixture;
@@ -11,32 +9,12 @@ namespace Client.Tests
     /// <summary>
     /// Panels, dialogs, lists and the services of the UI, on the running program.
     /// </summary>
-    public class UITests : IDisposable
+    public class UITests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-
         public UITests()
+            : base(false)
         {
             EngineFixture.StartWithoutServer();
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl
-        {
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                T found = child as T ?? Find<T>(child);
-                if (found != null)
-                {
-                    return found;
-                }
-            }
-            return null;
         }
 
         [Fact]
@@ -81,8 +59,7 @@ namespace Client.Tests
         [Fact]
         public void LoadScreenFollowsTheStartAndHeroLevelUpShowsThePopup()
         {
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
+            StartGame();
             Assert.Equal(0.9f, Ngui.gui.LoadScreenPanel.Progress);
             Assert.Equal(CoreBase.Params.LoginId, Ngui.gui.LoadScreenPanel.UserID);
 

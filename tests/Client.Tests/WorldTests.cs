@@ -1,9 +1,5 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
-using GameServer;
 using Xunit;
 using static Client.Tests.EngineFixture;
 
@@ -15,54 +11,8 @@ namespace Client.Tests
     /// town at 110:100 with a title, a gold mine at 105:95, a peace treaty, Halfdan's march f1 with
     /// a wall defence of 10, two bookmarks).
     /// </summary>
-    public class WorldTests : IDisposable
+    public class WorldTests : GameTest
     {
-        private readonly GameServerHost _host = new GameServerHost();
-        private readonly StringWriter _serverLog = new StringWriter();
-
-        public WorldTests()
-        {
-            _host.Log = _serverLog;
-            _host.Start(0, 0, Path.Combine(AppContext.BaseDirectory, "data.json"));
-            EngineFixture.StartGame(_host.BalancerPort);
-        }
-
-        public void Dispose()
-        {
-            PanelManager.CloseAll();
-            _host.Stop();
-        }
-
-        private static DynamicPanel Active
-        {
-            get { return PanelManager.Instance.ActivePanel; }
-        }
-
-        private string ServerLog
-        {
-            get { lock (_serverLog) { return _serverLog.ToString(); } }
-        }
-
-        private static List<T> FindAll<T>(DynamicControl control, List<T> found = null) where T : DynamicControl
-        {
-            found = found ?? new List<T>();
-            foreach (DynamicControl child in control.GetChilds<DynamicControl>())
-            {
-                if (child is T)
-                {
-                    found.Add((T)child);
-                }
-                FindAll(child, found);
-            }
-            return found;
-        }
-
-        private static T Find<T>(DynamicControl control) where T : DynamicControl
-        {
-            List<T> found = FindAll<T>(control);
-            return found.Count > 0 ? found[0] : null;
-        }
-
         private static void Click(string buttonText)
         {
             FindAll<TextWithOrnamentAndButton>(Active).Find(b => b.ButtonText == buttonText).ButtonClick();
