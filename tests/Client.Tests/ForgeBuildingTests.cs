@@ -14,16 +14,6 @@ namespace Client.Tests
     /// </summary>
     public class ForgeBuildingTests : GameTest
     {
-        // Waits for the request with this key and its reply; returns what the server received.
-        private string Request(string key)
-        {
-            Func<string> line = () => ServerLog.Split('\n').LastOrDefault(l => l.Contains("<- [{\"e\":\"" + key + "\""));
-            RunUntil(() => line() != null);
-            RunUntil(() => !Server.BasePlugin.IsWaitCommand);
-            EngineFixture.RunFrames(2);
-            return line();
-        }
-
         private static DynamicControl OpenBuilding(string key, int tab)
         {
             PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings[key], tab);

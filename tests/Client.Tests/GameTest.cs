@@ -94,5 +94,17 @@ namespace Client.Tests
             CoreBase.Server.ProcessMessage("[" + json + "]");
             EngineFixture.RunFrames(2);
         }
+
+        /// <summary>
+        /// Waits for the request with this key and its reply; returns what the server received.
+        /// </summary>
+        protected string Request(string key)
+        {
+            Func<string> line = () => ServerLog.Split('\n').LastOrDefault(l => l.Contains("<- [{\"e\":\"" + key + "\""));
+            EngineFixture.RunUntil(() => line() != null);
+            EngineFixture.RunUntil(() => !Server.BasePlugin.IsWaitCommand);
+            EngineFixture.RunFrames(2);
+            return line();
+        }
     }
 }

@@ -35,16 +35,6 @@ namespace Client.Tests
             });
         }
 
-        // Waits for the request with this key and its reply; returns what the server received.
-        private string Request(string key)
-        {
-            Func<string> line = () => ServerLog.Split('\n').LastOrDefault(l => l.Contains("<- [{\"e\":\"" + key + "\""));
-            RunUntil(() => line() != null);
-            RunUntil(() => !Server.BasePlugin.IsWaitCommand);
-            EngineFixture.RunFrames(2);
-            return line();
-        }
-
         private static bool RedButtonEnabled(DynamicControl buttons)
         {
             return buttons.Instance.transform.Find("TwoButtons/RedButton/Enabled").GetComponent<UIButton>().isEnabled;
