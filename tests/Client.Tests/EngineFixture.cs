@@ -12,6 +12,9 @@ namespace Client.Tests
         public static void StartPlayer()
         {
             Engine.Reset();
+            // A new process: no request of the test before still waits for a reply (the wait state
+            // is static, and the old game's disconnect is never processed once its engine is gone).
+            Server.BasePlugin.DropWaits();
             Player.SceneTable.StartFirstScene();
         }
 
