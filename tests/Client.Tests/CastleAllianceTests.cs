@@ -1,5 +1,4 @@
 using System;
-using SimpleJson;
 using Xunit;
 using static Client.Tests.EngineFixture;
 
@@ -47,7 +46,7 @@ namespace Client.Tests
         [Fact]
         public void EnergyItemsShowTheHerosEnergyBar()
         {
-            PanelManager.OpenBuildingPanel(new Data.BuildingData(JSON.Parse("{\"k\":\"b20\",\"id\":17,\"l\":1,\"p\":20}"), 1), 1);
+            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["pw"], 1);
             EngineFixture.RunFrames(2);
             var panel = Click<HeroSpellPowerItemsPanel>(FindAll<HeroEquipmentBlock>(Active)[0].PlusSpellPowerClick);
             HeroSpellPowerBarControl bar = Assert.Single(FindAll<HeroSpellPowerBarControl>(panel));

@@ -47,11 +47,11 @@ namespace Client.Tests
         }
 
         /// <summary>
-        /// The palace warrior's screen (the town has none, so the building is made here).
+        /// The palace warrior's screen (the town's palace pw).
         /// </summary>
         private static void OpenPalace(int tab)
         {
-            PanelManager.OpenBuildingPanel(new Data.BuildingData(JSON.Parse("{\"k\":\"b20\",\"id\":17,\"l\":1,\"p\":20}"), 1), tab);
+            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["pw"], tab);
             EngineFixture.RunFrames(2);
         }
 
