@@ -201,8 +201,7 @@ namespace Client.Tests
             PanelManager.CloseAll();
             string user = "{\"usr\":{\"id\":3,\"n\":\"Ulf\",\"al\":{\"id\":7},\"loc\":{\"x\":5,\"y\":5,\"z\":";
             Push("{\"e\":\"aln.upd\",\"lst\":[{\"id\":7,\"tg\":\"VKG\",\"n\":\"Northmen\",\"mb\":[" + user + "2}}}," + user.Replace(":3,", ":4,") + "1}}}]}]}");
-            Push("{\"e\":\"bld.add\",\"cid\":1,\"lst\":[{\"k\":\"b10\",\"id\":10,\"l\":1,\"p\":10},{\"k\":\"b11\",\"id\":16,\"l\":1,\"p\":11}]}");
-            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["b10"]);
+            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["mk"]);
             EngineFixture.RunFrames(2);
             var members = FindAll<AllianceMemberBlock>(Find<AllianceMembersHelpContent>(Active));
             AllianceMemberBlock far = members[0], near = members[1];

@@ -51,7 +51,7 @@ namespace Client.Tests
 
             Assert.Equal(500, user.Money);
             Assert.Equal(1, city.Id);
-            Assert.Equal(11, city.Buildings.Count);
+            Assert.Equal(15, city.Buildings.Count);
             Assert.Equal(2, city.Buildings["b1"].Level);
             Assert.Equal(60, city.Units[(UnitId)1].Count);
             Assert.Equal(75, city.Resources[ResourceType.Food].GainHour);
@@ -84,7 +84,7 @@ namespace Client.Tests
             Assert.Equal(9, user.Items[1].Count);
             Assert.False(user.Items.ContainsKey(2));
             Assert.Equal(new[] { UpdateTypes.Update, UpdateTypes.Remove }, changes);
-            Assert.Equal(12, user.CurrentCity.Buildings.Count);
+            Assert.Equal(16, user.CurrentCity.Buildings.Count);
             Assert.Equal(70, user.CurrentCity.Units[(UnitId)1].Count);
             Assert.False(user.Boosts.ContainsKey((BoostType)7));
             Assert.Equal(1, userChanged);

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
-using SimpleJson;
 using UnityEngine;
 using Xunit;
 using InfoState = JewelryCombinationInfoBlock.InfoState;
@@ -14,27 +13,12 @@ namespace Client.Tests
 {
     /// <summary>
     /// The jewellery's tabs and gem screens, on the running program with the stand-in server's
-    /// player and a jewellery of level 2 (best gem class 4) added to the town. The hero wears the
+    /// player, whose town has a jewellery jw of level 2 (best gem class 4). The hero wears the
     /// helmet k1 (class 3: slots 1 and 2 open, slot 1 holding a class 2 gem 1) and the weapon k2;
     /// the boots k3 (class 1) are stored; gems: 5 of gem 1 Simple, 2 of gem 1 Usual, 3 of gem 2 Simple.
     /// </summary>
     public class JewelleryTests : GameTest
     {
-        public JewelleryTests()
-            : base(false)
-        {
-            StartGame(data =>
-            {
-                foreach (JSONNode push in data["state"].AsArray)
-                {
-                    if (push["e"].Value == "bld.add")
-                    {
-                        push["lst"].AsArray.Add(JSON.Parse("{\"k\":\"b10\",\"id\":19,\"l\":2,\"p\":10}"));
-                    }
-                }
-            });
-        }
-
         private static bool RedButtonEnabled(DynamicControl buttons)
         {
             return buttons.Instance.transform.Find("TwoButtons/RedButton/Enabled").GetComponent<UIButton>().isEnabled;
@@ -42,7 +26,7 @@ namespace Client.Tests
 
         private static BuildingPanel OpenJewellery(int tab)
         {
-            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["b10"], tab);
+            PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings["jw"], tab);
             EngineFixture.RunFrames(2);
             return Assert.IsType<BuildingPanel>(Active);
         }

@@ -218,10 +218,10 @@ namespace Client.Tests
         public void NewBuildingIsBuiltOnItsPlaceAndASecondSingletonIsNotOffered()
         {
             PushQuoted("{'e':'bqe.del','cid':1,'lst':[{'k':'b5'}]}");
-            var market = AddToPanel(new BuildingImproveBlock(), BuildingData(10, 20));
-            Assert.Equal(Language.BuildingInfo.CostOfConstraction, market.ImproveText);
-            market.ImproveClick();
-            AssertSent("act.bbd", "'bid':10", "'pid':20", "'l':1");
+            var wall = AddToPanel(new BuildingImproveBlock(), BuildingData(12, 20));
+            Assert.Equal(Language.BuildingInfo.CostOfConstraction, wall.ImproveText);
+            wall.ImproveClick();
+            AssertSent("act.bbd", "'bid':12", "'pid':20", "'l':1");
             Assert.Null(Active);
 
             Assert.False(AddToPanel(new BuildingImproveBlock(), BuildingData(7)).Visible);
@@ -268,7 +268,6 @@ namespace Client.Tests
         [Fact]
         public void MarchSpeedupListsMarchItemsAndLeadsFromTheCollectingNoticeToTheMarches()
         {
-            Build("cc", 16, 1);
             PushQuoted("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':1,'dr':3,'loc':{'tp':4,'x':3,'y':4,'z':1},'un':[{'id':1,'c':10}],'st':@-10,'et':@+100}]}");
             PanelManager.ShowMarchSpeedup(1, "m1");
             EngineFixture.RunFrames(2);
@@ -288,7 +287,6 @@ namespace Client.Tests
         [Fact]
         public void EmbassyListsReinforcementsAndSendsOneBackAfterConfirmation()
         {
-            Build("em", 11, 1);
             PushQuoted("{'e':'rnf.add','cid':1,'lst':[{'k':'r9','usr':{'id':5,'n':'Ivar','pw':900},'un':[{'id':1,'c':30},{'id':2,'c':12,'ls':2}]},"
                 + "{'k':'r8','asid':'a1','usr':{'id':6,'n':'Sven','pw':1200},'un':[{'id':3,'c':8}]}]}");
             BuildingPanel embassy = OpenBuilding("em", 1);
@@ -318,7 +316,6 @@ namespace Client.Tests
         public void MarchesTellWhatTheyDoAndHideTheEnemyArmyBelowTheWatchtowerLevels()
         {
             const string enemy = "{'k':'f1','tp':1,'dr':5,'loc':{'tp':3,'x':100,'y':100,'z':1},'usr':{'id':9,'n':'Halfdan'},'un':[{'id':2,'c':7}],'st':@-10,'et':@+50}";
-            Build("cc", 16, 1);
             PushQuoted("{'e':'mrc.add','cid':1,'flst':[" + enemy + "],'lst':[{'k':'m1','tp':1,'dr':5,'loc':{'tp':4,'x':3,'y':4,'z':1},'hh':true,"
                 + "'un':[{'id':1,'c':10}],'st':@-10,'et':@+100}]}");
             BuildingPanel panel = OpenBuilding("cc", 3);
@@ -368,7 +365,6 @@ namespace Client.Tests
         [Fact]
         public void OnslaughtListFollowsTheAlliancesAssaultsAndOpensOne()
         {
-            Build("mb", 18, 1);
             var list = Assert.IsType<MilitaryBlockAssaultListContent>(OpenBuilding("mb", 1).GetTabByIndex(1));
 
             AssertSent("act.asl");
@@ -390,7 +386,6 @@ namespace Client.Tests
         [Fact]
         public void SendResourcesKeepsTheTotalUnderTheMarketCapAndSendsTheRest()
         {
-            Build("mk", 10, 1);
             PushQuoted("{'e':'cty.res','cid':1,'lst':[{'id':1,'v':9000,'cp':20000},{'id':2,'v':9000,'cp':20000}]}");
             PanelManager.OpenSendResourcePanel(new AllianceMemberData(JSON.Parse(Json("{'usr':{'id':2,'n':'Bjorn','loc':{'x':5,'y':6,'z':1}}}"))), 1);
             EngineFixture.RunFrames(2);

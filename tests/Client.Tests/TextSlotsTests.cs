@@ -32,7 +32,6 @@ namespace Client.Tests
             Assert.Equal("Level of building: 2 of 3", Find<BuildingDescriptionBlock>(OpenBuilding("b1", 0)).AdditionalInfo);
             PanelManager.CloseAll();
 
-            PushQuoted("{'e':'bld.add','cid':1,'lst':[{'k':'cc','id':16,'l':1,'p':16}]}");
             PushQuoted("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':3,'dr':5,'loc':{'tp':3,'x':5,'y':6,'z':1,'usr':{'id':9,'n':'Halfdan'}},"
                 + "'un':[{'id':1,'c':10}],'st':" + ((long)CoreBase.Game.ServerTime - 10) + ",'et':" + ((long)CoreBase.Game.ServerTime + 100) + "}]}");
             string city = (string)Language.Locations.Name[3] + " " + Helper.CoordToUIString(new Point(5, 6, 1), true);
