@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Data;
 using DictionaryInfo;
@@ -61,18 +60,8 @@ public static class BankAreaBuildingTabs
             return;
         }
         _registered = true;
-        AddTab(BuildingType.Castle, TabButtonIcons.Player, building => new CastleProfileContainer(null));
-        AddTab(BuildingType.Castle, "tab_icon_statistics", building => new CastleStatisticsContent());
-        AddTab(BuildingType.Market, "tab_icon_alliance_help", building => new AllianceMembersHelpContent());
-    }
-
-    private static void AddTab(BuildingType type, string icon, Func<BuildingData, DynamicControl> content)
-    {
-        List<KeyValuePair<string, Func<BuildingData, DynamicControl>>> tabs;
-        if (!BuildingPanel.Tabs.TryGetValue(type, out tabs))
-        {
-            BuildingPanel.Tabs[type] = tabs = new List<KeyValuePair<string, Func<BuildingData, DynamicControl>>>();
-        }
-        tabs.Add(new KeyValuePair<string, Func<BuildingData, DynamicControl>>(icon, content));
+        BuildingPanel.AddTab(BuildingType.Castle, TabButtonIcons.Player, building => new CastleProfileContainer(null));
+        BuildingPanel.AddTab(BuildingType.Castle, "tab_icon_statistics", building => new CastleStatisticsContent());
+        BuildingPanel.AddTab(BuildingType.Market, "tab_icon_alliance_help", building => new AllianceMembersHelpContent());
     }
 }

@@ -19,6 +19,19 @@ public class BuildingPanel : CaptionPanel
 
     private TabControl _tabControl;
 
+    /// <summary>
+    /// Adds a tab after those the building type already has.
+    /// </summary>
+    public static void AddTab(BuildingType type, string icon, Func<BuildingData, DynamicControl> content)
+    {
+        List<KeyValuePair<string, Func<BuildingData, DynamicControl>>> tabs;
+        if (!Tabs.TryGetValue(type, out tabs))
+        {
+            Tabs[type] = tabs = new List<KeyValuePair<string, Func<BuildingData, DynamicControl>>>();
+        }
+        tabs.Add(new KeyValuePair<string, Func<BuildingData, DynamicControl>>(icon, content));
+    }
+
     public BuildingData Building
     {
         get { return Data.Get<BuildingData>("building"); }

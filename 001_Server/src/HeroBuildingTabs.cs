@@ -34,15 +34,10 @@ public static class HeroBuildingTabs
 
     private static void Put(BuildingType type, int index, string icon, Func<BuildingData, DynamicControl> content)
     {
-        List<KeyValuePair<string, Func<BuildingData, DynamicControl>>> tabs;
-        if (!BuildingPanel.Tabs.TryGetValue(type, out tabs))
+        while (!BuildingPanel.Tabs.ContainsKey(type) || BuildingPanel.Tabs[type].Count <= index)
         {
-            BuildingPanel.Tabs[type] = tabs = new List<KeyValuePair<string, Func<BuildingData, DynamicControl>>>();
+            BuildingPanel.AddTab(type, null, building => null);
         }
-        while (tabs.Count <= index)
-        {
-            tabs.Add(new KeyValuePair<string, Func<BuildingData, DynamicControl>>(null, building => null));
-        }
-        tabs[index] = new KeyValuePair<string, Func<BuildingData, DynamicControl>>(icon, content);
+        BuildingPanel.Tabs[type][index] = new KeyValuePair<string, Func<BuildingData, DynamicControl>>(icon, content);
     }
 }

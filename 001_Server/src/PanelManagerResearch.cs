@@ -118,19 +118,9 @@ public static class ResearchBuildingTabs
         foreach (ResearchClass researchClass in ResearchesPanel.Classes)
         {
             ResearchClass page = researchClass;
-            AddTab(BuildingType.Academy, "tab_icon_research_" + page.ToString().ToLowerInvariant(), building => ResearchesPanel.CreateTree(page, building.CityId));
+            BuildingPanel.AddTab(BuildingType.Academy, "tab_icon_research_" + page.ToString().ToLowerInvariant(), building => ResearchesPanel.CreateTree(page, building.CityId));
         }
-        AddTab(BuildingType.Hospital, "tab_icon_recovery", building => new HospitalHealContent());
-        AddTab(BuildingType.Hospital, "tab_icon_resurrection", building => new HospitalResurrectionContent());
-    }
-
-    private static void AddTab(BuildingType type, string icon, System.Func<BuildingData, DynamicControl> content)
-    {
-        List<KeyValuePair<string, System.Func<BuildingData, DynamicControl>>> tabs;
-        if (!BuildingPanel.Tabs.TryGetValue(type, out tabs))
-        {
-            BuildingPanel.Tabs[type] = tabs = new List<KeyValuePair<string, System.Func<BuildingData, DynamicControl>>>();
-        }
-        tabs.Add(new KeyValuePair<string, System.Func<BuildingData, DynamicControl>>(icon, content));
+        BuildingPanel.AddTab(BuildingType.Hospital, "tab_icon_recovery", building => new HospitalHealContent());
+        BuildingPanel.AddTab(BuildingType.Hospital, "tab_icon_resurrection", building => new HospitalResurrectionContent());
     }
 }
