@@ -264,7 +264,7 @@ public class WorldLocationDialog : CompactDialog
 /// </summary>
 public class WorldSendTroopsPanel : CaptionPanel
 {
-    private readonly Dictionary<UnitId, int> _selected = new Dictionary<UnitId, int>();
+    private readonly List<WorldSendUnitItem> _units = new List<WorldSendUnitItem>();
     private SendHeroBlock _hero;
 
     protected override void CreateControls()
@@ -285,11 +285,8 @@ public class WorldSendTroopsPanel : CaptionPanel
         foreach (Data.UnitData unit in Data.City.Units.Values)
         {
             var item = new WorldSendUnitItem(unit, true);
-            item.Changed += (id, deltaCount, deltaCapacity) =>
-            {
-                _selected[id] = item.SelectedCount;
-                bar.UpdateBlock(deltaCount, capacity);
-            };
+            item.Changed += (id, deltaCount, deltaCapacity) => bar.UpdateBlock(deltaCount, capacity);
+            _units.Add(item);
             scroll.AddChild(item);
         }
         var send = new TextWithOrnamentAndButton(string.Empty, Language.Common.Send);
@@ -301,11 +298,11 @@ public class WorldSendTroopsPanel : CaptionPanel
     private void SendClick()
     {
         var units = new Dictionary<UnitId, int>();
-        foreach (KeyValuePair<UnitId, int> unit in _selected)
+        foreach (WorldSendUnitItem item in _units)
         {
-            if (unit.Value > 0)
+            if (item.SelectedCount > 0)
             {
-                units[unit.Key] = unit.Value;
+                units[item.Unit.Id] = item.SelectedCount;
             }
         }
         if (units.Count == 0)

@@ -173,9 +173,10 @@ namespace GameServer
                 sessions = _sessions.FindAll(session => session.IsGame);
             }
 
+            JSONNode message = JSON.Parse(push);
             foreach (ClientSession session in sessions)
             {
-                Send(session, JSON.Parse(push));
+                Send(session, message);
             }
         }
 
