@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using GameServer;
 using SimpleJson;
 
@@ -93,6 +94,22 @@ namespace Client.Tests
         {
             CoreBase.Server.ProcessMessage("[" + json + "]");
             EngineFixture.RunFrames(2);
+        }
+
+        /// <summary>
+        /// JSON written with ' for ", and @+N / @-N for the server time N seconds from now.
+        /// </summary>
+        protected static string Json(string text)
+        {
+            return Regex.Replace(text.Replace('\'', '"'), "@([+-][0-9]+)", m => ((long)CoreBase.Game.ServerTime + int.Parse(m.Groups[1].Value)).ToString());
+        }
+
+        /// <summary>
+        /// Pushes JSON written as Json reads it.
+        /// </summary>
+        protected static void PushQuoted(string json)
+        {
+            Push(Json(json));
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
 using Braredex.Vikings.Server.API.Dictionary;
 using Data;
 using SimpleJson;
@@ -17,22 +16,6 @@ namespace Client.Tests
     /// </summary>
     public class MilitaryTests : GameTest
     {
-        /// <summary>
-        /// JSON written with ' for ", and @+N / @-N for the server time N seconds from now.
-        /// </summary>
-        private static string Json(string text)
-        {
-            return Regex.Replace(text.Replace('\'', '"'), "@([+-][0-9]+)", m => ((long)CoreBase.Game.ServerTime + int.Parse(m.Groups[1].Value)).ToString());
-        }
-
-        /// <summary>
-        /// Pushes JSON written as Json reads it.
-        /// </summary>
-        private static void PushQuoted(string json)
-        {
-            Push(Json(json));
-        }
-
         private static void Build(string key, int id, int level)
         {
             PushQuoted("{'e':'bld.add','cid':1,'lst':[{'k':'" + key + "','id':" + id + ",'l':" + level + ",'p':" + id + "}]}");

@@ -11,14 +11,6 @@ namespace Client.Tests
     /// </summary>
     public class TextSlotsTests : GameTest
     {
-        /// <summary>
-        /// Pushes JSON written with ' for ".
-        /// </summary>
-        private static void PushQuoted(string json)
-        {
-            Push(json.Replace('\'', '"'));
-        }
-
         private static DynamicPanel OpenBuilding(string key, int tab)
         {
             PanelManager.OpenBuildingPanel(CoreBase.Game.User.CurrentCity.Buildings[key], tab);
@@ -33,7 +25,7 @@ namespace Client.Tests
             PanelManager.CloseAll();
 
             PushQuoted("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':3,'dr':5,'loc':{'tp':3,'x':5,'y':6,'z':1,'usr':{'id':9,'n':'Halfdan'}},"
-                + "'un':[{'id':1,'c':10}],'st':" + ((long)CoreBase.Game.ServerTime - 10) + ",'et':" + ((long)CoreBase.Game.ServerTime + 100) + "}]}");
+                + "'un':[{'id':1,'c':10}],'st':@-10,'et':@+100}]}");
             string city = (string)Language.Locations.Name[3] + " " + Helper.CoordToUIString(new Point(5, 6, 1), true);
             Assert.Equal("[FFE49C]You sent resources to jarl [-][FEDF03]Halfdan[-][FFE49C] in city [-][FEDF03]" + city + "[-][FFE49C][-]",
                 Find<CommandCenterMarchInfo>(OpenBuilding("cc", 3)).Description);
