@@ -11,9 +11,11 @@ namespace Client.Tests
     {
         public static void StartPlayer()
         {
+            // A new process: no control of the test before lies in the pool, and no request of it
+            // still waits for a reply (both are static, and the old game's disconnect is never
+            // processed once its engine is gone).
+            PoolManager.Instance.Clear();
             Engine.Reset();
-            // A new process: no request of the test before still waits for a reply (the wait state
-            // is static, and the old game's disconnect is never processed once its engine is gone).
             Server.BasePlugin.DropWaits();
             Player.SceneTable.StartFirstScene();
         }
