@@ -23,7 +23,7 @@ internal class BuyableBoostItem : ResourceItem
 
         // The spacer and bonus block are built only once; later calls just show the existing block
         // again and refill it.
-        if (Item != null && Item.Type == ItemType.Skin)
+        if (Item.Type == ItemType.Skin)
         {
             if (_bonusBlock == null)
             {

@@ -23,6 +23,7 @@ public class ItemShopContent : VerticalDynamicContent
     private List<ShopItem> _shopItems;
     private List<InventoryItem> _inventoryItems;
     private IItemActionValidator _actionValidator;
+    private readonly Dictionary<int, BaseItem> _ownCards = new Dictionary<int, BaseItem>();
 
     public ItemShopContent() : base("EmptyControlWithBackground", 768)
     {
@@ -61,11 +62,6 @@ public class ItemShopContent : VerticalDynamicContent
         // after the rebuild.
         _updatedControls.Clear();
         HideAll();
-        foreach (BaseItem ownCard in _list.GetChilds<BaseItem>().FindAll(c => c is BuyableBoostItem || c is BankOnlyItem))
-        {
-            _list.RemoveChild(ownCard);
-            ownCard.Clean();
-        }
         _list.ScrollToPosition(0);
         
         if (isInventory)
@@ -101,6 +97,13 @@ public class ItemShopContent : VerticalDynamicContent
 
     private void SaveItemsToPool()
     {
+        // The own cards are not pooled: a pooled one would come back for a plain card's type.
+        foreach (BaseItem ownCard in _ownCards.Values)
+        {
+            _list.RemoveChild(ownCard);
+            ownCard.Clean();
+        }
+        _ownCards.Clear();
         _list.AddChildsToPool<BaseItem>();
         _list.CleanChilds();
     }
@@ -196,7 +199,7 @@ public class ItemShopContent : VerticalDynamicContent
         // Existing ShopItem children are reused in order; only the overflow gets new or pooled
         // controls.
         var childIndex = 0;
-        _shopItems = _list.GetChilds<ShopItem>();
+        _shopItems = _list.GetChilds<ShopItem>().FindAll(c => !_ownCards.ContainsValue(c));
         var type = Data.Get<ItemType>("itemType");
         var visibleCount = 0;
         var items = new List<DictionaryInfo.Item>();
@@ -227,11 +230,14 @@ public class ItemShopContent : VerticalDynamicContent
             BaseItem ownCard = OwnCard(def);
             if (ownCard != null)
             {
-                ownCard.ActionValidator = _actionValidator;
-                ownCard.UseClick += ItemUseClickHandler;
-                // Before the next card to reuse, so the cards keep the items' order.
-                _list.AddChild(ownCard, childIndex < _shopItems.Count ? _list.GetChilds<DynamicControl>().IndexOf(_shopItems[childIndex]) : -1);
+                ownCard.Visible = true;
                 ownCard.SetItem(def);
+                // Before the next card to reuse, so the cards keep the items' order.
+                int position = childIndex < _shopItems.Count ? _list.GetChilds<DynamicControl>().IndexOf(_shopItems[childIndex]) : -1;
+                if (ownCard.Parent == _list)
+                    _list.SetChildPosition(ownCard, position < 0 ? _list.ChildCount : position);
+                else
+                    _list.AddChild(ownCard, position);
                 visibleCount++;
                 continue;
             }
@@ -264,9 +270,9 @@ public class ItemShopContent : VerticalDynamicContent
                 var parent = shopItem.Instance.transform.Find("Background/Image").gameObject;
                 var target = shopItem.Instance.transform
                     .Find("Background/Image/IconContainer/CompetitionBonus").gameObject;
-                // The hint id is the item's index in the sorted list. ShopHintClick looks it up in
-                // the list's ShopItem children, which follow the same order.
-                _hint.RegisterTarget(target, parent, _list, ShopHintClick, null, 5, i);
+                // The hint id is the card's index among the list's ShopItem children, where
+                // ShopHintClick looks it up.
+                _hint.RegisterTarget(target, parent, _list, ShopHintClick, null, 5, _list.GetChilds<ShopItem>().IndexOf(shopItem));
             }    
 
             visibleCount++;
@@ -282,16 +288,24 @@ public class ItemShopContent : VerticalDynamicContent
 
     /// <summary>
     /// The card of an item that has one of its own: a boost or a town skin (BuyableBoostItem), an
-    /// item only the bank gives (BankOnlyItem); null for the others. These cards are made anew on
-    /// each fill.
+    /// item only the bank gives (BankOnlyItem); null for the others. Each item's card is made once
+    /// and kept through the refills, so a dialog opened from it still reaches it.
     /// </summary>
-    private static BaseItem OwnCard(DictionaryInfo.Item item)
+    private BaseItem OwnCard(DictionaryInfo.Item item)
     {
+        BaseItem card;
+        if (_ownCards.TryGetValue(item.Id, out card))
+            return card;
         if (item.AccessType == ItemAccessTypes.NotSell && item.RealMoney == 0)
-            return new BankOnlyItem();
-        if (item.Type == ItemType.Skin || DataHelper.ItemTypeToBoostType(item.Type) != BoostType.None)
-            return new BuyableBoostItem();
-        return null;
+            card = new BankOnlyItem();
+        else if (item.Type == ItemType.Skin || DataHelper.ItemTypeToBoostType(item.Type) != BoostType.None)
+            card = new BuyableBoostItem();
+        else
+            return null;
+        card.ActionValidator = _actionValidator;
+        card.UseClick += ItemUseClickHandler;
+        _ownCards[item.Id] = card;
+        return card;
     }
 
     void ShopHintClick()

@@ -72,8 +72,14 @@ namespace Client.Tests
             var cards = FindAll<BaseItem>(panel).FindAll(c => c.Visible && c.Item != null);
             Assert.Equal(new[] { 8, 9, 10 }, cards.Take(3).Select(c => c.Item.Id));
             ((BuyableBoostItem)cards[1]).Buy();
-            RunUntil(() => ServerLog.Contains("\"e\":\"act.itb\""));
-            Assert.Contains("\"iid\":9", ServerLog);
+            Assert.Contains("\"iid\":9", Request("act.itb"));
+
+            // The skin card lists its skin's three boosts, and still sends after the question's Yes refills the shop.
+            Assert.Equal(3, Find<ShopItemBonusBlock>(cards[2]).ChildCount);
+            ((BuyableBoostItem)cards[2]).BuyAndUse();
+            EngineFixture.RunFrames(2);
+            Find<HasAlreadyActivatedCitySkinControl>(Active).YesClick();
+            Assert.Contains("\"iid\":10", Request("act.itbu"));
         }
 
         [Fact]

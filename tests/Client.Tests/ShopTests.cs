@@ -47,6 +47,22 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void CompetitionHintAfterABoostCardNamesItsOwnCard()
+        {
+            typeof(DictionaryInfo.Item).GetProperty("Type").SetValue(CoreBase.Game.Dictionary.Items[2], ItemType.AttackIncrease);
+            PushQuoted("{'e':'cmp.add','lst':[{'id':9,'tp':1,'ss':3,'ft':@+3600,'bn':[{'id':52,'v':25}]}]}");
+            PanelData data = new PanelData { CityId = 1 };
+            data.Set("itemType", ItemType.None);
+            data.Set("group", 2);
+            ListBox list = Find<ListBox>(Find<ItemShopContent>(Open(typeof(ItemShopPanel), data)));
+            ShopItem march = list.GetChilds<ShopItem>().Find(c => c.Visible && c.Item != null && c.Item.Id == 3);
+            var listener = march.Instance.transform.Find("Background/Image/IconContainer/CompetitionBonus").GetComponent<HintTargetListener>();
+
+            listener.OnClick();
+            Assert.Contains("25%", listener.Hint.Text);
+        }
+
+        [Fact]
         public void ResourceShopUsesAndBuysAndRequirementShopListsTheItem()
         {
             PanelData data = new PanelData { CityId = 1 };
