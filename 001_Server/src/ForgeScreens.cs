@@ -5,16 +5,38 @@ using Data;
 
 /// <summary>
 /// The forge's combine tab: the combine block above the player's materials, one row for each
-/// quality held; a click on a row puts that material into the block.
+/// quality held; a click on a row puts that material into the block. The rows follow the stock
+/// while the tab is open.
 /// </summary>
 public class ForgeCombinationContent : BuildingContentControl
 {
+    private CombinationBlock _block;
+    private Scroll _scroll;
+
     protected override void CreateControls()
     {
         base.CreateControls();
-        CombinationBlock block = new CombinationBlock();
-        AddChild(block);
-        Scroll scroll = AddChild<Scroll>();
+        _block = new CombinationBlock();
+        AddChild(_block);
+        _scroll = AddChild<Scroll>();
+        FillMaterials();
+        CoreBase.Server.Craft.MaterialChanged += MaterialChangedHandler;
+    }
+
+    public override void Clean()
+    {
+        CoreBase.Server.Craft.MaterialChanged -= MaterialChangedHandler;
+        base.Clean();
+    }
+
+    private void MaterialChangedHandler(UpdateTypes type, Server.SocketEventData data)
+    {
+        _scroll.CleanChilds();
+        FillMaterials();
+    }
+
+    private void FillMaterials()
+    {
         foreach (MaterialData material in CoreBase.Game.User.Materials.Values)
         {
             foreach (KeyValuePair<MaterialClassType, int> stack in material.Classes)
@@ -25,8 +47,8 @@ public class ForgeCombinationContent : BuildingContentControl
                 HeroIconListItem item = new HeroIconListItem(CoreBase.Game.Dictionary.Materials[id].Icon,
                     Language.Materials.Name[id] + " (" + Language.Forge_Dialog.Material_Types[(int)classType] + ")", "x" + count, null,
                     "materialClassBackground/material_background" + (int)classType);
-                item.Clicked += () => block.SetNewMaterial(id, classType, count);
-                scroll.AddChild(item);
+                item.Clicked += () => _block.SetNewMaterial(id, classType, count);
+                _scroll.AddChild(item);
             }
         }
     }

@@ -42,7 +42,9 @@ namespace Client.Tests
             block.CombineClick();
             Assert.Contains("\"mid\":2,\"ct\":3,\"c\":1", Request("act.cma"));
 
-            rows.Single(r => r.Text == "x3").Click();
+            // The stock push after the combine reaches the rows, and a stack of one is too few.
+            PushQuoted("{'e':'mtr.upd','lst':[{'id':2,'cls':[{'id':1,'c':6},{'id':2,'c':1}]}]}");
+            FindAll<HeroIconListItem>(combine).Single(r => r.Text == "x1").Click();
             block.CombineClick();
             Assert.IsType<MaterialInfoPanel>(Active);
         }
