@@ -326,6 +326,7 @@ public class WorldSendTroopsPanel : CaptionPanel
             data.Set("caption", Caption);
             data.Set("yesText", Language.Common.Yes);
             data.Set("yesAction", send);
+            data.Set("noText", Language.Common.Noo);
             data.Set("noAction", (Action)PanelManager.Back);
             PanelManager.Instance.OpenPanel(IoCSetup.ResolveType<DeactivateDefenceDialog>(), data);
             return;

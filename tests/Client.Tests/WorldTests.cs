@@ -95,6 +95,7 @@ namespace Client.Tests
 
             Assert.Equal(Language.Message.IfYouWillSpyOrAttackEffectOfPeaceTreatyWillEndYouSureYouWantToContinue, ask.InformationText2);
             Assert.True(ask.NoButtonVisible);
+            Assert.Equal(Language.Common.Noo, ask.NoButtonText);
             ask.NoClick();
             RunFrames(2);
             Assert.Same(panel, Active);
