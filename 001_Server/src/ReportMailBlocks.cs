@@ -489,16 +489,11 @@ public class ReportMailPanel : CaptionPanel
         {
             DynamicControl block = scroll.AddChild(new ReinforcesDetailsBlock(victory, attacker == mail.IsAttackerMine));
             block.AddChild(IoCSetup.Resolve<UserReinforceDetails>(attacker, victory, party));
-            Dictionary<DataHelper.CommonBonus, float> bonuses = new Dictionary<DataHelper.CommonBonus, float>();
-            foreach (BonusData bonus in party.Bonuses.List)
-            {
-                DataHelper.AppendBonus(bonuses, DataHelper.GetBonusMailBonus(bonus.Id, attacker
-                    ? DataHelper.CommonBonusFilterType.AssaultAttacker : DataHelper.CommonBonusFilterType.BattleDefender), bonus.Value);
-            }
             DynamicControl background = block.AddChild(new ArmyInformationBackground());
-            foreach (KeyValuePair<DataHelper.CommonBonus, float> bonus in bonuses)
+            foreach (ReportMailDetailsInformation.CommonBonusData bonus in ReportMailDetailsInformation.GetPartyCommonBonuses(party, attacker
+                ? DataHelper.CommonBonusFilterType.AssaultAttacker : DataHelper.CommonBonusFilterType.BattleDefender))
             {
-                background.AddChild(new ArmyBonusItem(bonus.Key, bonus.Value));
+                background.AddChild(new ArmyBonusItem(bonus.Type, bonus.Value));
             }
         }
     }

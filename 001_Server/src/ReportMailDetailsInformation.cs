@@ -16,7 +16,7 @@ public class ReportMailDetailsInformation : DynamicControl
     /// One summed bonus of a single type, used so the bonuses can be sorted by type before they are
     /// shown.
     /// </summary>
-    private struct CommonBonusData
+    internal struct CommonBonusData
     {
         public DataHelper.CommonBonus Type;
         public float Value;
@@ -644,7 +644,7 @@ public class ReportMailDetailsInformation : DynamicControl
     /// wall defence. Duplicates of the same type are summed, and the result is then filtered and
     /// sorted as in the monster groups.
     /// </summary>
-    private List<CommonBonusData> GetPartyCommonBonuses(Data.BattlePartyData party, DataHelper.CommonBonusFilterType filter)
+    internal static List<CommonBonusData> GetPartyCommonBonuses(Data.BattlePartyData party, DataHelper.CommonBonusFilterType filter)
     {
         var commonBonus = new Dictionary<DataHelper.CommonBonus, float>();
 

@@ -56,8 +56,9 @@ namespace Client.Tests
             ReinforcesDetailsBlock reinforces = Assert.Single(FindAll<ReinforcesDetailsBlock>(report));
             UserReinforceDetails party = Assert.Single(FindAll<UserReinforceDetails>(reinforces));
             Assert.Equal(("Ivar", "Ulf", true), (party.Nickname, party.HeroName, reinforces.Victory));
-            ArmyBonusItem bonus = Assert.Single(FindAll<ArmyBonusItem>(Assert.Single(FindAll<ArmyInformationBackground>(reinforces))));
-            Assert.Equal((LanguageHelper.GetCommonBonusTranlation(DataHelper.CommonBonus.DefenceAll), "+5%"), (bonus.BonusLabel, bonus.BonusValue));
+            // Sorted by type, and the defence bonuses that cancel out get no row.
+            Assert.Equal(new[] { (LanguageHelper.GetCommonBonusTranlation(DataHelper.CommonBonus.DamageOnDefense), "+4%"), (LanguageHelper.GetCommonBonusTranlation(DataHelper.CommonBonus.HealthAll), "+3%") },
+                FindAll<ArmyBonusItem>(Assert.Single(FindAll<ArmyInformationBackground>(reinforces))).ConvertAll(bonus => (bonus.BonusLabel, bonus.BonusValue)));
         }
 
         [Fact]
