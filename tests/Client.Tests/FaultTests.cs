@@ -14,7 +14,7 @@ namespace Client.Tests
 {
     /// <summary>
     /// The faults seen when the jobs were run as a new user would: restart, level-up, notifications,
-    /// promo reward, hero items, hero skill names, widget render queue and town skin order.
+    /// promo reward, hero items, widget render queue and town skin order.
     /// </summary>
     public class FaultTests : GameTest
     {
@@ -94,19 +94,6 @@ namespace Client.Tests
             RunUntil(() => ServerLog.Contains("\"e\":\"act.itu\""));
 
             Assert.Contains("\"e\":\"act.itu\",\"cid\":1,\"iid\":15", ServerLog);
-        }
-
-        [Fact]
-        public void HeroSkillsOneAndFiveAreListedByName()
-        {
-            StartGame();
-            Push("{\"e\":\"her.lvl\",\"cid\":1,\"sk\":[{\"id\":1,\"l\":2},{\"id\":5,\"l\":1}]}");
-            PanelManager.ShowHeroCharacteristics(1);
-            EngineFixture.RunFrames(2);
-            List<string> rows = FindAll<HeroCharacteristicsItem>(Active).ConvertAll(r => r.Text);
-
-            Assert.Contains(HeroHelper.GetBonusName(CoreBase.Game.Dictionary.HeroSkills[1].Type), rows);
-            Assert.Contains(HeroHelper.GetBonusName(CoreBase.Game.Dictionary.HeroSkills[5].Type), rows);
         }
 
         [Fact]

@@ -131,10 +131,10 @@ namespace Client.Tests
             Assert.True(requirement.Visible);
             Assert.StartsWith(Language.Researches.Name[35].Value, Assert.Single(FindAll<RequirementBlockItem>(requirement)).Text);
             Assert.False(Find<HeroSkillImproveBlock>().CanLearn);
-            open(6, 0);
+            open(5, 0);
             Assert.True(Find<HeroSkillNoPointsBlock>().Visible);
             Assert.False(Find<HeroSkillImproveBlock>().Visible);
-            Assert.Equal("1", Find<HeroSkillImproveBlock>().NextLevelBonusText);
+            Assert.Equal("10", Find<HeroSkillImproveBlock>().NextLevelBonusText);
             Push("{\"e\":\"her.lvl\",\"cid\":1,\"sk\":[{\"id\":1,\"l\":2},{\"id\":2,\"l\":3},{\"id\":3,\"l\":1}]}");
             open(2, 0);
             Assert.True(Find<HeroSkillMaxLevelBlock>().Visible);

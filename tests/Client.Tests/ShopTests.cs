@@ -153,6 +153,8 @@ namespace Client.Tests
 
             Assert.Contains(tiles, t => t.Negative && t.Value.Contains("225"));
             Assert.True(tiles.Count > 3);
+            // The hero's food skill (level 2 of skill 1) with its bonus.
+            Assert.Contains(tiles, t => t.Label.Contains(Language.Hero_Skills.Name[1]) && t.Value == "+4%");
         }
     }
 }
