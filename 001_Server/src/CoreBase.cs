@@ -89,13 +89,14 @@ public class CoreBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Closes the open panels, loads the chosen language's texts, then (re)starts the game from the
-    /// dictionary onwards.
+    /// Closes the open panels, loads the chosen language's startup and full texts, then (re)starts
+    /// the game from the dictionary onwards.
     /// </summary>
     public void BeginGame()
     {
         PanelManager.CloseAll();
         IsPreloading = true;
+        LanguageInitializer.InitDefaults();
         LanguageInitializer.Init(Game.RestartGame);
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -102,6 +103,26 @@ namespace Client.Tests
             Assert.Equal("ru", PlayerPrefs.GetString("Lang"));
             Assert.Equal("en", LanguageInitializer.currentLang);
             PlayerPrefs.DeleteKey("Lang");
+        }
+
+        [Fact]
+        public void ChosenLanguageWithAFileGivesItsStartupTextsToo()
+        {
+            string folder = Path.Combine(Resources.RootPath, "localization");
+            File.WriteAllText(Path.Combine(folder, "de.json"), File.ReadAllText(Path.Combine(folder, "en.json")).Replace("\"id8\": \"Game error\"", "\"id8\": \"Spielfehler\""));
+            Parameters.KnownLanguages.Add("de");
+            try
+            {
+                FindAll<LanguagePanel.LanguageItem>(Click(Hud.LanguageClick)).Single(i => i.Icon == "DE").Click();
+                RunUntil(() => LanguageInitializer.currentLang == "de" && CoreBase.Game.IsStarted);
+                Push("{\"e\":\"act.err\",\"eid\":2}");
+                Assert.Equal("Spielfehler", Assert.IsType<ConnectionErrorDialog>(Active).Data.Get<string>("caption"));
+            }
+            finally
+            {
+                File.Delete(Path.Combine(folder, "de.json"));
+                PlayerPrefs.DeleteKey("Lang");
+            }
         }
     }
 }
