@@ -254,9 +254,9 @@ public class KingdomsCompetitionRatingInfoBlock : DynamicControl
             return;
         }
 
-        // The opponent is read as KingdomId2 of the other entry, the same way CreateControls reads
-        // it.
-        var kingdomData = CoreBase.Game.KingdomManager.KingdomsById[_competitionData.OwnKingdomsPair[1-_myId].KingdomId2];
+        // The opponent is read as KingdomId1 of the other entry, its own side, the same way
+        // CreateControls reads it.
+        var kingdomData = CoreBase.Game.KingdomManager.KingdomsById[_competitionData.OwnKingdomsPair[1-_myId].KingdomId1];
         PanelManager.ShowKingdomLocationDialog(kingdomData);
     }
 
@@ -290,19 +290,18 @@ public class KingdomsCompetitionRatingInfoBlock : DynamicControl
         // The player's kingdom must be known. The opponent is checked before use below.
         SetImage(KingdomIcon1Property, DataHelper.GetWonderById(CoreBase.Game.KingdomManager.KingdomsById[myPair.KingdomId1].WonderType).WonderMapIcon);
 
-        if (CoreBase.Game.KingdomManager.KingdomsById.ContainsKey(enemyPair.KingdomId2))
+        if (CoreBase.Game.KingdomManager.KingdomsById.ContainsKey(enemyPair.KingdomId1))
         {
-            SetImage(KingdomIcon2Property, DataHelper.GetWonderById(CoreBase.Game.KingdomManager.KingdomsById[enemyPair.KingdomId2].WonderType).WonderMapIcon);
+            SetImage(KingdomIcon2Property, DataHelper.GetWonderById(CoreBase.Game.KingdomManager.KingdomsById[enemyPair.KingdomId1].WonderType).WonderMapIcon);
         }
 
-        // Each side's points come from its own entry: KingdomPoints1 for the player and
-        // KingdomPoints2 for the opponent.
+        // Each side's points are KingdomPoints1 of its own entry.
         KingdomPoints1 = Helper.FormatNumberWithSeparator(Math.Round(myPair.KingdomPoints1), 0, ",");
-        KingdomPoints2 = Helper.FormatNumberWithSeparator(Math.Round(enemyPair.KingdomPoints2), 0, ",");
+        KingdomPoints2 = Helper.FormatNumberWithSeparator(Math.Round(enemyPair.KingdomPoints1), 0, ",");
 
         // The player's share, rounded to two decimals, e.g. 200 against 600 gives 0.25. A zero
         // total gives 0.5.
-        var totalPoints = myPair.KingdomPoints1 + enemyPair.KingdomPoints2;
+        var totalPoints = myPair.KingdomPoints1 + enemyPair.KingdomPoints1;
         ScrollValueSecond = 1;
         if (totalPoints > 0)
         {
@@ -316,7 +315,7 @@ public class KingdomsCompetitionRatingInfoBlock : DynamicControl
 
         KingdomName1 = CoreBase.Game.KingdomManager.KingdomsById[myPair.KingdomId1].Name + " #" + myPair.KingdomId1;
         // The opponent's name is empty when that kingdom is not in KingdomsById.
-        KingdomName2 = CoreBase.Game.KingdomManager.KingdomsById.ContainsKey(enemyPair.KingdomId2) ? CoreBase.Game.KingdomManager.KingdomsById[enemyPair.KingdomId2].Name + " #" + enemyPair.KingdomId2 : string.Empty;
+        KingdomName2 = CoreBase.Game.KingdomManager.KingdomsById.ContainsKey(enemyPair.KingdomId1) ? CoreBase.Game.KingdomManager.KingdomsById[enemyPair.KingdomId1].Name + " #" + enemyPair.KingdomId1 : string.Empty;
 
         // Fixed captions: the player's side on the left, the opponent on the right.
         KingdomDescription1 = Language.KingdomsWar.YourKingdom;

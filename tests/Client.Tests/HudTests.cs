@@ -59,7 +59,8 @@ namespace Client.Tests
             DynamicPanel panel = Assert.IsType<KingdomsCompetitionPanel>(Click(Hud.KingdomsCompetitionClick));
             Assert.NotNull(Find<KingdomsCompetitionBonusItemsBlock>(panel));
             Assert.Equal("Home #1", Find<KingdomsCompetitionPointsBlock>(panel).KingdomName1);
-            Assert.NotNull(Find<KingdomsCompetitionRatingInfoBlock>(panel));
+            var rating = Find<KingdomsCompetitionRatingInfoBlock>(panel);
+            Assert.Equal(("Home #1", "50", "Foe #2", "150"), (rating.KingdomName1, rating.KingdomPoints1, rating.KingdomName2, rating.KingdomPoints2));
             Assert.NotNull(Find<KingdomsCompetitionOtherWarsBlock>(panel));
             Assert.Equal("+500", Find<BankBonusItem>(Assert.IsType<DailyQuestBonusDialog>(Click(Hud.DailyCompetitionBonusClick))).Value);
         }
