@@ -70,7 +70,6 @@ public class CoreBase : MonoBehaviour
     {
         Instance = this;
         Params = new Parameters(JSON.Parse(Resources.Load<TextAsset>(SettingsPath).text));
-        LanguageInitializer.InitDefaults();
         Bundles.IsLocalLoading = true;
         Bundles.Files = new Dictionary<string, FileDefinition>();
         Bundles.AllowLoad = true;
