@@ -231,10 +231,17 @@ public class AllianceMarketItem : BuyableItem
     public override void SetItem(DictionaryInfo.Item item)
     {
         base.SetItem(item);
-        // Subscribed on every call, with no matching unsubscribe in this class.
+        // Any earlier subscription is removed first, so the handler is attached once.
+        CoreBase.Game.AllianceManager.AllianceItemsChanged -= AllianceItemsChangedHandler;
         CoreBase.Game.AllianceManager.AllianceItemsChanged += AllianceItemsChangedHandler;
     }
     
+    public override void Clean()
+    {
+        CoreBase.Game.AllianceManager.AllianceItemsChanged -= AllianceItemsChangedHandler;
+        base.Clean();
+    }
+
     private void AllianceItemsChangedHandler(List<int> itemIds)
     {
         ItemsChangedHandler(UpdateTypes.Update, itemIds);
