@@ -269,6 +269,14 @@ public class AssetsLoader<T> : MonoBehaviour
     /// </summary>
     IEnumerator LoadBundleCoroutine(LoadWaiter<T> waiter, string bundlePath, int version)
     {
+        if (_dictionary.ContainsKey(bundlePath))
+        {
+            _unloadingAsset.Remove(bundlePath);
+            _dictionary[bundlePath].Counter++;
+            ExecuteWaiter(waiter, _dictionary[bundlePath].Asset);
+            yield break;
+        }
+
         //if is being loaded
         if (_waiters.ContainsKey(bundlePath))
         {
@@ -321,7 +329,7 @@ public class AssetsLoader<T> : MonoBehaviour
             {
                 // The bundle's main asset is used when it is exactly T; otherwise the first asset
                 // found of type T.
-                if (www.assetBundle.mainAsset.GetType() == typeof(T))
+                if (www.assetBundle.mainAsset != null && www.assetBundle.mainAsset.GetType() == typeof(T))
                 {
                     abRef.Asset = (T)System.Convert.ChangeType(www.assetBundle.mainAsset, typeof(T));
                 }
@@ -333,9 +341,8 @@ public class AssetsLoader<T> : MonoBehaviour
 
             www.assetBundle.Unload(false);
 
-            // Counter is raised once for the first caller only; waiters that joined later add no
-            // count.
-            abRef.Counter++;
+            // Counter is raised once for every waiting caller, so each needs its own UnloadAsset.
+            abRef.Counter += _waiters.ContainsKey(bundlePath) ? _waiters[bundlePath].Count : 1;
 
             ExecuteWaiters(bundlePath, abRef.Asset);
         }
@@ -346,6 +353,14 @@ public class AssetsLoader<T> : MonoBehaviour
         if (string.IsNullOrEmpty(bundlePath))
         {
             CoreBase.LogError("Bundle path is empty: {0}", typeof(T).ToString());
+            yield break;
+        }
+
+        if (_dictionary.ContainsKey(bundlePath))
+        {
+            _unloadingAsset.Remove(bundlePath);
+            _dictionary[bundlePath].Counter++;
+            ExecuteWaiter(waiter, _dictionary[bundlePath].Asset);
             yield break;
         }
 
@@ -366,8 +381,9 @@ public class AssetsLoader<T> : MonoBehaviour
 
         if (!Bundles.AllowLoad)
         {
-            // Exits here and in the cancel branch skip ExecuteWaiters, so the slot stays taken and
-            // the path stays listed as loading.
+            // Exits here and in the cancel branch go through ExecuteWaiters, so the slot is released
+            // and the waiters are answered.
+            ExecuteWaiters(bundlePath, default(T));
             yield break;
         }
 
@@ -386,6 +402,7 @@ public class AssetsLoader<T> : MonoBehaviour
                 if (!Bundles.AllowLoad)
                 {
                     bundle.Unload();
+                    ExecuteWaiters(bundlePath, default(T));
                     yield break;
                 }
 
@@ -396,10 +413,11 @@ public class AssetsLoader<T> : MonoBehaviour
             {
                 bundle.Unload();
 
-                // A free-space failure reports to the game and leaves the waiters uncalled.
+                // A free-space failure reports to the game and answers the waiters with no asset.
                 if (bundle.IsFreeSpaceError)
                 {
                     CoreBase.Game.FreeSpaceError(100ul);
+                    ExecuteWaiters(bundlePath, default(T));
                     yield break;
                 }
 
@@ -452,7 +470,7 @@ public class AssetsLoader<T> : MonoBehaviour
 
         bundle.Unload();
 
-        abRef.Counter++;
+        abRef.Counter += _waiters.ContainsKey(bundlePath) ? _waiters[bundlePath].Count : 1;
 
         ExecuteWaiters(bundlePath, abRef.Asset);
     }
