@@ -265,7 +265,7 @@ public class BankPanelHelper : Control
 		{
 			RemainingTime = string.Empty;
 		}
-		IsAnyProposal = false;
+		IsAnyProposal = ProposalState > 0;
 		UpdateVisibleState();
 	}
 
