@@ -565,6 +565,7 @@ public class BarrackTrainBlock : ImproveBlock
 		SliderValueProperty.OnChange -= SliderValuePropertyOnChange;
 		SelectedUnitsNumberProperty.OnChange -= SelectedUnitInputHandler;
 		CoreBase.Game.CompetitionsManager.Changed -= CompetitionsChangedHandler;
+		KeyboardWrapper.Instance.VisibleChanged -= KeyboardVisibleChangedHandler;
 	}
 
 	public void TimeClickHandler()
