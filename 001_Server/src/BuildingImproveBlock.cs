@@ -20,12 +20,13 @@ public class BuildingImproveBlock : ImproveBlock
     }
 
     /// <summary>
-    /// Unsubscribes from competition changes; ItemsChanged stays subscribed.
+    /// Unsubscribes from competition and item changes.
     /// </summary>
     public override void Clean()
     {
         base.Clean();
         CoreBase.Game.CompetitionsManager.Changed -= CompetitionsChangedHandler;
+        CoreBase.Game.ItemManager.ItemsChanged -= ItemsChangedHandler;
         _hint.Clean();
         _hint = null;
     }
