@@ -75,5 +75,6 @@ internal class BuyableBoostItem : ResourceItem
             _isBuyAndUse = true;
         }
         base.BuyAndUseValided(result);
+        _isBuyAndUse = false;
     }
 }
