@@ -410,10 +410,10 @@ public abstract class DetailResourcesStatistics : DetailStatistics
             CreateItemTile(groupType, string.Format(Language.Stronghold_Statistics_Miscellaneous_Screen.KnowledgeStatistics, Language.Researches.Name[(int)researchType]), "+" + Helper.FormatNumberWithSeparator(value, Helper.GetDecimal(value), ",") + "%");
         }
 
-        // The upkeep research row is checked for every resource type, not only food.
+        // The upkeep research row is checked only for food.
         researchType = ResearchType.FoodUpkeepBonus;
 
-        if (DataHelper.GetUserResearchValue(researchType) > 0)
+        if (Type == StatisticsItemType.Food && DataHelper.GetUserResearchValue(researchType) > 0)
         {
             DrawSeparatorLine(groupType, ref separator);
 

@@ -146,15 +146,25 @@ namespace Client.Tests
         [Fact]
         public void ResourceStatisticsShowStockAndUpkeep()
         {
+            CoreBase.Game.Dictionary.Research[ResearchType.FoodUpkeepBonus] = new DictionaryInfo.Research(SimpleJson.JSON.Parse(
+                "{\"type\":34,\"levels\":[{\"level\":1,\"value\":5}]}"));
+            Push("{\"e\":\"rsr.add\",\"lst\":[{\"id\":34,\"l\":1}]}");
             PanelData data = new PanelData { CityId = 1 };
             data.Set("type", StatisticsItemType.Food);
             DynamicPanel panel = Open(typeof(ResourceStatisticsPanel), data);
             var tiles = Find<Scroll>(panel).GetChilds<DetailStatistics.Tile>().FindAll(t => t.Visible);
+            string upkeep = Language.Researches.Name[34];
+            Assert.Contains(tiles, t => t.Label.Contains(upkeep));
 
             Assert.Contains(tiles, t => t.Negative && t.Value.Contains("225"));
             Assert.True(tiles.Count > 3);
             // The hero's food skill (level 2 of skill 1) with its bonus.
             Assert.Contains(tiles, t => t.Label.Contains(Language.Hero_Skills.Name[1]) && t.Value == "+4%");
+            // The food upkeep research is no wood bonus.
+            PanelManager.CloseAll();
+            data.Set("type", StatisticsItemType.Wood);
+            panel = Open(typeof(ResourceStatisticsPanel), data);
+            Assert.DoesNotContain(Find<Scroll>(panel).GetChilds<DetailStatistics.Tile>(), t => t.Visible && t.Label.Contains(upkeep));
         }
     }
 }
