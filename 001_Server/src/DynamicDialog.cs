@@ -85,7 +85,7 @@ public class DynamicDialog : DynamicPanel
         Instance.transform.localScale = Vector3.one;
         UIPanel.clipping = UIDrawCall.Clipping.ConstrainButDontClip;
 
-        Point pp = PreferableSize;
+        Point pp = new Point(PreferableSize);
         if (pp.X == 0)
         {
             pp.X = (int)panelRect.width;
@@ -317,7 +317,7 @@ public class DynamicDialog : DynamicPanel
                 }
             }
 
-            // Target y = -(height - keyboard)/2 when shown or -(height - yMin)/2 when hidden;
+            // Target y = -(height - keyboard)/2 when shown or -height/2 + yMin when hidden;
             // keyboard pixels are divided by the UI scale.
             float targetY = -panelRect.height;
 
@@ -327,7 +327,7 @@ public class DynamicDialog : DynamicPanel
             }
             else
             {
-                targetY += panelRect.yMin;
+                targetY += panelRect.yMin * 2;
             }
 
             targetY /= 2;
