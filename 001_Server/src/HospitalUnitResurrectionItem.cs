@@ -295,16 +295,19 @@ public class HospitalUnitResurrectionItem : BaseBlock
     }
 
     /// <summary>
-    /// Unsubscribes everything that CreateControls subscribed. _hint and _unit are dereferenced
-    /// here without checks.
+    /// Unsubscribes everything that CreateControls subscribed. Hint targets are unregistered only
+    /// when _hint and _unit are set.
     /// </summary>
     public override void Clean()
     {
         base.Clean();
         CoreBase.Game.CompetitionsManager.Changed -= CompetitionChangedHandler;
-        this._hint.UnregisterTarget((int)this._unit.Id);
-        // The 10000 offset keeps a second hint target for the same unit separate from the first.
-        this._hint.UnregisterTarget(10000 + (int)this._unit.Id);
+        if (this._hint != null && this._unit != null)
+        {
+            this._hint.UnregisterTarget((int)this._unit.Id);
+            // The 10000 offset keeps a second hint target for the same unit separate from the first.
+            this._hint.UnregisterTarget(10000 + (int)this._unit.Id);
+        }
         this.SliderValueProperty.OnChange -= this.SliderValueOnChangeHandler;
         this.SelectedUnitsNumberProperty.OnChange -= this.SelectedUnitInputHandler;
         // Drops every outside listener, so a cleaned row no longer reports counts.
