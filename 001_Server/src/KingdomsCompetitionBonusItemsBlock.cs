@@ -124,7 +124,7 @@ public class KingdomsCompetitionBonusItemsBlock : DynamicControl
         // Icons and text are filled only when presents exist and have not been received yet.
         // Otherwise they stay unset.
         _competition = CoreBase.Game.CompetitionsManager.KingdomBattleCompetition;
-        if (_competition != null && !_competition.ReceivedPresents && _competition.Presents != null && _competition.Presents.Count > 0)
+        if (_competition != null && !_competition.ReceivedPresents && _competition.Presents != null && _competition.Presents.Count > 1)
         {
 
 

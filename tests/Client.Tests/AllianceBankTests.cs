@@ -248,6 +248,11 @@ namespace Client.Tests
             Assert.IsType<DailyQuestBonusDialog>(Active);
             Push("{\"e\":\"cmp.del\",\"lst\":[{\"id\":5}]}");
             Assert.False(Active is DailyQuestBonusDialog);
+            // With a single reward left the block still builds, without a second item.
+            PanelManager.CloseAll();
+            Push("{\"e\":\"cmp.add\",\"lst\":[{\"id\":5,\"tp\":6,\"ss\":3,\"prs\":[{\"tp\":3,\"v\":2,\"id\":1}]}]}");
+            panel = Open(typeof(KingdomsCompetitionPanel), new PanelData());
+            Assert.Null(Find<KingdomsCompetitionBonusItemsBlock>(panel).ItemIcon2);
         }
 
         /// <summary>
