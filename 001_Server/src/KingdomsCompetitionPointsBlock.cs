@@ -186,11 +186,11 @@ public class KingdomsCompetitionPointsBlock : DynamicControl
         ClickEffectEnable1 = false;
     }
     /// <summary>
-    /// Opens the opponent's location. Here too the id must exist in KingdomsById.
+    /// Opens the opponent's location. The click is ignored when the id is missing from KingdomsById.
     /// </summary>
     public void KingdomClick2()
     {
-        if (_competitionData == null)
+        if (_competitionData == null || !CoreBase.Game.KingdomManager.KingdomsById.ContainsKey(_enemyKingdom.Id))
         {
             return;
         }

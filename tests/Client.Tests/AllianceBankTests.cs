@@ -253,6 +253,12 @@ namespace Client.Tests
             Push("{\"e\":\"cmp.add\",\"lst\":[{\"id\":5,\"tp\":6,\"ss\":3,\"prs\":[{\"tp\":3,\"v\":2,\"id\":1}]}]}");
             panel = Open(typeof(KingdomsCompetitionPanel), new PanelData());
             Assert.Null(Find<KingdomsCompetitionBonusItemsBlock>(panel).ItemIcon2);
+            // A tap on an opponent the client doesn't know opens nothing.
+            PanelManager.CloseAll();
+            CoreBase.Game.User.CompetitionOpened = new Data.CompetitionData(JSON.Parse("{\"id\":5,\"ip\":{\"k1\":9,\"k2\":1,\"p1\":1,\"p2\":1}}"));
+            panel = Open(typeof(KingdomsCompetitionPanel), new PanelData());
+            Find<KingdomsCompetitionPointsBlock>(panel).KingdomClick2();
+            Assert.Same(panel, Active);
         }
 
         /// <summary>
