@@ -30,8 +30,7 @@ public class LanguageInitializer: MonoBehaviour
                 return Language.Settings_Dialog.French;
             case "it":
                 return Language.Settings_Dialog.Italian;
-            // Spanish uses "sp" here, while systemLanguage returns "es", so the two code sets do
-            // not fully match.
+            // Spanish uses "sp" here, and systemLanguage returns "sp" for it as well.
             case "sp":
                 return Language.Settings_Dialog.Spanish;
             case "jp":
@@ -182,7 +181,7 @@ public class LanguageInitializer: MonoBehaviour
                 return "SL".ToLower();
 
             case SystemLanguage.Spanish:
-                return "ES".ToLower();
+                return "SP".ToLower();
 
             case SystemLanguage.Swedish:
                 return "SV".ToLower();

@@ -54,6 +54,8 @@ namespace Client.Tests
             StartAndLoadTexts();
             Application.systemLanguage = SystemLanguage.Russian;
             Assert.Equal("ru", LanguageInitializer.systemLanguage());
+            Application.systemLanguage = SystemLanguage.Spanish;
+            Assert.Equal("sp", LanguageInitializer.systemLanguage());
             Application.systemLanguage = SystemLanguage.Unknown;
             Assert.Equal("en", LanguageInitializer.systemLanguage());
             CoreBase.Instance.IsPreloading = false;
