@@ -481,7 +481,7 @@ public class ListBox : DynamicControl
         if(!_uiList || _uiList.MaxScrollPosition == 0)
             return;
 
-        if(!ShowScrollBar || _isUpdating)
+        if(!ShowScrollBar || _isUpdating || !_scrollBarWidget)
             return;
 
         // Restarts the fade, so repeated scrolling keeps the bar fully visible.
@@ -581,7 +581,7 @@ public class ListBox : DynamicControl
                 if (Helper.IsBottomAnchor(child.UIWidget))
                     itemposition += height;
 
-                if (!Helper.IsTopAnchor(child.UIWidget))
+                else if (!Helper.IsTopAnchor(child.UIWidget))
                     itemposition += height / 2;
 
                 float itemPositionBottom = itemposition - height;
