@@ -44,6 +44,8 @@ public class ReportArmyDetailsInformation : DynamicControl
     /// </summary>
     public void Toggle()
     {
+      if (this._targetSize == 0)
+        this._targetSize = this.UIWidget.height;
       this.Forward = !this.Forward;
       this._collapsing = true;
       this.Visible = this.Forward;
@@ -62,7 +64,7 @@ public class ReportArmyDetailsInformation : DynamicControl
 
     /// <summary>
     /// Each frame moves the height by a fifth of the target, so a full open or close takes about
-    /// five frames. _targetSize stays 0 unless set elsewhere, which would make the step zero.
+    /// five frames. _targetSize is taken from the laid-out height on the first toggle.
     /// </summary>
     protected override void FrameUpdate()
     {
@@ -71,8 +73,8 @@ public class ReportArmyDetailsInformation : DynamicControl
       int height = this.UIWidget.height;
       if (!this.Forward)
       {
-        height -= this._targetSize / 5;
-        if (height < 0)
+        height -= Mathf.Max(1, this._targetSize / StepCoefficient);
+        if (height <= 0)
         {
           height = 0;
           this._collapsing = false;
@@ -80,8 +82,8 @@ public class ReportArmyDetailsInformation : DynamicControl
       }
       else
       {
-        height += this._targetSize / 5;
-        if (height > this._targetSize)
+        height += Mathf.Max(1, this._targetSize / StepCoefficient);
+        if (height >= this._targetSize)
         {
           height = this._targetSize;
           this._collapsing = false;
