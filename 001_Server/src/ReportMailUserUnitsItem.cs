@@ -220,7 +220,7 @@ public class ReportMailUserUnitsItem : ReportMailBattleBlock
             ExtendedView = true;
             // The override loss is used only when both the unit total and the override are known.
             int unitLost = _unit.Total != -1 && _unitLost != -1 ? _unitLost : _unit.Lost;
-            Value = Helper.FormatNumberWithSeparator(_unitTotal - unitLost);
+            Value = Helper.FormatNumberWithSeparator((_unitTotal != -1 ? _unitTotal : _unit.Total) - unitLost);
         }
         else
         {
@@ -274,7 +274,7 @@ public class ReportMailUserUnitsItem : ReportMailBattleBlock
         {
             ExtendedView = true;
             unitLost = _unit.Total != -1 && _unitLost != -1 ? _unitLost : _unit.Lost;
-            Value = Helper.FormatNumberWithSeparator(_unitTotal - unitLost);
+            Value = Helper.FormatNumberWithSeparator((_unitTotal != -1 ? _unitTotal : _unit.Total) - unitLost);
         }
         else if(Mail.Type == MailType.Spy)
         {
