@@ -38,9 +38,8 @@ public class ResourcesHalper
         CoreBase.Game.User.Items.TryGetValue(it2.Id, out data2);
         if (data == null && data2 == null)
         {
-            // Returning 1 here, rather than 0, when neither item is owned makes the order not
-            // symmetric, so List.Sort may place unowned items in any order.
-            return 1;
+            // Neither item is owned, so they compare as equal.
+            return 0;
         }
         if (data != null && data2 == null)
         {
