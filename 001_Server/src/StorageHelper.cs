@@ -171,10 +171,11 @@ public class StorageHelper
                 CoreBase.GCCollect();
                 exception = true;
             }
-            // On a write failure the path stays queued and is retried after 2 s; success waits 0.5
-            // s before the next file.
-            if(!exception)
-                _filesToWrite.RemoveAt(_filesToWrite.Count - 1);
+            // On a write failure the path stays queued behind the other paths and is retried after
+            // them; a failure waits 2 s and success waits 0.5 s before the next file.
+            _filesToWrite.RemoveAt(_filesToWrite.Count - 1);
+            if(exception)
+                _filesToWrite.Insert(0, path);
             yield return new WaitForSeconds(exception ? 2f : 0.5f);
         }
     }
