@@ -722,6 +722,11 @@ public class UIString
                 continue;
             }
             bool highSurrogate = character >= 0xD800 && character <= 0xDBFF;
+            if (highSurrogate && i + 1 >= l)
+            {
+                // A high surrogate at the very end has no pair and makes no symbol.
+                continue;
+            }
             if (highSurrogate)
             {
                 // A high surrogate is combined with the next char; i is moved past it at the end

@@ -39,6 +39,8 @@ namespace Client.Tests
             Assert.Equal("[b]x", new UIString("[b]x").PrintedString);
             var emoji = new UIString("a\U0001F600b\uFE0F", true) { Emoji = new EmojiConfig(0x1F600) };
             Assert.Equal("ab", emoji.PrintedString);
+            // A text cut in the middle of a surrogate pair loses only the half.
+            Assert.Equal("ab", new UIString("ab\uD83D", true).PrintedString);
         }
     }
 }
