@@ -233,6 +233,7 @@ namespace UnityEngine
 
             if (Data != null && Data.Contain("showAssault"))
             {
+                PanelManager.Instance.PanelOpened -= PanelOpenedHandler;
                 PanelManager.Instance.PanelOpened += PanelOpenedHandler;
             }
         }
