@@ -388,6 +388,14 @@ namespace Client.Tests
             foot.SendClick();
             AssertSent("act.msr", "'x':5", "'y':6");
             Assert.Equal(0, rows[0].SelectedNumber);
+            // In a new panel, a first edit of the metal above the cap sends the cap.
+            PushQuoted("{'e':'cty.res','cid':1,'lst':[{'id':3,'v':15000,'cp':20000}]}");
+            PanelManager.Back();
+            PanelManager.OpenSendResourcePanel(new AllianceMemberData(JSON.Parse(Json("{'usr':{'id':2,'n':'Bjorn','loc':{'x':5,'y':6,'z':1}}}"))), 1);
+            EngineFixture.RunFrames(2);
+            FindAll<SendResourceItem>(Active)[2].SelectedNumber = 12000;
+            Find<SendResourceBlock>(Active).SendClick();
+            RunUntil(() => ServerLog.Contains(Json("{'t':3,'c':10000}")));
         }
 
         private class SendHeroBlock : WorldSendHeroBlock

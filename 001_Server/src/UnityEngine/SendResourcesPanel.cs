@@ -165,6 +165,7 @@ namespace UnityEngine
             if (value > _maximum)
             {
                 value = _maximum;
+                _selectedResources[type] = value;
 
                 //set zeroes
                 var keys = new List<Braredex.Vikings.Server.API.Dictionary.ResourceType>(_selectedResources.Keys);
