@@ -310,11 +310,13 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
               continue;
             if (this.Battle.Type == BattleMailType.AttackFastWin && unitData.Unit.Type == UnitType.Cat)
               continue;
+            if (unitData != null && unitData.Lost == 0 && unitData.Total == 0)
+              continue;
             ++num2;
           }
         }
         else
-          num2 = unitDataList.Count;
+          num2 = unitDataList.FindAll(u => u == null || u.Lost != 0 || u.Total != 0).Count;
         // Round up to whole rows of three: 7 units give 3 rows.
         int num3 = num2 / 3;
         if (num2 % 3 != 0)
