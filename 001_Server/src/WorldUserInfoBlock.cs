@@ -152,6 +152,8 @@ public class WorldUserInfoBlock : DialogControl
             return;
 
         var user = mapLocation.Data.User;
+        MarkerIsEnabled = false;
+        IsEnemy = false;
         // The marker is set only for another user who has a phantom city. Without our own phantom
         // it shows on the same Z as an enemy; with ours it shows on the same phantom Z, not as an
         // enemy.
