@@ -118,23 +118,23 @@ public class ReportArmyDetailsInformation : DynamicControl
     {
       if (party == null)
         return new ReportArmyDetailsInformation.CommonBonusData[0];
-      BuildingData buildingByType = DataHelper.GetBuildingByType(BuildingType.Watchtower, this._marchData.CityId);
+      BuildingData watchtower = DataHelper.GetBuildingByType(BuildingType.Watchtower, this._marchData.CityId);
       // For foreign attack marches, watchtower level above 16 reveals party bonuses and above 18
       // also reveals hero skill and armor bonuses.
-      bool flag1 = this._marchData.Type == MarchType.Attack && this._marchData is ForeignMarchData && (buildingByType != null && buildingByType.Level > 16);
-      bool flag2 = this._marchData.Type == MarchType.Attack && this._marchData is ForeignMarchData && (buildingByType != null && buildingByType.Level > 18);
+      bool showPartyBonuses = this._marchData.Type == MarchType.Attack && this._marchData is ForeignMarchData && (watchtower != null && watchtower.Level > 16);
+      bool showHeroBonuses = this._marchData.Type == MarchType.Attack && this._marchData is ForeignMarchData && (watchtower != null && watchtower.Level > 18);
       Dictionary<DataHelper.CommonBonus, float> dictionary = new Dictionary<DataHelper.CommonBonus, float>(20);
-      List<BonusData> list1 = party.Bonuses.List;
-      if (flag1 && list1.Count > 0)
+      List<BonusData> bonuses = party.Bonuses.List;
+      if (showPartyBonuses && bonuses.Count > 0)
       {
-        for (int index = 0; index < list1.Count; ++index)
+        for (int index = 0; index < bonuses.Count; ++index)
         {
-          var bonus = list1[index];
+          var bonus = bonuses[index];
           DataHelper.AppendBonus(dictionary, DataHelper.GetBonusMailBonus(bonus.Id, DataHelper.CommonBonusFilterType.BattleAttacker), bonus.Value);
         }
       }
       HeroData hero = party.Hero;
-      if (flag2 && hero != null)
+      if (showHeroBonuses && hero != null)
       {
         foreach (KeyValuePair<int, int> skill in hero.Skills)
         {

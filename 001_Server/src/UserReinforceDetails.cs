@@ -288,12 +288,12 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
         if (this._data == null)
           return base.PreferableSize;
         List<UnitData> unitDataList = this._data.Units.List;
-        int num1 = 0;
+        int heroXpHeight = 0;
         if (this._data.Hero != null)
-          num1 = (double) this._data.Hero.ReceiveXp <= 0.0 ? 0 : 20;
+          heroXpHeight = (double) this._data.Hero.ReceiveXp <= 0.0 ? 0 : 20;
         if (unitDataList == null)
-          return new Point(368, 492 + num1);
-        int num2 = 0;
+          return new Point(368, 492 + heroXpHeight);
+        int unitCount = 0;
         if (this.Battle != null)
         {
           // This filter must match the one in AddUnits, or the computed height will not fit the
@@ -312,18 +312,18 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
               continue;
             if (unitData != null && unitData.Lost == 0 && unitData.Total == 0)
               continue;
-            ++num2;
+            ++unitCount;
           }
         }
         else
-          num2 = unitDataList.FindAll(u => u == null || u.Lost != 0 || u.Total != 0).Count;
+          unitCount = unitDataList.FindAll(u => u == null || u.Lost != 0 || u.Total != 0).Count;
         // Round up to whole rows of three: 7 units give 3 rows.
-        int num3 = num2 / 3;
-        if (num2 % 3 != 0)
-          ++num3;
-        if (num2 == 0)
-          return new Point(368, num3 * 166 + 492 + num1);
-        return new Point(368, num3 * 166 + 462 + num1);
+        int rowCount = unitCount / 3;
+        if (unitCount % 3 != 0)
+          ++rowCount;
+        if (unitCount == 0)
+          return new Point(368, rowCount * 166 + 492 + heroXpHeight);
+        return new Point(368, rowCount * 166 + 462 + heroXpHeight);
       }
     }
 
@@ -358,7 +358,7 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
         // Looks up the XP needed for the next level, falling back to the entry keyed by the
         // dictionary count when the next level has no entry. This assumes levels are keyed
         // 1..Count.
-        int num = heroLevels.ContainsKey(this._hero.Level + 1) ? heroLevels[this._hero.Level + 1].Xp : heroLevels[heroLevels.Count].Xp;
+        int nextLevelXp = heroLevels.ContainsKey(this._hero.Level + 1) ? heroLevels[this._hero.Level + 1].Xp : heroLevels[heroLevels.Count].Xp;
         // A hero at or beyond the last dictionary level shows "Maximum" with both bars full and
         // one centred level label instead of the two end labels.
         if (this._hero.Level + 1 > heroLevels.Count)
@@ -374,7 +374,7 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
           this.Xp = (double) this._hero.ReceiveXp <= 0.0 ? string.Format(this.GetFirstColor() + "{0}[-]", (object) Helper.FormatNumberWithSeparator((double) this._hero.Xp, 0, ",")) : string.Format(this.GetFirstColor() + "{0}[-]" + this.GetSecondColor() + " (+{1})[-]", (object) Helper.FormatNumberWithSeparator((double) this._hero.Xp, 0, ","), (object) Helper.FormatNumberWithSeparator((double) this._hero.ReceiveXp, 0, ","));
           // Fraction of the next level's XP requirement: 1500 of 3000 gives 0.5. The second bar
           // stays at zero.
-          this.ScrollValueFirst = (float) this._hero.Xp / (float) num;
+          this.ScrollValueFirst = (float) this._hero.Xp / (float) nextLevelXp;
           this.ScrollValueSecond = 0.0f;
           this.LevelFirst = Language.ReportsMoreDetailed_Dialogs.Level + this._hero.Level.ToString();
           this.LevelSecond = Language.ReportsMoreDetailed_Dialogs.Level + (this._hero.Level + 1).ToString();
@@ -455,11 +455,11 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
     /// </summary>
     protected virtual void AddEmptyUnits(int unitsCount, int added, HorizontalLayout layout)
     {
-      int num;
-      for (num = unitsCount; num % 3 != 0; ++num)
+      int paddedCount;
+      for (paddedCount = unitsCount; paddedCount % 3 != 0; ++paddedCount)
       {
       }
-      for (int index = 0; index < num - unitsCount; ++index)
+      for (int index = 0; index < paddedCount - unitsCount; ++index)
       {
         if (added >= 3)
         {
