@@ -25,7 +25,7 @@ public class CoreLoader : MonoBehaviour
   private IEnumerator LoadCoreScene()
   {
     // Waiting one frame lets this scene finish its own Awake and Start before Main is added.
-    yield return (object) null;
+    yield return null;
     Application.LoadLevelAdditiveAsync("Main");
   }
 }

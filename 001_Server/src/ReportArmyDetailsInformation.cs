@@ -27,10 +27,10 @@ public class ReportArmyDetailsInformation : DynamicControl
       get
       {
         // Returns null when the instance or its "view" node is absent instead of throwing.
-        if (!(bool) this.Instance)
+        if (!this.Instance)
           return null;
         Transform view = this.Instance.transform.Find("view");
-        return (bool) view ? view.Find("content") : null;
+        return view ? view.Find("content") : null;
       }
     }
 

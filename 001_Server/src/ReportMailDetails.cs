@@ -72,7 +72,7 @@ public class ReportMailDetails : ReportMailBattleBlock
       {
         // Tells the size controller which layout variant to measure before the base computes the
         // size.
-        this._preferableSizeController.SetParameter("armyDetails", (object) this._armyDetails);
+        this._preferableSizeController.SetParameter("armyDetails", this._armyDetails);
         return base.PreferableSize;
       }
     }

@@ -290,7 +290,7 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
         List<UnitData> unitDataList = this._data.Units.List;
         int heroXpHeight = 0;
         if (this._data.Hero != null)
-          heroXpHeight = (double) this._data.Hero.ReceiveXp <= 0.0 ? 0 : 20;
+          heroXpHeight = this._data.Hero.ReceiveXp <= 0 ? 0 : 20;
         if (unitDataList == null)
           return new Point(368, 492 + heroXpHeight);
         int unitCount = 0;
@@ -371,10 +371,10 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
         else
         {
           // The "(+gain)" part in the second colour is appended only when ReceiveXp is positive.
-          this.Xp = (double) this._hero.ReceiveXp <= 0.0 ? string.Format(this.GetFirstColor() + "{0}[-]", (object) Helper.FormatNumberWithSeparator((double) this._hero.Xp, 0, ",")) : string.Format(this.GetFirstColor() + "{0}[-]" + this.GetSecondColor() + " (+{1})[-]", (object) Helper.FormatNumberWithSeparator((double) this._hero.Xp, 0, ","), (object) Helper.FormatNumberWithSeparator((double) this._hero.ReceiveXp, 0, ","));
+          this.Xp = this._hero.ReceiveXp <= 0 ? string.Format(this.GetFirstColor() + "{0}[-]", Helper.FormatNumberWithSeparator((double) this._hero.Xp, 0, ",")) : string.Format(this.GetFirstColor() + "{0}[-]" + this.GetSecondColor() + " (+{1})[-]", Helper.FormatNumberWithSeparator((double) this._hero.Xp, 0, ","), Helper.FormatNumberWithSeparator((double) this._hero.ReceiveXp, 0, ","));
           // Fraction of the next level's XP requirement: 1500 of 3000 gives 0.5. The second bar
           // stays at zero.
-          this.ScrollValueFirst = (float) this._hero.Xp / (float) nextLevelXp;
+          this.ScrollValueFirst = (float) this._hero.Xp / nextLevelXp;
           this.ScrollValueSecond = 0.0f;
           this.LevelFirst = Language.ReportsMoreDetailed_Dialogs.Level + this._hero.Level.ToString();
           this.LevelSecond = Language.ReportsMoreDetailed_Dialogs.Level + (this._hero.Level + 1).ToString();
