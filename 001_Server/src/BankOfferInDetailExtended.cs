@@ -35,17 +35,17 @@ public class BankOfferInDetailExtended : BankOffer
 		if (!_buyIsPressed && !_isBackPressed)
 		{
 			int resultClicksCount = Data.Get<int>("refreshClicksCount");
-			List<ProposalData> list = Data.Get<List<ProposalData>>("sortedOffers") ?? new List<ProposalData>();
-			List<int> list2 = Data.Get<List<int>>("visibleOffers") ?? new List<int>();
+			List<ProposalData> sortedOffers = Data.Get<List<ProposalData>>("sortedOffers") ?? new List<ProposalData>();
+			List<int> visibleOffers = Data.Get<List<int>>("visibleOffers") ?? new List<int>();
 			// If the store list was never built, the shown offer alone is reported as both sorted
 			// and seen, so the event never goes out with empty lists.
-			if (list2.Count == 0 && list.Count == 0)
+			if (visibleOffers.Count == 0 && sortedOffers.Count == 0)
 			{
-				list.Add(_proposalData);
-				list2.Add(_proposalData.ProposalId);
+				sortedOffers.Add(_proposalData);
+				visibleOffers.Add(_proposalData.ProposalId);
 			}
 			// Must run before base.Clean while the shared panel data is still readable.
-			BillingStatistics.BankWindowCloseEvent(resultClicksCount, CoreBase.Game.BankManager.InitOffersArray(list2, list));
+			BillingStatistics.BankWindowCloseEvent(resultClicksCount, CoreBase.Game.BankManager.InitOffersArray(visibleOffers, sortedOffers));
 		}
 		base.Clean();
 	}

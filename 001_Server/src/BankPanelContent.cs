@@ -56,8 +56,8 @@ public class BankPanelContent : DynamicControl
 	private void PurchaseCompletedHandler(Server.SocketEventData v)
 	{
 		// A negative required amount means any completed purchase closes the store.
-		int num = Data.Get<int>("requiredMoney");
-		if (num < 0)
+		int requiredMoney = Data.Get<int>("requiredMoney");
+		if (requiredMoney < 0)
 		{
 			PanelManager.Back();
 		}
@@ -65,9 +65,9 @@ public class BankPanelContent : DynamicControl
 
 	private void UserChangedHandler()
 	{
-		int num = Data.Get<int>("requiredMoney");
+		int requiredMoney = Data.Get<int>("requiredMoney");
 		// A positive required amount closes the store once the user's money reaches it.
-		if (num > 0 && CoreBase.Game.User.Money >= num)
+		if (requiredMoney > 0 && CoreBase.Game.User.Money >= requiredMoney)
 		{
 			PanelManager.Back();
 		}
@@ -167,8 +167,8 @@ public class BankPanelContent : DynamicControl
 		// The accumulated list across all groups is republished after each group, including empty
 		// ones.
 		Data.Set("sortedOffers", _sortedOffers);
-		int num = list.Count;
-		if (num == 0)
+		int offerCount = list.Count;
+		if (offerCount == 0)
 		{
 			return;
 		}
@@ -176,11 +176,11 @@ public class BankPanelContent : DynamicControl
 		int index = 0;
 		for (int j = 0; j < list.Count; j++)
 		{
-			ProposalData proposalData2 = list[j];
-			_scroll.AddChild(IoCSetup.Resolve<BankOffer>(proposalData2, index, prefab, _hint));
+			ProposalData offer = list[j];
+			_scroll.AddChild(IoCSetup.Resolve<BankOffer>(offer, index, prefab, _hint));
 			// Dividers go only between items, never after the last one in the loop; the trailing
 			// divider is controlled separately by delimiterAfter.
-			if (++index >= num)
+			if (++index >= offerCount)
 			{
 				continue;
 			}

@@ -172,10 +172,10 @@ public class BankPanelHelper : Control
 
 	public void UpdateVisibleState()
 	{
-		bool flag = !CoreBase.Game.BuildingManager.IsBuildingMode && ViewSwitcher.Instance.CurrentViewType == GUILocationType.City && CoreBase.Game.IsStarted;
+		bool canShow = !CoreBase.Game.BuildingManager.IsBuildingMode && ViewSwitcher.Instance.CurrentViewType == GUILocationType.City && CoreBase.Game.IsStarted;
 		// The button appears only in the city view, outside building mode, after the game started,
 		// and when some offer was chosen.
-		ButtonVisible = flag && ProposalState > 0;
+		ButtonVisible = canShow && ProposalState > 0;
 		Ngui.gui.Common.UpdateRightTopButtons();
 	}
 
