@@ -18,24 +18,24 @@ public class GUIObjectRenderer : MonoBehaviour
   /// </summary>
   public static void ShowObject(GUIObjectType type)
   {
-    if (!(bool) (Object) GUIObjectRenderer._instance || GUIObjectRenderer._instance._objects == null)
+    if (!GUIObjectRenderer._instance || GUIObjectRenderer._instance._objects == null)
       return;
     GUIObjectRenderer._activeType = type;
-    bool flag = false;
+    bool anyShown = false;
     for (int index = 0; index < GUIObjectRenderer._instance._objects.Length; ++index)
     {
-      GUIObjectRenderer.GUIObject stateWindow = GUIObjectRenderer._instance._objects[index];
-      if ((bool) (Object) stateWindow.Object)
+      GUIObjectRenderer.GUIObject guiObject = GUIObjectRenderer._instance._objects[index];
+      if (guiObject.Object)
       {
-        // The flag records whether any live object matched, so the camera stays off for None or an
+        // anyShown records whether any live object matched, so the camera stays off for None or an
         // unknown type.
-        flag |= stateWindow.Type == GUIObjectRenderer._activeType;
-        stateWindow.Object.SetActive(stateWindow.Type == GUIObjectRenderer._activeType);
+        anyShown |= guiObject.Type == GUIObjectRenderer._activeType;
+        guiObject.Object.SetActive(guiObject.Type == GUIObjectRenderer._activeType);
       }
     }
-    if (!(bool) (Object) GUIObjectRenderer._camera)
+    if (!GUIObjectRenderer._camera)
       return;
-    GUIObjectRenderer._camera.gameObject.SetActive(flag);
+    GUIObjectRenderer._camera.gameObject.SetActive(anyShown);
   }
 
   /// <summary>
