@@ -111,14 +111,8 @@ public class AssetsLoader<T> : MonoBehaviour
             bundlePath = "resources/" + bundlePath;
         }
 
-        if (_dictionary.ContainsKey(bundlePath))
+        if (UseCached(waiter, bundlePath))
         {
-            // A reused asset is taken off the delayed-unload list so its pending timeout cannot
-            // free it.
-            _unloadingAsset.Remove(bundlePath);
-            var abRef = _dictionary[bundlePath];
-            abRef.Counter++;
-            ExecuteWaiter(waiter, abRef.Asset);
             return;
         }
 
@@ -162,6 +156,24 @@ public class AssetsLoader<T> : MonoBehaviour
                 _loadersQueue.Enqueue(LoadBundleCoroutine(waiter, bundlePath, version));
             }
         }
+    }
+
+    /// <summary>
+    /// Hands a cached asset to the waiter and counts the reference; false when the path is not
+    /// cached. A reused asset is taken off the delayed-unload list so its pending timeout cannot
+    /// free it.
+    /// </summary>
+    bool UseCached(LoadWaiter<T> waiter, string bundlePath)
+    {
+        if (!_dictionary.ContainsKey(bundlePath))
+        {
+            return false;
+        }
+        _unloadingAsset.Remove(bundlePath);
+        var abRef = _dictionary[bundlePath];
+        abRef.Counter++;
+        ExecuteWaiter(waiter, abRef.Asset);
+        return true;
     }
 
     /// <summary>
@@ -269,11 +281,8 @@ public class AssetsLoader<T> : MonoBehaviour
     /// </summary>
     IEnumerator LoadBundleCoroutine(LoadWaiter<T> waiter, string bundlePath, int version)
     {
-        if (_dictionary.ContainsKey(bundlePath))
+        if (UseCached(waiter, bundlePath))
         {
-            _unloadingAsset.Remove(bundlePath);
-            _dictionary[bundlePath].Counter++;
-            ExecuteWaiter(waiter, _dictionary[bundlePath].Asset);
             yield break;
         }
 
@@ -356,11 +365,8 @@ public class AssetsLoader<T> : MonoBehaviour
             yield break;
         }
 
-        if (_dictionary.ContainsKey(bundlePath))
+        if (UseCached(waiter, bundlePath))
         {
-            _unloadingAsset.Remove(bundlePath);
-            _dictionary[bundlePath].Counter++;
-            ExecuteWaiter(waiter, _dictionary[bundlePath].Asset);
             yield break;
         }
 
