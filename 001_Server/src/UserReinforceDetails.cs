@@ -310,13 +310,13 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
               continue;
             if (this.Battle.Type == BattleMailType.AttackFastWin && unitData.Unit.Type == UnitType.Cat)
               continue;
-            if (unitData != null && unitData.Lost == 0 && unitData.Total == 0)
+            if (IsEmptyUnit(unitData))
               continue;
             ++unitCount;
           }
         }
         else
-          unitCount = unitDataList.FindAll(u => u == null || u.Lost != 0 || u.Total != 0).Count;
+          unitCount = unitDataList.FindAll(u => !IsEmptyUnit(u)).Count;
         // Round up to whole rows of three: 7 units give 3 rows.
         int rowCount = unitCount / 3;
         if (unitCount % 3 != 0)
@@ -405,6 +405,14 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
     }
 
     /// <summary>
+    /// A unit with no losses and no total gets no cell, and so no place in the height.
+    /// </summary>
+    private static bool IsEmptyUnit(UnitData unit)
+    {
+      return unit != null && unit.Lost == 0 && unit.Total == 0;
+    }
+
+    /// <summary>
     /// Lays out units in rows of three, most losses first, and pads the last row with empty cells.
     /// </summary>
     private void AddUnits()
@@ -437,7 +445,7 @@ public class UserReinforceDetails : ReportMailBattlePartyBlock
         }
         // Units with no losses and no total are skipped after the row check, so a skipped unit can
         // still trigger a new line without filling it.
-        if (data != null && data.Lost == 0 && data.Total == 0)
+        if (IsEmptyUnit(data))
           continue;
         newLine.AddChild(IoCSetup.Resolve<ReportMailUserUnitsItem>(data, this._attacker, true, -1, -1, true));
         ++added;
