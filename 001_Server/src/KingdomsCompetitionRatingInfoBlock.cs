@@ -249,7 +249,7 @@ public class KingdomsCompetitionRatingInfoBlock : DynamicControl
     }
     public void KingdomClick2()
     {
-        if (_competitionData == null)
+        if (_competitionData == null || !CoreBase.Game.KingdomManager.KingdomsById.ContainsKey(_competitionData.OwnKingdomsPair[1-_myId].KingdomId1))
         {
             return;
         }

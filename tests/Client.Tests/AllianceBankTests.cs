@@ -256,8 +256,10 @@ namespace Client.Tests
             // A tap on an opponent the client doesn't know opens nothing.
             PanelManager.CloseAll();
             CoreBase.Game.User.CompetitionOpened = new Data.CompetitionData(JSON.Parse("{\"id\":5,\"ip\":{\"k1\":9,\"k2\":1,\"p1\":1,\"p2\":1}}"));
+            CoreBase.Game.User.CompetitionRating = new Data.CompetitionData(JSON.Parse("{\"id\":5,\"okp\":[{\"k1\":9,\"p1\":1},{\"k1\":1,\"p1\":1}]}"));
             panel = Open(typeof(KingdomsCompetitionPanel), new PanelData());
             Find<KingdomsCompetitionPointsBlock>(panel).KingdomClick2();
+            Find<KingdomsCompetitionRatingInfoBlock>(panel).KingdomClick2();
             Assert.Same(panel, Active);
         }
 
