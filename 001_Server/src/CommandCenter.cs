@@ -97,7 +97,7 @@ public class CommandCenterMarchInfo : MarchDetailsInfo
 
     protected override void CreateButtons()
     {
-        SpeedupRightVisible = IsMyMarch && MarchBase.Direction != MarchDirection.Return;
+        SpeedupRightVisible = IsMyMarch;
         SpeedupMiddleVisible = false;
     }
 }

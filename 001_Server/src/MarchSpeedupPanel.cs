@@ -94,10 +94,10 @@ public class MarchSpeedupPanel : SpeedupPanel
         {
             case MarchDirection.MovingToDestination:
             case MarchDirection.FinishCollecting:
+            case MarchDirection.MovingToHome:
                 _background.Visible = true;
                 _mining.Visible = _fighting.Visible = false;
                 break;
-            case MarchDirection.MovingToHome:
             case MarchDirection.CollectingUnit:
                 _background.Visible = _fighting.Visible = false;
                 _mining.Visible = true;

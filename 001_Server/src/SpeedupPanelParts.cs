@@ -182,7 +182,7 @@ public class UnitTrainingSpeedupBlock : SpeedupBlock
 
 /// <summary>
 /// The march that the panel speeds up. DirectionEvent tells what the march is doing whenever that
-/// changes: moving out, collecting on the location (no speed-up) or coming back.
+/// changes: moving out or coming back.
 /// </summary>
 public class MarchSpeedupBlock : SpeedupBlock
 {
@@ -203,7 +203,7 @@ public class MarchSpeedupBlock : SpeedupBlock
         switch (march.Direction)
         {
             case MarchDirection.Return:
-                direction = MarchDirection.CollectingUnit;
+                direction = MarchDirection.MovingToHome;
                 break;
             case MarchDirection.Assault:
                 direction = MarchDirection.FinishCollecting;

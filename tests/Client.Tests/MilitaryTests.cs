@@ -249,22 +249,20 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void MarchSpeedupListsMarchItemsAndLeadsFromTheCollectingNoticeToTheMarches()
+        public void AReturningMarchIsSpedUpFromTheCommandCenterWithMarchItems()
         {
             PushQuoted("{'e':'mrc.add','cid':1,'lst':[{'k':'m1','tp':1,'dr':3,'loc':{'tp':4,'x':3,'y':4,'z':1},'un':[{'id':1,'c':10}],'st':@-10,'et':@+100}]}");
-            PanelManager.ShowMarchSpeedup(1, "m1");
+            var info = Find<CommandCenterMarchInfo>(OpenBuilding("cc", 3));
+            Assert.True(info.SpeedupRightVisible);
+            info.SpeedupClick();
             EngineFixture.RunFrames(2);
             var panel = Assert.IsType<MarchSpeedupPanel>(Active);
-            var notice = Find<TextWithOrnamentAndButton>(panel);
 
             Assert.Equal(new[] { 3 }, FindAll<ResourceItem>(panel).ConvertAll(i => i.Item.Id));
-            // A returning march shows the collecting notice in place of the list.
-            Assert.True(notice.Parent.Parent.Visible);
+            // A returning march shows the list, not the collecting notice.
+            Assert.False(Find<TextWithOrnamentAndButton>(panel).Parent.Parent.Visible);
             FindAll<ResourceItem>(panel)[0].Use();
             AssertSent("act.msp", "'k':'m1'", "'iid':3");
-            notice.ButtonClick();
-            EngineFixture.RunFrames(2);
-            Assert.IsType<CommandCenterMarchesContent>(Assert.IsType<BuildingPanel>(Active).GetTabByIndex(3));
         }
 
         [Fact]
