@@ -442,6 +442,7 @@ namespace Client.Tests
             Assert.Equal(new[] { "30 ", " 200" }, new[] { bar.SelectedUnitsText, bar.TotalUnitsText });
             Assert.Equal(0.15f, bar.SelectedScrollValue, 4);
             item.ChooseAll();
+            item.PlusClick();
             Assert.Equal(new[] { 60, 1200, 1200 }, new[] { item.SelectedCount, item.SelectedCapacity, capacity });
             item.UnselectAll();
             Assert.Equal("0 ", bar.SelectedUnitsText);
