@@ -139,7 +139,6 @@ public class BankPanelContent : DynamicControl
 			return;
 		}
 		_sortedOffers = new List<ProposalData>();
-		_scroll.AddChild(new BankRefreshOffersControl());
 		AddOffers();
 		AddControlsBeforeSimpleOffers();
 		if (!get)

@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using Data;
 
 /// <summary>
-/// Head of the bank list: the time until the first timed offer ends (the list then changes) and
-/// a button that asks the server for the current offers. Each press is counted in the panel data
-/// ("refreshClicksCount") for the bank's close statistics.
+/// Shown before the bank's simple offers: the time until the first timed offer ends (the list
+/// then changes) and a button that asks the server for the current offers. Each press is counted
+/// in the panel data ("refreshClicksCount") for the bank's close statistics.
 /// </summary>
 public class BankRefreshOffersControl : DynamicControl
 {

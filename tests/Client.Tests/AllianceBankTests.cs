@@ -68,6 +68,7 @@ namespace Client.Tests
             EngineFixture.RunFrames(2);
             var offers = FindAll<BankOffer>(Assert.IsType<BankPanel>(Active));
             Assert.Equal(new[] { 9, 8, 7 }, offers.ConvertAll(o => o.ProposalId));
+            Assert.Single(FindAll<BankRefreshOffersControl>(Active));
             Assert.Equal("2,000", offers[0].Money);
             Assert.Equal("+10%", offers[0].AdditionalPercentage);
             RunUntil(() => ServerLog.Contains("\"e\":\"bot.pvd\""));
