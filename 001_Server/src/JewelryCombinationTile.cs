@@ -215,10 +215,10 @@ public class JewelryCombinationTile : DynamicControl
 				ClassSprite = "Magic";
 				break;
 			case MaterialClassType.Epic:
-				ClassSprite = "Legendary";
+				ClassSprite = "Epic";
 				break;
 			case MaterialClassType.Legendary:
-				ClassSprite = "Epic";
+				ClassSprite = "Legendary";
 				break;
 		}
 	}

@@ -194,10 +194,10 @@ namespace Client.Tests
             Assert.IsType<BuildingPanel>(Active);
             comb.SelectJewel(1, MaterialClassType.Magic, 4);
             Assert.Equal(InfoState.LevelError, comb.InfoBlock.CurrentState);
-            Assert.Equal("Legendary", slots[4].ClassSprite);
+            Assert.Equal("Epic", slots[4].ClassSprite);
             comb.SelectJewel(1, MaterialClassType.Legendary, 4);
             Assert.Equal(InfoState.MaxJewelError, comb.InfoBlock.CurrentState);
-            Assert.Equal("Epic", slots[4].ClassSprite);
+            Assert.Equal("Legendary", slots[4].ClassSprite);
 
             ClickGem(comb.ElementsBlock, 1, MaterialClassType.Simple);
             Assert.Equal(InfoState.ReadyToCombine, comb.InfoBlock.CurrentState);
