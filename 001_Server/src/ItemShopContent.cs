@@ -346,6 +346,7 @@ public class ItemShopContent : VerticalDynamicContent
             var shopItem = PoolManager.Instance.GetControl<ShopItem>() ??
                                   IoCSetup.Resolve<ShopItem>();
 
+            shopItem.ActionValidator = _actionValidator;
             shopItem.UseClick += ItemUseClickHandler;
 
             shopItem.Visible = false;
